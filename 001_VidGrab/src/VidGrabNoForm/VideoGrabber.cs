@@ -1,0 +1,1036 @@
+using System;
+
+namespace VidGrabNoForm
+{
+    public partial class VideoGrabber : IDisposable
+    {
+        public event OnMotionNotDetectedEventHandler OnMotionNotDetected
+        {
+            add
+            {
+                OnMotionNotDetected_ += value;
+                if (m_OnMotionNotDetectedCb == null)
+                {
+                    m_OnMotionNotDetectedCb = new TOnMotionNotDetectedCb(OnMotionNotDetectedCb);
+                }
+                _SetOnMotionNotDetected(m_VideoGrabber, m_OnMotionNotDetectedCb);
+            }
+            remove
+            {
+                _SetOnMotionNotDetected(m_VideoGrabber, null);
+                OnMotionNotDetected_ -= value;
+            }
+        }
+
+        public event OnMouseEnterEventHandler OnMouseEnter
+        {
+            add
+            {
+                OnMouseEnter_ += value;
+                if (m_OnMouseEnterCb == null)
+                {
+                    m_OnMouseEnterCb = new TOnMouseEnterCb(OnMouseEnterCb);
+                }
+                _SetOnMouseEnter(m_VideoGrabber, m_OnMouseEnterCb);
+            }
+            remove
+            {
+                _SetOnMouseEnter(m_VideoGrabber, null);
+                OnMouseEnter_ -= value;
+            }
+        }
+
+        public event OnMouseLeaveEventHandler OnMouseLeave
+        {
+            add
+            {
+                OnMouseLeave_ += value;
+                if (m_OnMouseLeaveCb == null)
+                {
+                    m_OnMouseLeaveCb = new TOnMouseLeaveCb(OnMouseLeaveCb);
+                }
+                _SetOnMouseLeave(m_VideoGrabber, m_OnMouseLeaveCb);
+            }
+            remove
+            {
+                _SetOnMouseLeave(m_VideoGrabber, null);
+                OnMouseLeave_ -= value;
+            }
+        }
+
+        public event OnMouseWheelEventHandler OnMouseWheel
+        {
+            add
+            {
+                OnMouseWheel_ += value;
+                if (m_OnMouseWheelCb == null)
+                {
+                    m_OnMouseWheelCb = new TOnMouseWheelCb(OnMouseWheelCb);
+                }
+                _SetOnMouseWheel(m_VideoGrabber, m_OnMouseWheelCb);
+            }
+            remove
+            {
+                _SetOnMouseWheel(m_VideoGrabber, null);
+                OnMouseWheel_ -= value;
+            }
+        }
+
+        public event EventHandler OnNoVideoDevices
+        {
+            add
+            {
+                OnNoVideoDevices_ += value;
+                if (m_OnNoVideoDevicesCb == null)
+                {
+                    m_OnNoVideoDevicesCb = new TOnNoVideoDevicesCb(OnNoVideoDevicesCb);
+                }
+                _SetOnNoVideoDevices(m_VideoGrabber, m_OnNoVideoDevicesCb);
+            }
+            remove
+            {
+                _SetOnNoVideoDevices(m_VideoGrabber, null);
+                OnNoVideoDevices_ -= value;
+            }
+        }
+
+        public event OnPlayerBufferingDataEventHandler OnPlayerBufferingData
+        {
+            add
+            {
+                OnPlayerBufferingData_ += value;
+                if (m_OnPlayerBufferingDataCb == null)
+                {
+                    m_OnPlayerBufferingDataCb = new TOnPlayerBufferingDataCb(OnPlayerBufferingDataCb);
+                }
+                _SetOnPlayerBufferingData(m_VideoGrabber, m_OnPlayerBufferingDataCb);
+            }
+            remove
+            {
+                _SetOnPlayerBufferingData(m_VideoGrabber, null);
+                OnPlayerBufferingData_ -= value;
+            }
+        }
+
+        public event EventHandler OnPlayerEndOfPlaylist
+        {
+            add
+            {
+                OnPlayerEndOfPlaylist_ += value;
+                if (m_OnPlayerEndOfPlaylistCb == null)
+                {
+                    m_OnPlayerEndOfPlaylistCb = new TOnPlayerEndOfPlaylistCb(OnPlayerEndOfPlaylistCb);
+                }
+                _SetOnPlayerEndOfPlaylist(m_VideoGrabber, m_OnPlayerEndOfPlaylistCb);
+            }
+            remove
+            {
+                _SetOnPlayerEndOfPlaylist(m_VideoGrabber, null);
+                OnPlayerEndOfPlaylist_ -= value;
+            }
+        }
+
+        public event EventHandler OnPlayerEndOfStream
+        {
+            add
+            {
+                OnPlayerEndOfStream_ += value;
+                if (m_OnPlayerEndOfStreamCb == null)
+                {
+                    m_OnPlayerEndOfStreamCb = new TOnPlayerEndOfStreamCb(OnPlayerEndOfStreamCb);
+                }
+                _SetOnPlayerEndOfStream(m_VideoGrabber, m_OnPlayerEndOfStreamCb);
+            }
+            remove
+            {
+                _SetOnPlayerEndOfStream(m_VideoGrabber, null);
+                OnPlayerEndOfStream_ -= value;
+            }
+        }
+
+        public event EventHandler OnPlayerOpened
+        {
+            add
+            {
+                OnPlayerOpened_ += value;
+                if (m_OnPlayerOpenedCb == null)
+                {
+                    m_OnPlayerOpenedCb = new TOnPlayerOpenedCb(OnPlayerOpenedCb);
+                }
+                _SetOnPlayerOpened(m_VideoGrabber, m_OnPlayerOpenedCb);
+            }
+            remove
+            {
+                _SetOnPlayerOpened(m_VideoGrabber, null);
+                OnPlayerOpened_ -= value;
+            }
+        }
+
+        public event OnPlayerStateChangedEventHandler OnPlayerStateChanged
+        {
+            add
+            {
+                OnPlayerStateChanged_ += value;
+                if (m_OnPlayerStateChangedCb == null)
+                {
+                    m_OnPlayerStateChangedCb = new TOnPlayerStateChangedCb(OnPlayerStateChangedCb);
+                }
+                _SetOnPlayerStateChanged(m_VideoGrabber, m_OnPlayerStateChangedCb);
+            }
+            remove
+            {
+                _SetOnPlayerStateChanged(m_VideoGrabber, null);
+                OnPlayerStateChanged_ -= value;
+            }
+        }
+
+        public event OnPlayerUpdateTrackbarPositionEventHandler OnPlayerUpdateTrackbarPosition
+        {
+            add
+            {
+                OnPlayerUpdateTrackbarPosition_ += value;
+                if (m_OnPlayerUpdateTrackbarPositionCb == null)
+                {
+                    m_OnPlayerUpdateTrackbarPositionCb = new TOnPlayerUpdateTrackbarPositionCb(OnPlayerUpdateTrackbarPositionCb);
+                }
+                _SetOnPlayerUpdateTrackbarPosition(m_VideoGrabber, m_OnPlayerUpdateTrackbarPositionCb);
+            }
+            remove
+            {
+                _SetOnPlayerUpdateTrackbarPosition(m_VideoGrabber, null);
+                OnPlayerUpdateTrackbarPosition_ -= value;
+            }
+        }
+
+        public event EventHandler OnPreviewStarted
+        {
+            add
+            {
+                OnPreviewStarted_ += value;
+                if (m_OnPreviewStartedCb == null)
+                {
+                    m_OnPreviewStartedCb = new TOnPreviewStartedCb(OnPreviewStartedCb);
+                }
+                _SetOnPreviewStarted(m_VideoGrabber, m_OnPreviewStartedCb);
+            }
+            remove
+            {
+                _SetOnPreviewStarted(m_VideoGrabber, null);
+                OnPreviewStarted_ -= value;
+            }
+        }
+
+        public event OnRawAudioSampleEventHandler OnRawAudioSample
+        {
+            add
+            {
+                OnRawAudioSample_ += value;
+                if (m_OnRawAudioSampleCb == null)
+                {
+                    m_OnRawAudioSampleCb = new TOnRawAudioSampleCb(OnRawAudioSampleCb);
+                }
+                _SetOnRawAudioSample(m_VideoGrabber, m_OnRawAudioSampleCb);
+            }
+            remove
+            {
+                _SetOnRawAudioSample(m_VideoGrabber, null);
+                OnRawAudioSample_ -= value;
+            }
+        }
+
+        public event OnRawVideoSampleEventHandler OnRawVideoSample
+        {
+            add
+            {
+                OnRawVideoSample_ += value;
+                if (m_OnRawVideoSampleCb == null)
+                {
+                    m_OnRawVideoSampleCb = new TOnRawVideoSampleCb(OnRawVideoSampleCb);
+                }
+                _SetOnRawVideoSample(m_VideoGrabber, m_OnRawVideoSampleCb);
+            }
+            remove
+            {
+                _SetOnRawVideoSample(m_VideoGrabber, null);
+                OnRawVideoSample_ -= value;
+            }
+        }
+
+        public event OnRecordingCompletedEventHandler OnRecordingCompleted
+        {
+            add
+            {
+                OnRecordingCompleted_ += value;
+                if (m_OnRecordingCompletedCb == null)
+                {
+                    m_OnRecordingCompletedCb = new TOnRecordingCompletedCb(OnRecordingCompletedCb);
+                }
+                _SetOnRecordingCompleted(m_VideoGrabber, m_OnRecordingCompletedCb);
+            }
+            remove
+            {
+                _SetOnRecordingCompleted(m_VideoGrabber, null);
+                OnRecordingCompleted_ -= value;
+            }
+        }
+
+        public event EventHandler OnRecordingPaused
+        {
+            add
+            {
+                OnRecordingPaused_ += value;
+                if (m_OnRecordingPausedCb == null)
+                {
+                    m_OnRecordingPausedCb = new TOnRecordingPausedCb(OnRecordingPausedCb);
+                }
+                _SetOnRecordingPaused(m_VideoGrabber, m_OnRecordingPausedCb);
+            }
+            remove
+            {
+                _SetOnRecordingPaused(m_VideoGrabber, null);
+                OnRecordingPaused_ -= value;
+            }
+        }
+
+        public event EventHandler OnRecordingReadyToStart
+        {
+            add
+            {
+                OnRecordingReadyToStart_ += value;
+                if (m_OnRecordingReadyToStartCb == null)
+                {
+                    m_OnRecordingReadyToStartCb = new TOnRecordingReadyToStartCb(OnRecordingReadyToStartCb);
+                }
+                _SetOnRecordingReadyToStart(m_VideoGrabber, m_OnRecordingReadyToStartCb);
+            }
+            remove
+            {
+                _SetOnRecordingReadyToStart(m_VideoGrabber, null);
+                OnRecordingReadyToStart_ -= value;
+            }
+        }
+
+        public event OnRecordingStartedEventHandler OnRecordingStarted
+        {
+            add
+            {
+                OnRecordingStarted_ += value;
+                if (m_OnRecordingStartedCb == null)
+                {
+                    m_OnRecordingStartedCb = new TOnRecordingStartedCb(OnRecordingStartedCb);
+                }
+                _SetOnRecordingStarted(m_VideoGrabber, m_OnRecordingStartedCb);
+            }
+            remove
+            {
+                _SetOnRecordingStarted(m_VideoGrabber, null);
+                OnRecordingStarted_ -= value;
+            }
+        }
+
+        public event OnReencodingCompletedEventHandler OnReencodingCompleted
+        {
+            add
+            {
+                OnReencodingCompleted_ += value;
+                if (m_OnReencodingCompletedCb == null)
+                {
+                    m_OnReencodingCompletedCb = new TOnReencodingCompletedCb(OnReencodingCompletedCb);
+                }
+                _SetOnReencodingCompleted(m_VideoGrabber, m_OnReencodingCompletedCb);
+            }
+            remove
+            {
+                _SetOnReencodingCompleted(m_VideoGrabber, null);
+                OnReencodingCompleted_ -= value;
+            }
+        }
+
+        public event OnReencodingProgressEventHandler OnReencodingProgress
+        {
+            add
+            {
+                OnReencodingProgress_ += value;
+                if (m_OnReencodingProgressCb == null)
+                {
+                    m_OnReencodingProgressCb = new TOnReencodingProgressCb(OnReencodingProgressCb);
+                }
+                _SetOnReencodingProgress(m_VideoGrabber, m_OnReencodingProgressCb);
+            }
+            remove
+            {
+                _SetOnReencodingProgress(m_VideoGrabber, null);
+                OnReencodingProgress_ -= value;
+            }
+        }
+
+        public event OnReencodingStartedEventHandler OnReencodingStarted
+        {
+            add
+            {
+                OnReencodingStarted_ += value;
+                if (m_OnReencodingStartedCb == null)
+                {
+                    m_OnReencodingStartedCb = new TOnReencodingStartedCb(OnReencodingStartedCb);
+                }
+                _SetOnReencodingStarted(m_VideoGrabber, m_OnReencodingStartedCb);
+            }
+            remove
+            {
+                _SetOnReencodingStarted(m_VideoGrabber, null);
+                OnReencodingStarted_ -= value;
+            }
+        }
+
+        public event EventHandler OnReinitializing
+        {
+            add
+            {
+                OnReinitializing_ += value;
+                if (m_OnReinitializingCb == null)
+                {
+                    m_OnReinitializingCb = new TOnReinitializingCb(OnReinitializingCb);
+                }
+                _SetOnReinitializing(m_VideoGrabber, m_OnReinitializingCb);
+            }
+            remove
+            {
+                _SetOnReinitializing(m_VideoGrabber, null);
+                OnReinitializing_ -= value;
+            }
+        }
+
+        public event OnResizeVideoEventHandler OnResizeVideo
+        {
+            add
+            {
+                OnResizeVideo_ += value;
+                if (m_OnResizeVideoCb == null)
+                {
+                    m_OnResizeVideoCb = new TOnResizeVideoCb(OnResizeVideoCb);
+                }
+                _SetOnResizeVideo(m_VideoGrabber, m_OnResizeVideoCb);
+            }
+            remove
+            {
+                _SetOnResizeVideo(m_VideoGrabber, null);
+                OnResizeVideo_ -= value;
+            }
+        }
+
+        public event OnTextOverlayScrollingCompletedEventHandler OnTextOverlayScrollingCompleted
+        {
+            add
+            {
+                OnTextOverlayScrollingCompleted_ += value;
+                if (m_OnTextOverlayScrollingCompletedCb == null)
+                {
+                    m_OnTextOverlayScrollingCompletedCb = new TOnTextOverlayScrollingCompletedCb(OnTextOverlayScrollingCompletedCb);
+                }
+                _SetOnTextOverlayScrollingCompleted(m_VideoGrabber, m_OnTextOverlayScrollingCompletedCb);
+            }
+            remove
+            {
+                _SetOnTextOverlayScrollingCompleted(m_VideoGrabber, null);
+                OnTextOverlayScrollingCompleted_ -= value;
+            }
+        }
+
+        public event OnThirdPartyFilterConnectedEventHandler OnThirdPartyFilterConnected
+        {
+            add
+            {
+                OnThirdPartyFilterConnected_ += value;
+                if (m_OnThirdPartyFilterConnectedCb == null)
+                {
+                    m_OnThirdPartyFilterConnectedCb = new TOnThirdPartyFilterConnectedCb(OnThirdPartyFilterConnectedCb);
+                }
+                _SetOnThirdPartyFilterConnected(m_VideoGrabber, m_OnThirdPartyFilterConnectedCb);
+            }
+            remove
+            {
+                _SetOnThirdPartyFilterConnected(m_VideoGrabber, null);
+                OnThirdPartyFilterConnected_ -= value;
+            }
+        }
+
+        public event OnThreadSyncEventHandler OnThreadSync
+        {
+            add
+            {
+                OnThreadSync_ += value;
+                if (m_OnThreadSyncCb == null)
+                {
+                    m_OnThreadSyncCb = new TOnThreadSyncCb(OnThreadSyncCb);
+                }
+                _SetOnThreadSync(m_VideoGrabber, m_OnThreadSyncCb);
+            }
+            remove
+            {
+                _SetOnThreadSync(m_VideoGrabber, null);
+                OnThreadSync_ -= value;
+            }
+        }
+
+        public event EventHandler OnTVChannelScanCompleted
+        {
+            add
+            {
+                OnTVChannelScanCompleted_ += value;
+                if (m_OnTVChannelScanCompletedCb == null)
+                {
+                    m_OnTVChannelScanCompletedCb = new TOnTVChannelScanCompletedCb(OnTVChannelScanCompletedCb);
+                }
+                _SetOnTVChannelScanCompleted(m_VideoGrabber, m_OnTVChannelScanCompletedCb);
+            }
+            remove
+            {
+                _SetOnTVChannelScanCompleted(m_VideoGrabber, null);
+                OnTVChannelScanCompleted_ -= value;
+            }
+        }
+
+        public event OnTVChannelScanStartedEventHandler OnTVChannelScanStarted
+        {
+            add
+            {
+                OnTVChannelScanStarted_ += value;
+                if (m_OnTVChannelScanStartedCb == null)
+                {
+                    m_OnTVChannelScanStartedCb = new TOnTVChannelScanStartedCb(OnTVChannelScanStartedCb);
+                }
+                _SetOnTVChannelScanStarted(m_VideoGrabber, m_OnTVChannelScanStartedCb);
+            }
+            remove
+            {
+                _SetOnTVChannelScanStarted(m_VideoGrabber, null);
+                OnTVChannelScanStarted_ -= value;
+            }
+        }
+
+        public event OnTVChannelSelectedEventHandler OnTVChannelSelected
+        {
+            add
+            {
+                OnTVChannelSelected_ += value;
+                if (m_OnTVChannelSelectedCb == null)
+                {
+                    m_OnTVChannelSelectedCb = new TOnTVChannelSelectedCb(OnTVChannelSelectedCb);
+                }
+                _SetOnTVChannelSelected(m_VideoGrabber, m_OnTVChannelSelectedCb);
+            }
+            remove
+            {
+                _SetOnTVChannelSelected(m_VideoGrabber, null);
+                OnTVChannelSelected_ -= value;
+            }
+        }
+
+        public event OnVideoCompressionSettingsEventHandler OnVideoCompressionSettings
+        {
+            add
+            {
+                OnVideoCompressionSettings_ += value;
+                if (m_OnVideoCompressionSettingsCb == null)
+                {
+                    m_OnVideoCompressionSettingsCb = new TOnVideoCompressionSettingsCb(OnVideoCompressionSettingsCb);
+                }
+                _SetOnVideoCompressionSettings(m_VideoGrabber, m_OnVideoCompressionSettingsCb);
+            }
+            remove
+            {
+                _SetOnVideoCompressionSettings(m_VideoGrabber, null);
+                OnVideoCompressionSettings_ -= value;
+            }
+        }
+
+        public event EventHandler OnVideoDeviceSelected
+        {
+            add
+            {
+                OnVideoDeviceSelected_ += value;
+                if (m_OnVideoDeviceSelectedCb == null)
+                {
+                    m_OnVideoDeviceSelectedCb = new TOnVideoDeviceSelectedCb(OnVideoDeviceSelectedCb);
+                }
+                _SetOnVideoDeviceSelected(m_VideoGrabber, m_OnVideoDeviceSelectedCb);
+            }
+            remove
+            {
+                _SetOnVideoDeviceSelected(m_VideoGrabber, null);
+                OnVideoDeviceSelected_ -= value;
+            }
+        }
+
+        public event OnVideoFromBitmapsNextFrameNeededEventHandler OnVideoFromBitmapsNextFrameNeeded
+        {
+            add
+            {
+                OnVideoFromBitmapsNextFrameNeeded_ += value;
+                if (m_OnVideoFromBitmapsNextFrameNeededCb == null)
+                {
+                    m_OnVideoFromBitmapsNextFrameNeededCb = new TOnVideoFromBitmapsNextFrameNeededCb(OnVideoFromBitmapsNextFrameNeededCb);
+                }
+                _SetOnVideoFromBitmapsNextFrameNeeded(m_VideoGrabber, m_OnVideoFromBitmapsNextFrameNeededCb);
+            }
+            remove
+            {
+                _SetOnVideoFromBitmapsNextFrameNeeded(m_VideoGrabber, null);
+                OnVideoFromBitmapsNextFrameNeeded_ -= value;
+            }
+        }
+
+        private void OnAudioDeviceSelectedCb(IntPtr Object, IntPtr Sender)
+        {
+            if (OnAudioDeviceSelected_ != null)
+            {
+                OnAudioDeviceSelected_(this, new EventArgs());
+            }
+        }
+
+        private void OnAudioPeakCb(IntPtr Object, IntPtr Sender, double Left_Percent, double Left_DB, double Right_Percent, double Right_DB)
+        {
+            if (OnAudioPeak_ != null)
+            {
+                TOnAudioPeakEventArgs e = new TOnAudioPeakEventArgs
+                {
+                    sender = Sender,
+                    left_Percent = Left_Percent,
+                    left_DB = Left_DB,
+                    right_Percent = Right_Percent,
+                    right_DB = Right_DB
+                };
+                OnAudioPeak_(this, e);
+            }
+        }
+
+        private void OnAuthenticationNeededCb(IntPtr Object, IntPtr Sender, TAuthenticationType AuthenticationType, string Realm, string Server, ref string Username, ref string Password)
+        {
+            if (OnAuthenticationNeeded_ != null)
+            {
+                TOnAuthenticationNeededEventArgs e = new TOnAuthenticationNeededEventArgs
+                {
+                    sender = Sender,
+                    authenticationType = AuthenticationType,
+                    realm = Realm,
+                    server = Server,
+                    username = Username,
+                    password = Password
+                };
+                OnAuthenticationNeeded_(this, e);
+                Username = e.username;
+                Password = e.password;
+            }
+        }
+
+        private void OnAVIDurationUpdatedCb(IntPtr Object, IntPtr Sender, string FileName, uint FrameCount, ref double FrameRate, ref long Duration)
+        {
+            if (OnAVIDurationUpdated_ != null)
+            {
+                TOnAVIDurationUpdatedEventArgs e = new TOnAVIDurationUpdatedEventArgs
+                {
+                    sender = Sender,
+                    fileName = FileName,
+                    frameCount = FrameCount,
+                    frameRate = FrameRate,
+                    duration = Duration
+                };
+                OnAVIDurationUpdated_(this, e);
+                FrameRate = e.frameRate;
+                Duration = e.duration;
+            }
+        }
+
+        private void OnBacktimedFramesCountReachedCb(IntPtr Object, IntPtr Sender)
+        {
+            if (OnBacktimedFramesCountReached_ != null)
+            {
+                OnBacktimedFramesCountReached_(this, new EventArgs());
+            }
+        }
+
+        private void OnBitmapsLoadingProgressCb(IntPtr Object, IntPtr Sender, int Percent, long Position, long Duration, string Comment)
+        {
+            if (OnBitmapsLoadingProgress_ != null)
+            {
+                TOnProgressCommentedEventArgs e = new TOnProgressCommentedEventArgs
+                {
+                    sender = Sender,
+                    percent = Percent,
+                    position = Position,
+                    duration = Duration,
+                    comment = Comment
+                };
+                OnBitmapsLoadingProgress_(this, e);
+            }
+        }
+
+        private void OnClientConnectionCb(IntPtr Object, IntPtr Sender, bool Connected, string ClientInfo)
+        {
+            if (OnClientConnection_ != null)
+            {
+                TOnClientConnectionEventArgs e = new TOnClientConnectionEventArgs
+                {
+                    sender = Sender,
+                    connected = Connected,
+                    clientInfo = ClientInfo
+                };
+                OnClientConnection_(this, e);
+            }
+        }
+
+        private void OnColorKeyChangeCb(IntPtr Object, IntPtr Sender, int ColorKey)
+        {
+            if (OnColorKeyChange_ != null)
+            {
+                TOnColorKeyChangeEventArgs e = new TOnColorKeyChangeEventArgs
+                {
+                    sender = Sender,
+                    colorKey = ColorKey
+                };
+                OnColorKeyChange_(this, e);
+            }
+        }
+
+        private void OnCopyPreallocDataCompletedCb(IntPtr Object, IntPtr Sender, string SourceFile, string DestFile, bool Success)
+        {
+            if (OnCopyPreallocDataCompleted_ != null)
+            {
+                TOnSourceFileToDestFileCompletedEventArgs e = new TOnSourceFileToDestFileCompletedEventArgs
+                {
+                    sender = Sender,
+                    sourceFile = SourceFile,
+                    destFile = DestFile,
+                    success = Success
+                };
+                OnCopyPreallocDataCompleted_(this, e);
+            }
+        }
+
+        private void OnCopyPreallocDataProgressCb(IntPtr Object, IntPtr Sender, int Percent, long Position, long Duration)
+        {
+            if (OnCopyPreallocDataProgress_ != null)
+            {
+                TOnProgressEventArgs e = new TOnProgressEventArgs
+                {
+                    sender = Sender,
+                    percent = Percent,
+                    position = Position,
+                    duration = Duration
+                };
+                OnCopyPreallocDataProgress_(this, e);
+            }
+        }
+
+        private void OnCopyPreallocDataStartedCb(IntPtr Object, IntPtr Sender, string SourceFile, string DestFile)
+        {
+            if (OnCopyPreallocDataStarted_ != null)
+            {
+                TOnSourceFileToDestFileStartedEventArgs e = new TOnSourceFileToDestFileStartedEventArgs
+                {
+                    sender = Sender,
+                    sourceFile = SourceFile,
+                    destFile = DestFile
+                };
+                OnCopyPreallocDataStarted_(this, e);
+            }
+        }
+
+        private void OnCreatePreallocFileCompletedCb(IntPtr Object, IntPtr Sender, string FileName, bool Success)
+        {
+            if (OnCreatePreallocFileCompleted_ != null)
+            {
+                TOnCreatePreallocatedFileCompletedEventArgs e = new TOnCreatePreallocatedFileCompletedEventArgs
+                {
+                    sender = Sender,
+                    fileName = FileName,
+                    success = Success
+                };
+                OnCreatePreallocFileCompleted_(this, e);
+            }
+        }
+
+        private void OnCreatePreallocFileProgressCb(IntPtr Object, IntPtr Sender, int Percent, long Position, long Duration)
+        {
+            if (OnCreatePreallocFileProgress_ != null)
+            {
+                TOnProgressEventArgs e = new TOnProgressEventArgs
+                {
+                    sender = Sender,
+                    percent = Percent,
+                    position = Position,
+                    duration = Duration
+                };
+                OnCreatePreallocFileProgress_(this, e);
+            }
+        }
+
+        private void OnCreatePreallocFileStartedCb(IntPtr Object, IntPtr Sender, string FileName)
+        {
+            if (OnCreatePreallocFileStarted_ != null)
+            {
+                TOnFileNotificationEventArgs e = new TOnFileNotificationEventArgs
+                {
+                    sender = Sender,
+                    fileName = FileName
+                };
+                OnCreatePreallocFileStarted_(this, e);
+            }
+        }
+
+        private void OnDblClickCb(IntPtr Object, IntPtr Sender)
+        {
+            if (OnDblClick_ != null)
+            {
+                OnDblClick_(this, new EventArgs());
+            }
+        }
+
+        private void OnDeviceArrivalOrRemovalCb(IntPtr Object, IntPtr Sender, bool IsDeviceArrival, bool IsVideoDevice, string DeviceName, int DeviceIndex)
+        {
+            if (OnDeviceArrivalOrRemoval_ != null)
+            {
+                TOnDeviceArrivalOrRemovalEventArgs e = new TOnDeviceArrivalOrRemovalEventArgs
+                {
+                    sender = Sender,
+                    isDeviceArrival = IsDeviceArrival,
+                    isVideoDevice = IsVideoDevice,
+                    deviceName = DeviceName,
+                    deviceIndex = DeviceIndex
+                };
+                OnDeviceArrivalOrRemoval_(this, e);
+            }
+        }
+
+        private void OnDeviceLostCb(IntPtr Object, IntPtr Sender)
+        {
+            if (OnDeviceLost_ != null)
+            {
+                OnDeviceLost_(this, new EventArgs());
+            }
+        }
+
+        private void OnDirectNetworkStreamingHostUrlCb(IntPtr Object, IntPtr Sender, string HostUrl, string HostName, int HostPort)
+        {
+            if (OnDirectNetworkStreamingHostUrl_ != null)
+            {
+                TOnDirectNetworkStreamingHostUrlEventArgs e = new TOnDirectNetworkStreamingHostUrlEventArgs
+                {
+                    sender = Sender,
+                    hostUrl = HostUrl,
+                    hostName = HostName,
+                    hostPort = HostPort
+                };
+                OnDirectNetworkStreamingHostUrl_(this, e);
+            }
+        }
+
+        private void OnDiskFullCb(IntPtr Object, IntPtr Sender)
+        {
+            if (OnDiskFull_ != null)
+            {
+                OnDiskFull_(this, new EventArgs());
+            }
+        }
+
+        private void OnDVCommandCompletedCb(IntPtr Object, IntPtr Sender, int NewStateValue, string NewStateLabel)
+        {
+            if (OnDVCommandCompleted_ != null)
+            {
+                TOnDVCommandCompletedEventArgs e = new TOnDVCommandCompletedEventArgs
+                {
+                    sender = Sender,
+                    newStateValue = NewStateValue,
+                    newStateLabel = NewStateLabel
+                };
+                OnDVCommandCompleted_(this, e);
+            }
+        }
+
+        private void OnDVDiscontinuityCb(IntPtr Object, IntPtr Sender, ref bool DeliverNewFrame)
+        {
+            if (OnDVDiscontinuity_ != null)
+            {
+                TOnDVDiscontinuityEventArgs e = new TOnDVDiscontinuityEventArgs
+                {
+                    sender = Sender,
+                    deliverNewFrame = DeliverNewFrame
+                };
+                OnDVDiscontinuity_(this, e);
+                DeliverNewFrame = e.deliverNewFrame;
+            }
+        }
+
+        private void OnEnumerateWindowsCb(IntPtr Object, IntPtr Sender, IntPtr WindowHandle, string WindowName, string WindowClass)
+        {
+            if (OnEnumerateWindows_ != null)
+            {
+                TOnEnumerateWindowsEventArgs e = new TOnEnumerateWindowsEventArgs
+                {
+                    sender = Sender,
+                    windowHandle = WindowHandle,
+                    windowName = WindowName,
+                    windowClass = WindowClass
+                };
+                OnEnumerateWindows_(this, e);
+            }
+        }
+
+        private void OnFilterSelectedCb(IntPtr Object, IntPtr Sender, string FilterName, ref bool RejectFilter)
+        {
+            if (OnFilterSelected_ != null)
+            {
+                TOnFilterSelectedEventArgs e = new TOnFilterSelectedEventArgs
+                {
+                    sender = Sender,
+                    filterName = FilterName,
+                    rejectFilter = RejectFilter
+                };
+                OnFilterSelected_(this, e);
+                RejectFilter = e.rejectFilter;
+            }
+        }
+
+        private void OnFirstFrameReceivedCb(IntPtr Object, IntPtr Sender)
+        {
+            if (OnFirstFrameReceived_ != null)
+            {
+                OnFirstFrameReceived_(this, new EventArgs());
+            }
+        }
+
+        private void OnFrameBitmapCb(IntPtr Object, IntPtr Sender, IntPtr FrameInfo, IntPtr BitmapInfo)
+        {
+            if (OnFrameBitmap_ != null)
+            {
+                TOnFrameBitmapEventArgs e = new TOnFrameBitmapEventArgs
+                {
+                    sender = Sender,
+                    frameInfo = FrameInfo,
+                    bitmapInfo = BitmapInfo
+                };
+                OnFrameBitmap_(this, e);
+            }
+        }
+
+        private void OnFrameCaptureCompletedCb(IntPtr Object, IntPtr Sender, IntPtr FrameBitmapHandle, int BitmapWidth, int BitmapHeight, uint FrameNumber, long FrameTime, TFrameCaptureDest DestType, string FileName, bool Success, int FrameId)
+        {
+            if (OnFrameCaptureCompleted_ != null)
+            {
+                TOnFrameCaptureCompletedEventArgs e = new TOnFrameCaptureCompletedEventArgs
+                {
+                    sender = Sender,
+                    frameBitmapHandle = FrameBitmapHandle,
+                    bitmapWidth = BitmapWidth,
+                    bitmapHeight = BitmapHeight,
+                    frameNumber = FrameNumber,
+                    frameTime = FrameTime,
+                    destType = DestType,
+                    fileName = FileName,
+                    success = Success,
+                    frameId = FrameId
+                };
+                OnFrameCaptureCompleted_(this, e);
+            }
+        }
+
+        private void OnFrameOverlayUsingDCCb(IntPtr Object, IntPtr Sender, uint Dc, uint FrameNumber, long FrameTime, int FrameId)
+        {
+            if (OnFrameOverlayUsingDC_ != null)
+            {
+                TOnFrameOverlayUsingDCEventArgs e = new TOnFrameOverlayUsingDCEventArgs
+                {
+                    sender = Sender,
+                    dc = Dc,
+                    frameNumber = FrameNumber,
+                    frameTime = FrameTime,
+                    frameId = FrameId
+                };
+                OnFrameOverlayUsingDC_(this, e);
+            }
+        }
+
+        private void OnFrameOverlayUsingDIBCb(IntPtr Object, IntPtr Sender, IntPtr FrameBitmapHandle, uint FrameNumber, long FrameTime, int FrameId)
+        {
+            if (OnFrameOverlayUsingDIB_ != null)
+            {
+                TOnFrameOverlayUsingDIBEventArgs e = new TOnFrameOverlayUsingDIBEventArgs
+                {
+                    sender = Sender,
+                    frameBitmapHandle = FrameBitmapHandle,
+                    frameNumber = FrameNumber,
+                    frameTime = FrameTime,
+                    frameId = FrameId
+                };
+                OnFrameOverlayUsingDIB_(this, e);
+            }
+        }
+
+        private void OnFrameProgressCb(IntPtr Object, IntPtr Sender, uint FrameNumber, long FrameTime, int FrameId)
+        {
+            if (OnFrameProgress_ != null)
+            {
+                TOnFrameProgressEventArgs e = new TOnFrameProgressEventArgs
+                {
+                    sender = Sender,
+                    frameNumber = FrameNumber,
+                    frameTime = FrameTime,
+                    frameId = FrameId
+                };
+                OnFrameProgress_(this, e);
+            }
+        }
+
+        private void OnFrameProgress2Cb(IntPtr Object, IntPtr Sender, IntPtr FrameInfo)
+        {
+            if (OnFrameProgress2_ != null)
+            {
+                TOnFrameProgress2EventArgs e = new TOnFrameProgress2EventArgs
+                {
+                    sender = Sender,
+                    frameInfo = FrameInfo
+                };
+                OnFrameProgress2_(this, e);
+            }
+        }
+
+        private void OnGraphBuiltCb(IntPtr Object, IntPtr Sender)
+        {
+            if (OnGraphBuilt_ != null)
+            {
+                OnGraphBuilt_(this, new EventArgs());
+            }
+        }
+
+        private void OnInactiveCb(IntPtr Object, IntPtr Sender)
+        {
+            if (OnInactive_ != null)
+            {
+                OnInactive_(this, new EventArgs());
+            }
+        }
+
+        private void OnLastCommandCompletedCb(IntPtr Object, IntPtr Sender)
+        {
+            if (OnLastCommandCompleted_ != null)
+            {
+                OnLastCommandCompleted_(this, new EventArgs());
+            }
+        }
+
+        private void OnLogCb(IntPtr Object, IntPtr Sender, TLogType LogType, string Severity, string InfoMsg)
+        {
+            if (OnLog_ != null)
+            {
+                TOnLogEventArgs e = new TOnLogEventArgs
+                {
+                    sender = Sender,
+                    logType = LogType,
+                    severity = Severity,
+                    infoMsg = InfoMsg
+                };
+                OnLog_(this, e);
+            }
+        }
+    }
+}
