@@ -58,14 +58,14 @@ namespace ScopeGLTools
 
             do
             {
-                this.Next = false;
-
                 do
                 {
                     // DoEvents pumps the calling thread's messages while polling, so the window
                     // stays responsive and the flags can change between checks.
                     Application.DoEvents();
                 } while ((file == String.Empty) && (TermainateMe == false));
+
+                this.Next = false;
 
                 // Checked after the wait, so a stop request ends the loop without rendering.
                 if (TermainateMe)

@@ -51,9 +51,17 @@ namespace ScopeGLTools
         public const uint GL_DRM_BGR_PNT = 3 << 12;
         public const uint GL_DRM_RGBA_PNT = 4 << 12;
         public const uint GL_DRM_BGRA_PNT = 5 << 12;
+        public const uint MASK_DISPLAY_OPTIONS = 0xF000;
+        public const uint GL_DRM_BGB = 2 << 12;
+        public const uint GL_DRM_BGR = 3 << 12;
+        public const uint GL_DRM_RGBA = 4 << 12;
+        public const uint GL_DRM_ARGB = 5 << 12;
         public const uint GL_LAC_PER = 1 << 8;
         public const uint GL_LAC_IRE = 2 << 8;
         public const uint GL_LAC_RGB = 3 << 8;
+        public const uint GL_PER_GRID = 1 << 8;
+        public const uint GL_IRE_GRID = 2 << 8;
+        public const uint GL_RGB_GRID = 3 << 8;
         public const uint GL_LAC_VTR_PNT = 0 << 10;
         public const uint GL_LAC_VTR_LIN = 1 << 10;
         public const uint GL_LAC_VTR_GRN = 0 << 11;

@@ -564,7 +564,7 @@ namespace ScopeGLTools
             this.G_Bin_Min = Gmin;
             this.B_Bin_Max = Bmax;
             this.B_Bin_Min = Bmin;
-            return handled;
+            return true;
         }
 
         public bool PrepareData(ref MemoryStream DataStream)
@@ -764,7 +764,7 @@ namespace ScopeGLTools
             this.G_Bin_Min = Gmin;
             this.B_Bin_Max = Bmax;
             this.B_Bin_Min = Bmin;
-            return handled;
+            return true;
         }
 
         public override bool Render(ref string filename)
@@ -774,7 +774,7 @@ namespace ScopeGLTools
             float fOffsetZ, xPos;
             GL.PointSize((float)1);
             GL.Disable(EnableCap.Texture2D);
-            PrepareData(ref filename);
+            handled = PrepareData(ref filename);
             GL.ClearColor(Color.Black);
             GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
             T1 = Matrix4.LookAt(m_windowWidth / 2, m_windowHeight / 2, m_Zdelta * (float)(2.9), m_windowWidth / 2, m_windowHeight / 2, 0, 0, 1, 0);
@@ -818,7 +818,7 @@ namespace ScopeGLTools
             float fOffsetZ, xPos;
             GL.PointSize((float)1);
             GL.Disable(EnableCap.Texture2D);
-            PrepareData(ref aData);
+            handled = PrepareData(ref aData);
             GL.ClearColor(Color.Black);
             GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
             T1 = Matrix4.LookAt(m_windowWidth / 2, m_windowHeight / 2, m_Zdelta * (float)(2.9), m_windowWidth / 2, m_windowHeight / 2, 0, 0, 1, 0);
@@ -862,7 +862,7 @@ namespace ScopeGLTools
             float fOffsetZ, xPos;
             GL.PointSize((float)1);
             GL.Disable(EnableCap.Texture2D);
-            PrepareData(ref DataStream);
+            handled = PrepareData(ref DataStream);
             GL.ClearColor(Color.Black);
             GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
             T1 = Matrix4.LookAt(m_windowWidth / 2, m_windowHeight / 2, m_Zdelta * (float)(2.9), m_windowWidth / 2, m_windowHeight / 2, 0, 0, 1, 0);

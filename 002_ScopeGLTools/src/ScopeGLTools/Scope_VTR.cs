@@ -1093,9 +1093,9 @@ namespace ScopeGLTools
 						{
 							// mini target editor
 							x = ((float)j / m_ImgX) * (m_windowWidth);
-							m_Red = (byte)DataStream.ReadByte();
-							m_Grn = (byte)DataStream.ReadByte();
 							m_Blu = (byte)DataStream.ReadByte();
+							m_Grn = (byte)DataStream.ReadByte();
+							m_Red = (byte)DataStream.ReadByte();
 							DataStream.ReadByte();
 							// note these values may have to be flippd for OpenGL
 							m_Blu = (byte)((float)m_Blu * sat_mode);
@@ -1156,7 +1156,7 @@ namespace ScopeGLTools
 								  // declare pointer and open memstream
 					for (uint i = 0; i <= m_ImgY - 1; i += m_ScaleFactor)
 					{
-						counter_nxt = 54 + 3 * (i * m_ImgX);
+						counter_nxt = 54 + 4 * (i * m_ImgX);
 						DataStream.Position = counter_nxt;
 						for (uint j = 0; j <= m_ImgX - 1; j++)
 						{

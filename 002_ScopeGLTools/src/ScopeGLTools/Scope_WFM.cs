@@ -615,9 +615,9 @@ namespace ScopeGLTools
                         for (uint x2 = 0; x2 <= (m_ImgX-1); x2++)
                         {
                             x = ((float)x2 / (float)m_ImgX) * m_windowWidth;
-                            m_Red = (byte)DataStream.ReadByte(); // Source ptr = Red
-                            m_Grn = (byte)DataStream.ReadByte(); // Source ptr = Green
                             m_Blu = (byte)DataStream.ReadByte(); // Source ptr = Blue
+                            m_Grn = (byte)DataStream.ReadByte(); // Source ptr = Green
+                            m_Red = (byte)DataStream.ReadByte(); // Source ptr = Red
                             m_Lum = (m_Lum_R * m_Red) + (m_Lum_G * m_Grn) + (m_Lum_B * m_Blu) + m_Lum_Offset;
                             y = ((float)m_Lum / 256.0f) * m_windowHeight;
                             GL.Begin(BeginMode.Points); //point drawn

@@ -304,7 +304,7 @@ namespace ScopeGLTools
 			
 			switch ((int)uMaster_Config)
 			{
-				case 8192:	//Bitmap Mode, order is BGR(A)
+				case (int)GL_DRM_BMP:	//Bitmap Mode, order is BGR(A)
 					{
 						if (bm24bits)
 						{

@@ -47,7 +47,7 @@ namespace TargaReader
 			if ( Left.imageDesc != Right.imageDesc )
 				return false;
 
-			if ( Left.colorMapSpec != Right.colorMapSpec )
+			if ( !System.Linq.Enumerable.SequenceEqual( Left.colorMapSpec, Right.colorMapSpec ) )
 				return false;
 
 			return true;
@@ -81,7 +81,7 @@ namespace TargaReader
 			if ( Left.imageDesc != Right.imageDesc )
 				return true;
 
-			if ( Left.colorMapSpec != Right.colorMapSpec )
+			if ( !System.Linq.Enumerable.SequenceEqual( Left.colorMapSpec, Right.colorMapSpec ) )
 				return true;
 		
 			return false;
