@@ -5,4 +5,4 @@ cd "$(dirname "$0")"
 dotnet build All.sln -nologo -v q
 xvfb-run -a -s "-screen 0 1024x768x24" mono \
   "${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-  tests/bin/Debug/Tests.dll "$@"
+  tests/bin/Debug/Tests.dll -noshadow "$@"

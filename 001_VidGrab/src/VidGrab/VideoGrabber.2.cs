@@ -25,67 +25,67 @@ namespace VidGrab
 
 		void OnPlayerEndOfPlaylistCb(IntPtr Object, IntPtr Sender)
 		{
-			if (bf != null)
+			if (OnPlayerEndOfPlaylist_ != null)
 			{
 				EventArgs e = new EventArgs();
-				bf(this, e);
+				OnPlayerEndOfPlaylist_(this, e);
 			}
 		}
 
 		void OnPlayerEndOfStreamCb(IntPtr Object, IntPtr Sender)
 		{
-			if (bg != null)
+			if (OnPlayerEndOfStream_ != null)
 			{
 				EventArgs e = new EventArgs();
-				bg(this, e);
+				OnPlayerEndOfStream_(this, e);
 			}
 		}
 
 		void OnPlayerOpenedCb(IntPtr Object, IntPtr Sender)
 		{
-			if (bh != null)
+			if (OnPlayerOpened_ != null)
 			{
 				EventArgs e = new EventArgs();
-				bh(this, e);
+				OnPlayerOpened_(this, e);
 			}
 		}
 
 		void OnPlayerStateChangedCb(IntPtr Object, IntPtr Sender, TPlayerState OldPlayerState, TPlayerState NewPlayerState)
 		{
-			if (bi != null)
+			if (OnPlayerStateChanged_ != null)
 			{
 				TOnPlayerStateChangedEventArgs e = new TOnPlayerStateChangedEventArgs();
 				e.sender = Sender;
 				e.oldPlayerState = OldPlayerState;
 				e.newPlayerState = NewPlayerState;
-				bi(this, e);
+				OnPlayerStateChanged_(this, e);
 			}
 		}
 		void OnPlayerUpdateTrackbarPositionCb(IntPtr Object, IntPtr Sender, uint FrameNumber, long FrameTime, int FrameId)
 		{
-			if (bj != null)
+			if (OnPlayerUpdateTrackbarPosition_ != null)
 			{
 				TOnFrameProgressEventArgs e = new TOnFrameProgressEventArgs();
 				e.sender = Sender;
 				e.frameNumber = FrameNumber;
 				e.frameTime = FrameTime;
 				e.frameId = FrameId;
-				bj(this, e);
+				OnPlayerUpdateTrackbarPosition_(this, e);
 			}
 		}
 
 		void OnPreviewStartedCb(IntPtr Object, IntPtr Sender)
 		{
-			if (bk != null)
+			if (OnPreviewStarted_ != null)
 			{
 				EventArgs e = new EventArgs();
-				bk(this, e);
+				OnPreviewStarted_(this, e);
 			}
 		}
 
 		void OnRawAudioSampleCb(IntPtr Object, IntPtr Sender, IntPtr pSampleBuffer, int SampleBufferSize, int SampleDataLength, TFormatType FormatType, IntPtr pFormat, IntPtr pWaveFormatEx, long SampleStartTime, long SampleStopTime)
 		{
-			if (bl != null)
+			if (OnRawAudioSample_ != null)
 			{
 				TOnRawAudioSampleEventArgs e = new TOnRawAudioSampleEventArgs();
 				e.sender = Sender;
@@ -97,13 +97,13 @@ namespace VidGrab
 				e.pWaveFormatEx = pWaveFormatEx;
 				e.sampleStartTime = SampleStartTime;
 				e.sampleStopTime = SampleStopTime;
-				bl(this, e);
+				OnRawAudioSample_(this, e);
 			}
 		}
 
 		void OnRawVideoSampleCb(IntPtr Object, IntPtr Sender, IntPtr pSampleBuffer, int SampleBufferSize, int SampleDataLength, TFormatType FormatType, IntPtr pFormat, IntPtr pBitmapInfoHeader, long SampleStartTime, long SampleStopTime)
 		{
-			if (bm != null)
+			if (OnRawVideoSample_ != null)
 			{
 				TOnRawVideoSampleEventArgs e = new TOnRawVideoSampleEventArgs();
 				e.sender = Sender;
@@ -115,167 +115,167 @@ namespace VidGrab
 				e.pBitmapInfoHeader = pBitmapInfoHeader;
 				e.sampleStartTime = SampleStartTime;
 				e.sampleStopTime = SampleStopTime;
-				bm(this, e);
+				OnRawVideoSample_(this, e);
 			}
 		}
 
 		void OnRecordingCompletedCb(IntPtr Object, IntPtr Sender, string FileName, bool Success)
 		{
-			if (bn != null)
+			if (OnRecordingCompleted_ != null)
 			{
 				TOnRecordingCompletedEventArgs e = new TOnRecordingCompletedEventArgs();
 				e.sender = Sender;
 				e.fileName = FileName;
 				e.success = Success;
-				bn(this, e);
+				OnRecordingCompleted_(this, e);
 			}
 		}
 
 		void OnRecordingPausedCb(IntPtr Object, IntPtr Sender)
 		{
-			if (bo != null)
+			if (OnRecordingPaused_ != null)
 			{
 				EventArgs e = new EventArgs();
-				bo(this, e);
+				OnRecordingPaused_(this, e);
 			}
 		}
 
 		void OnRecordingReadyToStartCb(IntPtr Object, IntPtr Sender)
 		{
-			if (bp != null)
+			if (OnRecordingReadyToStart_ != null)
 			{
 				EventArgs e = new EventArgs();
-				bp(this, e);
+				OnRecordingReadyToStart_(this, e);
 			}
 		}
 
 		void OnRecordingStartedCb(IntPtr Object, IntPtr Sender, string FileName)
 		{
-			if (bq != null)
+			if (OnRecordingStarted_ != null)
 			{
 				TOnFileNotificationEventArgs e = new TOnFileNotificationEventArgs();
 				e.sender = Sender;
 				e.fileName = FileName;
-				bq(this, e);
+				OnRecordingStarted_(this, e);
 			}
 		}
 
 		void OnReencodingCompletedCb(IntPtr Object, IntPtr Sender, string SourceFile, string DestFile, bool Success)
 		{
-			if (br != null)
+			if (OnReencodingCompleted_ != null)
 			{
 				TOnSourceFileToDestFileCompletedEventArgs e = new TOnSourceFileToDestFileCompletedEventArgs();
 				e.sender = Sender;
 				e.sourceFile = SourceFile;
 				e.destFile = DestFile;
 				e.success = Success;
-				br(this, e);
+				OnReencodingCompleted_(this, e);
 			}
 		}
 
 		void OnReencodingProgressCb(IntPtr Object, IntPtr Sender, int Percent, long Position, long Duration)
 		{
-			if (bs != null)
+			if (OnReencodingProgress_ != null)
 			{
 				TOnProgressEventArgs e = new TOnProgressEventArgs();
 				e.sender = Sender;
 				e.percent = Percent;
 				e.position = Position;
 				e.duration = Duration;
-				bs(this, e);
+				OnReencodingProgress_(this, e);
 			}
 		}
 
 		void OnReencodingStartedCb(IntPtr Object, IntPtr Sender, string SourceFile, string DestFile)
 		{
-			if (bt != null)
+			if (OnReencodingStarted_ != null)
 			{
 				TOnSourceFileToDestFileStartedEventArgs e = new TOnSourceFileToDestFileStartedEventArgs();
 				e.sender = Sender;
 				e.sourceFile = SourceFile;
 				e.destFile = DestFile;
-				bt(this, e);
+				OnReencodingStarted_(this, e);
 			}
 		}
 
 		void OnReinitializingCb(IntPtr Object, IntPtr Sender)
 		{
-			if (bu != null)
+			if (OnReinitializing_ != null)
 			{
 				EventArgs e = new EventArgs();
-				bu(this, e);
+				OnReinitializing_(this, e);
 			}
 		}
 
 		void OnResizeVideoCb(IntPtr Object, IntPtr Sender, int SourceWidth, int SourceHeight)
 		{
-			if (bv != null)
+			if (OnResizeVideo_ != null)
 			{
 				TOnResizeVideoEventArgs e = new TOnResizeVideoEventArgs();
 				e.sender = Sender;
 				e.sourceWidth = SourceWidth;
 				e.sourceHeight = SourceHeight;
-				bv(this, e);
+				OnResizeVideo_(this, e);
 			}
 		}
 
 		void OnTextOverlayScrollingCompletedCb(IntPtr Object, IntPtr Sender, int TextOverlayIndex)
 		{
-			if (bw != null)
+			if (OnTextOverlayScrollingCompleted_ != null)
 			{
 				TOnTextOverlayScrollingCompletedEventArgs e = new TOnTextOverlayScrollingCompletedEventArgs();
 				e.sender = Sender;
 				e.textOverlayIndex = TextOverlayIndex;
-				bw(this, e);
+				OnTextOverlayScrollingCompleted_(this, e);
 			}
 		}
 
 		void OnThirdPartyFilterConnectedCb(IntPtr Object, IntPtr Sender, TThirdPartyFilterList Location, IntPtr Intf)
 		{
-			if (bx != null)
+			if (OnThirdPartyFilterConnected_ != null)
 			{
 				TOnThirdPartyFilterConnectedEventArgs e = new TOnThirdPartyFilterConnectedEventArgs();
 				e.sender = Sender;
 				e.location = Location;
 				e.intf = Intf;
-				bx(this, e);
+				OnThirdPartyFilterConnected_(this, e);
 			}
 		}
 
 		void OnThreadSyncCb(IntPtr Object, IntPtr Sender, TThreadSyncPoint ThreadSyncPoint)
 		{
-			if (bz != null)
+			if (OnThreadSync_ != null)
 			{
 				TOnThreadSyncEventArgs e = new TOnThreadSyncEventArgs();
 				e.sender = Sender;
 				e.threadSyncPoint = ThreadSyncPoint;
-				bz(this, e);
+				OnThreadSync_(this, e);
 			}
 		}
 
 		void OnTVChannelScanCompletedCb(IntPtr Object, IntPtr Sender)
 		{
-			if (ca != null)
+			if (OnTVChannelScanCompleted_ != null)
 			{
 				EventArgs e = new EventArgs();
-				ca(this, e);
+				OnTVChannelScanCompleted_(this, e);
 			}
 		}
 		void OnTVChannelScanStartedCb(IntPtr Object, IntPtr Sender, int MinChannel, int MaxChannel)
 		{
-			if (cb != null)
+			if (OnTVChannelScanStarted_ != null)
 			{
 				TOnTVChannelScanStartedEventArgs e = new TOnTVChannelScanStartedEventArgs();
 				e.sender = Sender;
 				e.minChannel = MinChannel;
 				e.maxChannel = MaxChannel;
-				cb(this, e);
+				OnTVChannelScanStarted_(this, e);
 			}
 		}
 
 		void OnTVChannelSelectedCb(IntPtr Object, IntPtr Sender, int Channel, bool Locked, int DefaultVideoFrequency, int OverriddenVideoFrequency, int TunerVideoFrequency, int TunerAudioFrequency)
 		{
-			if (cc != null)
+			if (OnTVChannelSelected_ != null)
 			{
 				TOnTVChannelSelectedEventArgs e = new TOnTVChannelSelectedEventArgs();
 				e.sender = Sender;
@@ -285,14 +285,14 @@ namespace VidGrab
 				e.overriddenVideoFrequency = OverriddenVideoFrequency;
 				e.tunerVideoFrequency = TunerVideoFrequency;
 				e.tunerAudioFrequency = TunerAudioFrequency;
-				cc(this, e);
+				OnTVChannelSelected_(this, e);
 			}
 		}
 
 		void OnVideoCompressionSettingsCb(IntPtr Object, IntPtr Sender, bool CanKeyFrameRate, bool CanPFramesPerKeyFrame, bool CanQuality, bool CanWindowSize, bool CanSpecifyDataRate,
 			int DefaultFrameRate, int DefaultPFramesPerKey, double DefaultQuality, int DefaultWindowSize, int DefaultDataRate)
 		{
-			if (cd != null)
+			if (OnVideoCompressionSettings_ != null)
 			{
 				TOnVideoCompressionSettingsEventArgs e = new TOnVideoCompressionSettingsEventArgs();
 				e.sender = Sender;
@@ -306,16 +306,16 @@ namespace VidGrab
 				e.defaultQuality = DefaultQuality;
 				e.defaultWindowSize = DefaultWindowSize;
 				e.defaultDataRate = DefaultDataRate;
-				cd(this, e);
+				OnVideoCompressionSettings_(this, e);
 			}
 		}
 
 		void OnVideoDeviceSelectedCb(IntPtr Object, IntPtr Sender)
 		{
-			if (ce != null)
+			if (OnVideoDeviceSelected_ != null)
 			{
 				EventArgs e = new EventArgs();
-				ce(this, e);
+				OnVideoDeviceSelected_(this, e);
 			}
 		}
 

@@ -36,6 +36,8 @@ public partial class VideoGrabber : UserControl, IDisposable
     private delegate void TOnDblClickCb(IntPtr Object, IntPtr Sender);
     private delegate void TOnDeviceArrivalOrRemovalCb(IntPtr Object, IntPtr Sender, bool IsDeviceArrival, bool IsVideoDevice, [MarshalAs(UnmanagedType.LPWStr)] string DeviceName, int DeviceIndex);
     private delegate void TOnDeviceLostCb(IntPtr Object, IntPtr Sender);
+    private delegate void TOnDeviceReconnectedCb(IntPtr Object, IntPtr Sender);
+    private delegate void TOnDeviceReconnectingCb(IntPtr Object, IntPtr Sender);
     private delegate void TOnDirectNetworkStreamingHostUrlCb(IntPtr Object, IntPtr Sender, [MarshalAs(UnmanagedType.LPWStr)] string HostUrl, [MarshalAs(UnmanagedType.LPWStr)] string HostName, int HostPort);
     private delegate void TOnDiskFullCb(IntPtr Object, IntPtr Sender);
     private delegate void TOnDragDropCb(IntPtr Object, IntPtr Sender, IntPtr Source, int X, int Y);

@@ -483,6 +483,34 @@ namespace VidGrab {
 				}
         }
 
+        public event System.EventHandler OnDeviceReconnected {
+           		  add {
+					OnDeviceReconnected_ += value;
+					if( m_OnDeviceReconnectedCb == null ) {
+						m_OnDeviceReconnectedCb = new TOnDeviceReconnectedCb(OnDeviceReconnectedCb);
+					}
+					_SetOnDeviceReconnected(m_VideoGrabber, m_OnDeviceReconnectedCb);
+				}
+				remove {
+					_SetOnDeviceReconnected(m_VideoGrabber, null);
+					OnDeviceReconnected_ -= value;
+				}
+        }
+
+        public event System.EventHandler OnDeviceReconnecting {
+           		  add {
+					OnDeviceReconnecting_ += value;
+					if( m_OnDeviceReconnectingCb == null ) {
+						m_OnDeviceReconnectingCb = new TOnDeviceReconnectingCb(OnDeviceReconnectingCb);
+					}
+					_SetOnDeviceReconnecting(m_VideoGrabber, m_OnDeviceReconnectingCb);
+				}
+				remove {
+					_SetOnDeviceReconnecting(m_VideoGrabber, null);
+					OnDeviceReconnecting_ -= value;
+				}
+        }
+
 		///--------------------------------------------------------------------
 		/// <p>
 		/// <h4>Processing the event<b> <a name="VidGrab.VideoGrabber.OnDirectNetworkStreamingHostUrl">VideoGrabber.OnDirectNetworkStreamingHostUrl</a> </b></h4>// Here we get informed TCP/IP URL of stream server for outputting to other components. <p>

@@ -610,6 +610,30 @@ namespace VidGrab
 			}
 		}
 
+		private void OnDeviceReconnectedCb(System.IntPtr Object, System.IntPtr Sender)
+		{
+			if (OnDeviceReconnected_ != null)
+			{        			
+				// set up parameters
+				EventArgs e = new EventArgs();
+
+				// raise the event
+				OnDeviceReconnected_(this, e);
+			}
+		}
+
+		private void OnDeviceReconnectingCb(System.IntPtr Object, System.IntPtr Sender)
+		{
+			if (OnDeviceReconnecting_ != null)
+			{        			
+				// set up parameters
+				EventArgs e = new EventArgs();
+
+				// raise the event
+				OnDeviceReconnecting_(this, e);
+			}
+		}
+
 		private void OnDirectNetworkStreamingHostUrlCb(System.IntPtr Object, System.IntPtr Sender, string HostUrl, string HostName, int HostPort)
 		{
 			if (OnDirectNetworkStreamingHostUrl_ != null)

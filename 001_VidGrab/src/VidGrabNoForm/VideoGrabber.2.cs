@@ -14,7 +14,7 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnMotionDetectedCb(System.IntPtr Object, System.IntPtr Sender, double GlobalMotionRatio, int MaxMotionCellX, int MaxMotionCellY, System.IntPtr FrameBitmap, uint FrameNumber, long FrameTime, int FrameId, ref bool CaptureFrame)
         {
-            if (this.dq != null)
+            if (this.OnMotionDetected_ != null)
             {
                 TOnMotionDetectedEventArgs e = new TOnMotionDetectedEventArgs();
                 e.sender = Sender;
@@ -27,7 +27,7 @@ namespace VidGrabNoForm
                 e.frameId = FrameId;
                 e.captureFrame = CaptureFrame;
 
-                this.dq(this, e);
+                this.OnMotionDetected_(this, e);
 
                 CaptureFrame = e.captureFrame;
             }
@@ -38,7 +38,7 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnMotionNotDetectedCb(System.IntPtr Object, System.IntPtr Sender, System.IntPtr FrameBitmap, uint FrameNumber, long FrameTime, int FrameId, ref bool CaptureFrame)
         {
-            if (this.dr != null)
+            if (this.OnMotionNotDetected_ != null)
             {
                 TOnMotionNotDetectedEventArgs e = new TOnMotionNotDetectedEventArgs();
                 e.sender = Sender;
@@ -48,7 +48,7 @@ namespace VidGrabNoForm
                 e.frameId = FrameId;
                 e.captureFrame = CaptureFrame;
 
-                this.dr(this, e);
+                this.OnMotionNotDetected_(this, e);
 
                 CaptureFrame = e.captureFrame;
             }
@@ -59,13 +59,13 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnMouseEnterCb(System.IntPtr Object, System.IntPtr Sender, int VideoWindow)
         {
-            if (this.ds != null)
+            if (this.OnMouseEnter_ != null)
             {
                 TOnVideoMouseEventEventArgs e = new TOnVideoMouseEventEventArgs();
                 e.sender = Sender;
                 e.videoWindow = VideoWindow;
 
-                this.ds(this, e);
+                this.OnMouseEnter_(this, e);
             }
         }
 
@@ -74,13 +74,13 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnMouseLeaveCb(System.IntPtr Object, System.IntPtr Sender, int VideoWindow)
         {
-            if (this.dt != null)
+            if (this.OnMouseLeave_ != null)
             {
                 TOnVideoMouseEventEventArgs e = new TOnVideoMouseEventEventArgs();
                 e.sender = Sender;
                 e.videoWindow = VideoWindow;
 
-                this.dt(this, e);
+                this.OnMouseLeave_(this, e);
             }
         }
 
@@ -89,7 +89,7 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnMouseWheelCb(System.IntPtr Object, System.IntPtr Sender, int VideoWindow, bool DirectionUp, int X, int Y)
         {
-            if (this.du != null)
+            if (this.OnMouseWheel_ != null)
             {
                 TOnMouseWheelEventArgs e = new TOnMouseWheelEventArgs();
                 e.sender = Sender;
@@ -98,7 +98,7 @@ namespace VidGrabNoForm
                 e.x = X;
                 e.y = Y;
 
-                this.du(this, e);
+                this.OnMouseWheel_(this, e);
             }
         }
 
@@ -107,11 +107,11 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnNoVideoDevicesCb(System.IntPtr Object, System.IntPtr Sender)
         {
-            if (this.dv != null)
+            if (this.OnNoVideoDevices_ != null)
             {
                 System.EventArgs e = new System.EventArgs();
 
-                this.dv(this, e);
+                this.OnNoVideoDevices_(this, e);
             }
         }
 
@@ -120,13 +120,13 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnPlayerBufferingDataCb(System.IntPtr Object, System.IntPtr Sender, bool StartingToBuffer)
         {
-            if (this.dw != null)
+            if (this.OnPlayerBufferingData_ != null)
             {
                 TOnPlayerBufferingDataEventArgs e = new TOnPlayerBufferingDataEventArgs();
                 e.sender = Sender;
                 e.startingToBuffer = StartingToBuffer;
 
-                this.dw(this, e);
+                this.OnPlayerBufferingData_(this, e);
             }
         }
 
@@ -135,11 +135,11 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnPlayerEndOfPlaylistCb(System.IntPtr Object, System.IntPtr Sender)
         {
-            if (this.dx != null)
+            if (this.OnPlayerEndOfPlaylist_ != null)
             {
                 System.EventArgs e = new System.EventArgs();
 
-                this.dx(this, e);
+                this.OnPlayerEndOfPlaylist_(this, e);
             }
         }
 
@@ -148,11 +148,11 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnPlayerEndOfStreamCb(System.IntPtr Object, System.IntPtr Sender)
         {
-            if (this.dy != null)
+            if (this.OnPlayerEndOfStream_ != null)
             {
                 System.EventArgs e = new System.EventArgs();
 
-                this.dy(this, e);
+                this.OnPlayerEndOfStream_(this, e);
             }
         }
 
@@ -161,11 +161,11 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnPlayerOpenedCb(System.IntPtr Object, System.IntPtr Sender)
         {
-            if (this.dz != null)
+            if (this.OnPlayerOpened_ != null)
             {
                 System.EventArgs e = new System.EventArgs();
 
-                this.dz(this, e);
+                this.OnPlayerOpened_(this, e);
             }
         }
 
@@ -174,14 +174,14 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnPlayerStateChangedCb(System.IntPtr Object, System.IntPtr Sender, TPlayerState OldPlayerState, TPlayerState NewPlayerState)
         {
-            if (this.ea != null)
+            if (this.OnPlayerStateChanged_ != null)
             {
                 TOnPlayerStateChangedEventArgs e = new TOnPlayerStateChangedEventArgs();
                 e.sender = Sender;
                 e.oldPlayerState = OldPlayerState;
                 e.newPlayerState = NewPlayerState;
 
-                this.ea(this, e);
+                this.OnPlayerStateChanged_(this, e);
             }
         }
 
@@ -190,7 +190,7 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnPlayerUpdateTrackbarPositionCb(System.IntPtr Object, System.IntPtr Sender, uint FrameNumber, long FrameTime, int FrameId)
         {
-            if (this.eb != null)
+            if (this.OnPlayerUpdateTrackbarPosition_ != null)
             {
                 TOnFrameProgressEventArgs e = new TOnFrameProgressEventArgs();
                 e.sender = Sender;
@@ -198,7 +198,7 @@ namespace VidGrabNoForm
                 e.frameTime = FrameTime;
                 e.frameId = FrameId;
 
-                this.eb(this, e);
+                this.OnPlayerUpdateTrackbarPosition_(this, e);
             }
         }
 
@@ -207,11 +207,11 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnPreviewStartedCb(System.IntPtr Object, System.IntPtr Sender)
         {
-            if (this.ec != null)
+            if (this.OnPreviewStarted_ != null)
             {
                 System.EventArgs e = new System.EventArgs();
 
-                this.ec(this, e);
+                this.OnPreviewStarted_(this, e);
             }
         }
 
@@ -220,7 +220,7 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnRawAudioSampleCb(System.IntPtr Object, System.IntPtr Sender, System.IntPtr pSampleBuffer, int SampleBufferSize, int SampleDataLength, TFormatType FormatType, System.IntPtr pFormat, System.IntPtr pWaveFormatEx, long SampleStartTime, long SampleStopTime)
         {
-            if (this.ed != null)
+            if (this.OnRawAudioSample_ != null)
             {
                 TOnRawAudioSampleEventArgs e = new TOnRawAudioSampleEventArgs();
                 e.sender = Sender;
@@ -233,7 +233,7 @@ namespace VidGrabNoForm
                 e.sampleStartTime = SampleStartTime;
                 e.sampleStopTime = SampleStopTime;
 
-                this.ed(this, e);
+                this.OnRawAudioSample_(this, e);
             }
         }
 
@@ -242,7 +242,7 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnRawVideoSampleCb(System.IntPtr Object, System.IntPtr Sender, System.IntPtr pSampleBuffer, int SampleBufferSize, int SampleDataLength, TFormatType FormatType, System.IntPtr pFormat, System.IntPtr pBitmapInfoHeader, long SampleStartTime, long SampleStopTime)
         {
-            if (this.ee != null)
+            if (this.OnRawVideoSample_ != null)
             {
                 TOnRawVideoSampleEventArgs e = new TOnRawVideoSampleEventArgs();
                 e.sender = Sender;
@@ -255,7 +255,7 @@ namespace VidGrabNoForm
                 e.sampleStartTime = SampleStartTime;
                 e.sampleStopTime = SampleStopTime;
 
-                this.ee(this, e);
+                this.OnRawVideoSample_(this, e);
             }
         }
 
@@ -264,14 +264,14 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnRecordingCompletedCb(System.IntPtr Object, System.IntPtr Sender, string FileName, bool Success)
         {
-            if (this.ef != null)
+            if (this.OnRecordingCompleted_ != null)
             {
                 TOnRecordingCompletedEventArgs e = new TOnRecordingCompletedEventArgs();
                 e.sender = Sender;
                 e.fileName = FileName;
                 e.success = Success;
 
-                this.ef(this, e);
+                this.OnRecordingCompleted_(this, e);
             }
         }
 
@@ -281,10 +281,10 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnRecordingPausedCb(System.IntPtr Object, System.IntPtr Sender)
         {
-            if (this.eg != null)
+            if (this.OnRecordingPaused_ != null)
             {
                 System.EventArgs e = new System.EventArgs();
-                this.eg(this, e);
+                this.OnRecordingPaused_(this, e);
             }
         }
 
@@ -293,10 +293,10 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnRecordingReadyToStartCb(System.IntPtr Object, System.IntPtr Sender)
         {
-            if (this.eh != null)
+            if (this.OnRecordingReadyToStart_ != null)
             {
                 System.EventArgs e = new System.EventArgs();
-                this.eh(this, e);
+                this.OnRecordingReadyToStart_(this, e);
             }
         }
 
@@ -306,13 +306,13 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnRecordingStartedCb(System.IntPtr Object, System.IntPtr Sender, string FileName)
         {
-            if (this.ei != null)
+            if (this.OnRecordingStarted_ != null)
             {
                 TOnFileNotificationEventArgs e = new TOnFileNotificationEventArgs();
                 e.sender = Sender;
                 e.fileName = FileName;
 
-                this.ei(this, e);
+                this.OnRecordingStarted_(this, e);
             }
         }
 
@@ -321,7 +321,7 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnReencodingCompletedCb(System.IntPtr Object, System.IntPtr Sender, string SourceFile, string DestFile, bool Success)
         {
-            if (this.ej != null)
+            if (this.OnReencodingCompleted_ != null)
             {
                 TOnSourceFileToDestFileCompletedEventArgs e = new TOnSourceFileToDestFileCompletedEventArgs();
                 e.sender = Sender;
@@ -329,7 +329,7 @@ namespace VidGrabNoForm
                 e.destFile = DestFile;
                 e.success = Success;
 
-                this.ej(this, e);
+                this.OnReencodingCompleted_(this, e);
             }
         }
 
@@ -338,7 +338,7 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnReencodingProgressCb(System.IntPtr Object, System.IntPtr Sender, int Percent, long Position, long Duration)
         {
-            if (this.ek != null)
+            if (this.OnReencodingProgress_ != null)
             {
                 TOnProgressEventArgs e = new TOnProgressEventArgs();
                 e.sender = Sender;
@@ -346,7 +346,7 @@ namespace VidGrabNoForm
                 e.position = Position;
                 e.duration = Duration;
 
-                this.ek(this, e);
+                this.OnReencodingProgress_(this, e);
             }
         }
 
@@ -355,14 +355,14 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnReencodingStartedCb(System.IntPtr Object, System.IntPtr Sender, string SourceFile, string DestFile)
         {
-            if (this.el != null)
+            if (this.OnReencodingStarted_ != null)
             {
                 TOnSourceFileToDestFileStartedEventArgs e = new TOnSourceFileToDestFileStartedEventArgs();
                 e.sender = Sender;
                 e.sourceFile = SourceFile;
                 e.destFile = DestFile;
 
-                this.el(this, e);
+                this.OnReencodingStarted_(this, e);
             }
         }
 
@@ -371,11 +371,11 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnReinitializingCb(System.IntPtr Object, System.IntPtr Sender)
         {
-            if (this.em != null)
+            if (this.OnReinitializing_ != null)
             {
                 System.EventArgs e = new System.EventArgs();
 
-                this.em(this, e);
+                this.OnReinitializing_(this, e);
             }
         }
 
@@ -384,14 +384,14 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnResizeVideoCb(System.IntPtr Object, System.IntPtr Sender, int SourceWidth, int SourceHeight)
         {
-            if (this.en != null)
+            if (this.OnResizeVideo_ != null)
             {
                 TOnResizeVideoEventArgs e = new TOnResizeVideoEventArgs();
                 e.sender = Sender;
                 e.sourceWidth = SourceWidth;
                 e.sourceHeight = SourceHeight;
 
-                this.en(this, e);
+                this.OnResizeVideo_(this, e);
             }
         }
 
@@ -400,13 +400,13 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnTextOverlayScrollingCompletedCb(System.IntPtr Object, System.IntPtr Sender, int TextOverlayIndex)
         {
-            if (this.eo != null)
+            if (this.OnTextOverlayScrollingCompleted_ != null)
             {
                 TOnTextOverlayScrollingCompletedEventArgs e = new TOnTextOverlayScrollingCompletedEventArgs();
                 e.sender = Sender;
                 e.textOverlayIndex = TextOverlayIndex;
 
-                this.eo(this, e);
+                this.OnTextOverlayScrollingCompleted_(this, e);
             }
         }
 
@@ -415,14 +415,14 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnThirdPartyFilterConnectedCb(System.IntPtr Object, System.IntPtr Sender, TThirdPartyFilterList Location, System.IntPtr Intf)
         {
-            if (this.ep != null)
+            if (this.OnThirdPartyFilterConnected_ != null)
             {
                 TOnThirdPartyFilterConnectedEventArgs e = new TOnThirdPartyFilterConnectedEventArgs();
                 e.sender = Sender;
                 e.location = Location;
                 e.intf = Intf;
 
-                this.ep(this, e);
+                this.OnThirdPartyFilterConnected_(this, e);
             }
         }
 
@@ -431,13 +431,13 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnThreadSyncCb(System.IntPtr Object, System.IntPtr Sender, TThreadSyncPoint ThreadSyncPoint)
         {
-            if (this.eq != null)
+            if (this.OnThreadSync_ != null)
             {
                 TOnThreadSyncEventArgs e = new TOnThreadSyncEventArgs();
                 e.sender = Sender;
                 e.threadSyncPoint = ThreadSyncPoint;
 
-                this.eq(this, e);
+                this.OnThreadSync_(this, e);
             }
         }
 
@@ -446,10 +446,10 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnTVChannelScanCompletedCb(System.IntPtr Object, System.IntPtr Sender)
         {
-            if (this.er != null)
+            if (this.OnTVChannelScanCompleted_ != null)
             {
                 System.EventArgs e = new System.EventArgs();
-                this.er(this, e);
+                this.OnTVChannelScanCompleted_(this, e);
             }
         }
 
@@ -458,14 +458,14 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnTVChannelScanStartedCb(System.IntPtr Object, System.IntPtr Sender, int MinChannel, int MaxChannel)
         {
-            if (this.es != null)
+            if (this.OnTVChannelScanStarted_ != null)
             {
                 TOnTVChannelScanStartedEventArgs e = new TOnTVChannelScanStartedEventArgs();
                 e.sender = Sender;
                 e.minChannel = MinChannel;
                 e.maxChannel = MaxChannel;
 
-                this.es(this, e);
+                this.OnTVChannelScanStarted_(this, e);
             }
         }
 
@@ -474,7 +474,7 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnTVChannelSelectedCb(System.IntPtr Object, System.IntPtr Sender, int Channel, bool Locked, int DefaultVideoFrequency, int OverriddenVideoFrequency, int TunerVideoFrequency, int TunerAudioFrequency)
         {
-            if (this.et != null)
+            if (this.OnTVChannelSelected_ != null)
             {
                 TOnTVChannelSelectedEventArgs e = new TOnTVChannelSelectedEventArgs();
                 e.sender = Sender;
@@ -485,7 +485,7 @@ namespace VidGrabNoForm
                 e.tunerVideoFrequency = TunerVideoFrequency;
                 e.tunerAudioFrequency = TunerAudioFrequency;
 
-                this.et(this, e);
+                this.OnTVChannelSelected_(this, e);
             }
         }
 
@@ -494,7 +494,7 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnVideoCompressionSettingsCb(System.IntPtr Object, System.IntPtr Sender, bool CanKeyFrameRate, bool CanPFramesPerKeyFrame, bool CanQuality, bool CanWindowSize, bool CanSpecifyDataRate, int DefaultFrameRate, int DefaultPFramesPerKey, double DefaultQuality, int DefaultWindowSize, int DefaultDataRate)
         {
-            if (this.eu != null)
+            if (this.OnVideoCompressionSettings_ != null)
             {
                 TOnVideoCompressionSettingsEventArgs e = new TOnVideoCompressionSettingsEventArgs();
                 e.sender = Sender;
@@ -509,7 +509,7 @@ namespace VidGrabNoForm
                 e.defaultWindowSize = DefaultWindowSize;
                 e.defaultDataRate = DefaultDataRate;
 
-                this.eu(this, e);
+                this.OnVideoCompressionSettings_(this, e);
             }
         }
 
@@ -518,11 +518,11 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnVideoDeviceSelectedCb(System.IntPtr Object, System.IntPtr Sender)
         {
-            if (this.ev != null)
+            if (this.OnVideoDeviceSelected_ != null)
             {
                 System.EventArgs e = new System.EventArgs();
 
-                this.ev(this, e);
+                this.OnVideoDeviceSelected_(this, e);
             }
         }
 
@@ -531,13 +531,13 @@ namespace VidGrabNoForm
         /// </summary>
         private void OnVideoFromBitmapsNextFrameNeededCb(System.IntPtr Object, System.IntPtr Sender, bool FirstSample)
         {
-            if (this.ew != null)
+            if (this.OnVideoFromBitmapsNextFrameNeeded_ != null)
             {
                 TOnVideoFromBitmapsNextFrameNeededEventArgs e = new TOnVideoFromBitmapsNextFrameNeededEventArgs();
                 e.sender = Sender;
                 e.firstSample = FirstSample;
 
-                this.ew(this, e);
+                this.OnVideoFromBitmapsNextFrameNeeded_(this, e);
             }
         }
     }
