@@ -4,6 +4,672 @@ namespace VidGrabNoForm
 {
     public partial class VideoGrabber : IDisposable
     {
+        public event EventHandler OnAudioDeviceSelected
+        {
+            add
+            {
+                OnAudioDeviceSelected_ += value;
+                if (m_OnAudioDeviceSelectedCb == null)
+                {
+                    m_OnAudioDeviceSelectedCb = new TOnAudioDeviceSelectedCb(OnAudioDeviceSelectedCb);
+                }
+                _SetOnAudioDeviceSelected(m_VideoGrabber, m_OnAudioDeviceSelectedCb);
+            }
+            remove
+            {
+                _SetOnAudioDeviceSelected(m_VideoGrabber, null);
+                OnAudioDeviceSelected_ -= value;
+            }
+        }
+
+        public event OnAudioPeakEventHandler OnAudioPeak
+        {
+            add
+            {
+                OnAudioPeak_ += value;
+                if (m_OnAudioPeakCb == null)
+                {
+                    m_OnAudioPeakCb = new TOnAudioPeakCb(OnAudioPeakCb);
+                }
+                _SetOnAudioPeak(m_VideoGrabber, m_OnAudioPeakCb);
+            }
+            remove
+            {
+                _SetOnAudioPeak(m_VideoGrabber, null);
+                OnAudioPeak_ -= value;
+            }
+        }
+
+        public event OnAuthenticationNeededEventHandler OnAuthenticationNeeded
+        {
+            add
+            {
+                OnAuthenticationNeeded_ += value;
+                if (m_OnAuthenticationNeededCb == null)
+                {
+                    m_OnAuthenticationNeededCb = new TOnAuthenticationNeededCb(OnAuthenticationNeededCb);
+                }
+                _SetOnAuthenticationNeeded(m_VideoGrabber, m_OnAuthenticationNeededCb);
+            }
+            remove
+            {
+                _SetOnAuthenticationNeeded(m_VideoGrabber, null);
+                OnAuthenticationNeeded_ -= value;
+            }
+        }
+
+        public event OnAVIDurationUpdatedEventHandler OnAVIDurationUpdated
+        {
+            add
+            {
+                OnAVIDurationUpdated_ += value;
+                if (m_OnAVIDurationUpdatedCb == null)
+                {
+                    m_OnAVIDurationUpdatedCb = new TOnAVIDurationUpdatedCb(OnAVIDurationUpdatedCb);
+                }
+                _SetOnAVIDurationUpdated(m_VideoGrabber, m_OnAVIDurationUpdatedCb);
+            }
+            remove
+            {
+                _SetOnAVIDurationUpdated(m_VideoGrabber, null);
+                OnAVIDurationUpdated_ -= value;
+            }
+        }
+
+        public event EventHandler OnBacktimedFramesCountReached
+        {
+            add
+            {
+                OnBacktimedFramesCountReached_ += value;
+                if (m_OnBacktimedFramesCountReachedCb == null)
+                {
+                    m_OnBacktimedFramesCountReachedCb = new TOnBacktimedFramesCountReachedCb(OnBacktimedFramesCountReachedCb);
+                }
+                _SetOnBacktimedFramesCountReached(m_VideoGrabber, m_OnBacktimedFramesCountReachedCb);
+            }
+            remove
+            {
+                _SetOnBacktimedFramesCountReached(m_VideoGrabber, null);
+                OnBacktimedFramesCountReached_ -= value;
+            }
+        }
+
+        public event OnBitmapsLoadingProgressEventHandler OnBitmapsLoadingProgress
+        {
+            add
+            {
+                OnBitmapsLoadingProgress_ += value;
+                if (m_OnBitmapsLoadingProgressCb == null)
+                {
+                    m_OnBitmapsLoadingProgressCb = new TOnBitmapsLoadingProgressCb(OnBitmapsLoadingProgressCb);
+                }
+                _SetOnBitmapsLoadingProgress(m_VideoGrabber, m_OnBitmapsLoadingProgressCb);
+            }
+            remove
+            {
+                _SetOnBitmapsLoadingProgress(m_VideoGrabber, null);
+                OnBitmapsLoadingProgress_ -= value;
+            }
+        }
+
+        public event OnClientConnectionEventHandler OnClientConnection
+        {
+            add
+            {
+                OnClientConnection_ += value;
+                if (m_OnClientConnectionCb == null)
+                {
+                    m_OnClientConnectionCb = new TOnClientConnectionCb(OnClientConnectionCb);
+                }
+                _SetOnClientConnection(m_VideoGrabber, m_OnClientConnectionCb);
+            }
+            remove
+            {
+                _SetOnClientConnection(m_VideoGrabber, null);
+                OnClientConnection_ -= value;
+            }
+        }
+
+        public event OnColorKeyChangeEventHandler OnColorKeyChange
+        {
+            add
+            {
+                OnColorKeyChange_ += value;
+                if (m_OnColorKeyChangeCb == null)
+                {
+                    m_OnColorKeyChangeCb = new TOnColorKeyChangeCb(OnColorKeyChangeCb);
+                }
+                _SetOnColorKeyChange(m_VideoGrabber, m_OnColorKeyChangeCb);
+            }
+            remove
+            {
+                _SetOnColorKeyChange(m_VideoGrabber, null);
+                OnColorKeyChange_ -= value;
+            }
+        }
+
+        public event OnCopyPreallocDataCompletedEventHandler OnCopyPreallocDataCompleted
+        {
+            add
+            {
+                OnCopyPreallocDataCompleted_ += value;
+                if (m_OnCopyPreallocDataCompletedCb == null)
+                {
+                    m_OnCopyPreallocDataCompletedCb = new TOnCopyPreallocDataCompletedCb(OnCopyPreallocDataCompletedCb);
+                }
+                _SetOnCopyPreallocDataCompleted(m_VideoGrabber, m_OnCopyPreallocDataCompletedCb);
+            }
+            remove
+            {
+                _SetOnCopyPreallocDataCompleted(m_VideoGrabber, null);
+                OnCopyPreallocDataCompleted_ -= value;
+            }
+        }
+
+        public event OnCopyPreallocDataProgressEventHandler OnCopyPreallocDataProgress
+        {
+            add
+            {
+                OnCopyPreallocDataProgress_ += value;
+                if (m_OnCopyPreallocDataProgressCb == null)
+                {
+                    m_OnCopyPreallocDataProgressCb = new TOnCopyPreallocDataProgressCb(OnCopyPreallocDataProgressCb);
+                }
+                _SetOnCopyPreallocDataProgress(m_VideoGrabber, m_OnCopyPreallocDataProgressCb);
+            }
+            remove
+            {
+                _SetOnCopyPreallocDataProgress(m_VideoGrabber, null);
+                OnCopyPreallocDataProgress_ -= value;
+            }
+        }
+
+        public event OnCopyPreallocDataStartedEventHandler OnCopyPreallocDataStarted
+        {
+            add
+            {
+                OnCopyPreallocDataStarted_ += value;
+                if (m_OnCopyPreallocDataStartedCb == null)
+                {
+                    m_OnCopyPreallocDataStartedCb = new TOnCopyPreallocDataStartedCb(OnCopyPreallocDataStartedCb);
+                }
+                _SetOnCopyPreallocDataStarted(m_VideoGrabber, m_OnCopyPreallocDataStartedCb);
+            }
+            remove
+            {
+                _SetOnCopyPreallocDataStarted(m_VideoGrabber, null);
+                OnCopyPreallocDataStarted_ -= value;
+            }
+        }
+
+        public event OnCreatePreallocFileCompletedEventHandler OnCreatePreallocFileCompleted
+        {
+            add
+            {
+                OnCreatePreallocFileCompleted_ += value;
+                if (m_OnCreatePreallocFileCompletedCb == null)
+                {
+                    m_OnCreatePreallocFileCompletedCb = new TOnCreatePreallocFileCompletedCb(OnCreatePreallocFileCompletedCb);
+                }
+                _SetOnCreatePreallocFileCompleted(m_VideoGrabber, m_OnCreatePreallocFileCompletedCb);
+            }
+            remove
+            {
+                _SetOnCreatePreallocFileCompleted(m_VideoGrabber, null);
+                OnCreatePreallocFileCompleted_ -= value;
+            }
+        }
+
+        public event OnCreatePreallocFileProgressEventHandler OnCreatePreallocFileProgress
+        {
+            add
+            {
+                OnCreatePreallocFileProgress_ += value;
+                if (m_OnCreatePreallocFileProgressCb == null)
+                {
+                    m_OnCreatePreallocFileProgressCb = new TOnCreatePreallocFileProgressCb(OnCreatePreallocFileProgressCb);
+                }
+                _SetOnCreatePreallocFileProgress(m_VideoGrabber, m_OnCreatePreallocFileProgressCb);
+            }
+            remove
+            {
+                _SetOnCreatePreallocFileProgress(m_VideoGrabber, null);
+                OnCreatePreallocFileProgress_ -= value;
+            }
+        }
+
+        public event OnCreatePreallocFileStartedEventHandler OnCreatePreallocFileStarted
+        {
+            add
+            {
+                OnCreatePreallocFileStarted_ += value;
+                if (m_OnCreatePreallocFileStartedCb == null)
+                {
+                    m_OnCreatePreallocFileStartedCb = new TOnCreatePreallocFileStartedCb(OnCreatePreallocFileStartedCb);
+                }
+                _SetOnCreatePreallocFileStarted(m_VideoGrabber, m_OnCreatePreallocFileStartedCb);
+            }
+            remove
+            {
+                _SetOnCreatePreallocFileStarted(m_VideoGrabber, null);
+                OnCreatePreallocFileStarted_ -= value;
+            }
+        }
+
+        public event EventHandler OnDblClick
+        {
+            add
+            {
+                OnDblClick_ += value;
+                if (m_OnDblClickCb == null)
+                {
+                    m_OnDblClickCb = new TOnDblClickCb(OnDblClickCb);
+                }
+                _SetOnDblClick(m_VideoGrabber, m_OnDblClickCb);
+            }
+            remove
+            {
+                _SetOnDblClick(m_VideoGrabber, null);
+                OnDblClick_ -= value;
+            }
+        }
+
+        public event OnDeviceArrivalOrRemovalEventHandler OnDeviceArrivalOrRemoval
+        {
+            add
+            {
+                OnDeviceArrivalOrRemoval_ += value;
+                if (m_OnDeviceArrivalOrRemovalCb == null)
+                {
+                    m_OnDeviceArrivalOrRemovalCb = new TOnDeviceArrivalOrRemovalCb(OnDeviceArrivalOrRemovalCb);
+                }
+                _SetOnDeviceArrivalOrRemoval(m_VideoGrabber, m_OnDeviceArrivalOrRemovalCb);
+            }
+            remove
+            {
+                _SetOnDeviceArrivalOrRemoval(m_VideoGrabber, null);
+                OnDeviceArrivalOrRemoval_ -= value;
+            }
+        }
+
+        public event EventHandler OnDeviceLost
+        {
+            add
+            {
+                OnDeviceLost_ += value;
+                if (m_OnDeviceLostCb == null)
+                {
+                    m_OnDeviceLostCb = new TOnDeviceLostCb(OnDeviceLostCb);
+                }
+                _SetOnDeviceLost(m_VideoGrabber, m_OnDeviceLostCb);
+            }
+            remove
+            {
+                _SetOnDeviceLost(m_VideoGrabber, null);
+                OnDeviceLost_ -= value;
+            }
+        }
+
+        public event EventHandler OnDeviceReconnected
+        {
+            add
+            {
+                OnDeviceReconnected_ += value;
+                if (m_OnDeviceReconnectedCb == null)
+                {
+                    m_OnDeviceReconnectedCb = new TOnDeviceReconnectedCb(OnDeviceReconnectedCb);
+                }
+                _SetOnDeviceReconnected(m_VideoGrabber, m_OnDeviceReconnectedCb);
+            }
+            remove
+            {
+                _SetOnDeviceReconnected(m_VideoGrabber, null);
+                OnDeviceReconnected_ -= value;
+            }
+        }
+
+        public event EventHandler OnDeviceReconnecting
+        {
+            add
+            {
+                OnDeviceReconnecting_ += value;
+                if (m_OnDeviceReconnectingCb == null)
+                {
+                    m_OnDeviceReconnectingCb = new TOnDeviceReconnectingCb(OnDeviceReconnectingCb);
+                }
+                _SetOnDeviceReconnecting(m_VideoGrabber, m_OnDeviceReconnectingCb);
+            }
+            remove
+            {
+                _SetOnDeviceReconnecting(m_VideoGrabber, null);
+                OnDeviceReconnecting_ -= value;
+            }
+        }
+
+        public event OnDirectNetworkStreamingHostUrlEventHandler OnDirectNetworkStreamingHostUrl
+        {
+            add
+            {
+                OnDirectNetworkStreamingHostUrl_ += value;
+                if (m_OnDirectNetworkStreamingHostUrlCb == null)
+                {
+                    m_OnDirectNetworkStreamingHostUrlCb = new TOnDirectNetworkStreamingHostUrlCb(OnDirectNetworkStreamingHostUrlCb);
+                }
+                _SetOnDirectNetworkStreamingHostUrl(m_VideoGrabber, m_OnDirectNetworkStreamingHostUrlCb);
+            }
+            remove
+            {
+                _SetOnDirectNetworkStreamingHostUrl(m_VideoGrabber, null);
+                OnDirectNetworkStreamingHostUrl_ -= value;
+            }
+        }
+
+        public event EventHandler OnDiskFull
+        {
+            add
+            {
+                OnDiskFull_ += value;
+                if (m_OnDiskFullCb == null)
+                {
+                    m_OnDiskFullCb = new TOnDiskFullCb(OnDiskFullCb);
+                }
+                _SetOnDiskFull(m_VideoGrabber, m_OnDiskFullCb);
+            }
+            remove
+            {
+                _SetOnDiskFull(m_VideoGrabber, null);
+                OnDiskFull_ -= value;
+            }
+        }
+
+        public event OnDVCommandCompletedEventHandler OnDVCommandCompleted
+        {
+            add
+            {
+                OnDVCommandCompleted_ += value;
+                if (m_OnDVCommandCompletedCb == null)
+                {
+                    m_OnDVCommandCompletedCb = new TOnDVCommandCompletedCb(OnDVCommandCompletedCb);
+                }
+                _SetOnDVCommandCompleted(m_VideoGrabber, m_OnDVCommandCompletedCb);
+            }
+            remove
+            {
+                _SetOnDVCommandCompleted(m_VideoGrabber, null);
+                OnDVCommandCompleted_ -= value;
+            }
+        }
+
+        public event OnDVDiscontinuityEventHandler OnDVDiscontinuity
+        {
+            add
+            {
+                OnDVDiscontinuity_ += value;
+                if (m_OnDVDiscontinuityCb == null)
+                {
+                    m_OnDVDiscontinuityCb = new TOnDVDiscontinuityCb(OnDVDiscontinuityCb);
+                }
+                _SetOnDVDiscontinuity(m_VideoGrabber, m_OnDVDiscontinuityCb);
+            }
+            remove
+            {
+                _SetOnDVDiscontinuity(m_VideoGrabber, null);
+                OnDVDiscontinuity_ -= value;
+            }
+        }
+
+        public event OnEnumerateWindowsEventHandler OnEnumerateWindows
+        {
+            add
+            {
+                OnEnumerateWindows_ += value;
+                if (m_OnEnumerateWindowsCb == null)
+                {
+                    m_OnEnumerateWindowsCb = new TOnEnumerateWindowsCb(OnEnumerateWindowsCb);
+                }
+                _SetOnEnumerateWindows(m_VideoGrabber, m_OnEnumerateWindowsCb);
+            }
+            remove
+            {
+                _SetOnEnumerateWindows(m_VideoGrabber, null);
+                OnEnumerateWindows_ -= value;
+            }
+        }
+
+        public event OnFilterSelectedEventHandler OnFilterSelected
+        {
+            add
+            {
+                OnFilterSelected_ += value;
+                if (m_OnFilterSelectedCb == null)
+                {
+                    m_OnFilterSelectedCb = new TOnFilterSelectedCb(OnFilterSelectedCb);
+                }
+                _SetOnFilterSelected(m_VideoGrabber, m_OnFilterSelectedCb);
+            }
+            remove
+            {
+                _SetOnFilterSelected(m_VideoGrabber, null);
+                OnFilterSelected_ -= value;
+            }
+        }
+
+        public event EventHandler OnFirstFrameReceived
+        {
+            add
+            {
+                OnFirstFrameReceived_ += value;
+                if (m_OnFirstFrameReceivedCb == null)
+                {
+                    m_OnFirstFrameReceivedCb = new TOnFirstFrameReceivedCb(OnFirstFrameReceivedCb);
+                }
+                _SetOnFirstFrameReceived(m_VideoGrabber, m_OnFirstFrameReceivedCb);
+            }
+            remove
+            {
+                _SetOnFirstFrameReceived(m_VideoGrabber, null);
+                OnFirstFrameReceived_ -= value;
+            }
+        }
+
+        public event OnFrameBitmapEventHandler OnFrameBitmap
+        {
+            add
+            {
+                OnFrameBitmap_ += value;
+                if (m_OnFrameBitmapCb == null)
+                {
+                    m_OnFrameBitmapCb = new TOnFrameBitmapCb(OnFrameBitmapCb);
+                }
+                _SetOnFrameBitmap(m_VideoGrabber, m_OnFrameBitmapCb);
+            }
+            remove
+            {
+                _SetOnFrameBitmap(m_VideoGrabber, null);
+                OnFrameBitmap_ -= value;
+            }
+        }
+
+        public event OnFrameCaptureCompletedEventHandler OnFrameCaptureCompleted
+        {
+            add
+            {
+                OnFrameCaptureCompleted_ += value;
+                if (m_OnFrameCaptureCompletedCb == null)
+                {
+                    m_OnFrameCaptureCompletedCb = new TOnFrameCaptureCompletedCb(OnFrameCaptureCompletedCb);
+                }
+                _SetOnFrameCaptureCompleted(m_VideoGrabber, m_OnFrameCaptureCompletedCb);
+            }
+            remove
+            {
+                _SetOnFrameCaptureCompleted(m_VideoGrabber, null);
+                OnFrameCaptureCompleted_ -= value;
+            }
+        }
+
+        public event OnFrameOverlayUsingDCEventHandler OnFrameOverlayUsingDC
+        {
+            add
+            {
+                OnFrameOverlayUsingDC_ += value;
+                if (m_OnFrameOverlayUsingDCCb == null)
+                {
+                    m_OnFrameOverlayUsingDCCb = new TOnFrameOverlayUsingDCCb(OnFrameOverlayUsingDCCb);
+                }
+                _SetOnFrameOverlayUsingDC(m_VideoGrabber, m_OnFrameOverlayUsingDCCb);
+            }
+            remove
+            {
+                _SetOnFrameOverlayUsingDC(m_VideoGrabber, null);
+                OnFrameOverlayUsingDC_ -= value;
+            }
+        }
+
+        public event OnFrameOverlayUsingDIBEventHandler OnFrameOverlayUsingDIB
+        {
+            add
+            {
+                OnFrameOverlayUsingDIB_ += value;
+                if (m_OnFrameOverlayUsingDIBCb == null)
+                {
+                    m_OnFrameOverlayUsingDIBCb = new TOnFrameOverlayUsingDIBCb(OnFrameOverlayUsingDIBCb);
+                }
+                _SetOnFrameOverlayUsingDIB(m_VideoGrabber, m_OnFrameOverlayUsingDIBCb);
+            }
+            remove
+            {
+                _SetOnFrameOverlayUsingDIB(m_VideoGrabber, null);
+                OnFrameOverlayUsingDIB_ -= value;
+            }
+        }
+
+        public event OnFrameProgressEventHandler OnFrameProgress
+        {
+            add
+            {
+                OnFrameProgress_ += value;
+                if (m_OnFrameProgressCb == null)
+                {
+                    m_OnFrameProgressCb = new TOnFrameProgressCb(OnFrameProgressCb);
+                }
+                _SetOnFrameProgress(m_VideoGrabber, m_OnFrameProgressCb);
+            }
+            remove
+            {
+                _SetOnFrameProgress(m_VideoGrabber, null);
+                OnFrameProgress_ -= value;
+            }
+        }
+
+        public event OnFrameProgress2EventHandler OnFrameProgress2
+        {
+            add
+            {
+                OnFrameProgress2_ += value;
+                if (m_OnFrameProgress2Cb == null)
+                {
+                    m_OnFrameProgress2Cb = new TOnFrameProgress2Cb(OnFrameProgress2Cb);
+                }
+                _SetOnFrameProgress2(m_VideoGrabber, m_OnFrameProgress2Cb);
+            }
+            remove
+            {
+                _SetOnFrameProgress2(m_VideoGrabber, null);
+                OnFrameProgress2_ -= value;
+            }
+        }
+
+        public event EventHandler OnGraphBuilt
+        {
+            add
+            {
+                OnGraphBuilt_ += value;
+                if (m_OnGraphBuiltCb == null)
+                {
+                    m_OnGraphBuiltCb = new TOnGraphBuiltCb(OnGraphBuiltCb);
+                }
+                _SetOnGraphBuilt(m_VideoGrabber, m_OnGraphBuiltCb);
+            }
+            remove
+            {
+                _SetOnGraphBuilt(m_VideoGrabber, null);
+                OnGraphBuilt_ -= value;
+            }
+        }
+
+        public event EventHandler OnInactive
+        {
+            add
+            {
+                OnInactive_ += value;
+                if (m_OnInactiveCb == null)
+                {
+                    m_OnInactiveCb = new TOnInactiveCb(OnInactiveCb);
+                }
+                _SetOnInactive(m_VideoGrabber, m_OnInactiveCb);
+            }
+            remove
+            {
+                _SetOnInactive(m_VideoGrabber, null);
+                OnInactive_ -= value;
+            }
+        }
+
+        public event EventHandler OnLastCommandCompleted
+        {
+            add
+            {
+                OnLastCommandCompleted_ += value;
+                if (m_OnLastCommandCompletedCb == null)
+                {
+                    m_OnLastCommandCompletedCb = new TOnLastCommandCompletedCb(OnLastCommandCompletedCb);
+                }
+                _SetOnLastCommandCompleted(m_VideoGrabber, m_OnLastCommandCompletedCb);
+            }
+            remove
+            {
+                _SetOnLastCommandCompleted(m_VideoGrabber, null);
+                OnLastCommandCompleted_ -= value;
+            }
+        }
+
+        public event OnLogEventHandler OnLog
+        {
+            add
+            {
+                OnLog_ += value;
+                if (m_OnLogCb == null)
+                {
+                    m_OnLogCb = new TOnLogCb(OnLogCb);
+                }
+                _SetOnLog(m_VideoGrabber, m_OnLogCb);
+            }
+            remove
+            {
+                _SetOnLog(m_VideoGrabber, null);
+                OnLog_ -= value;
+            }
+        }
+
+        public event OnMotionDetectedEventHandler OnMotionDetected
+        {
+            add
+            {
+                OnMotionDetected_ += value;
+                if (m_OnMotionDetectedCb == null)
+                {
+                    m_OnMotionDetectedCb = new TOnMotionDetectedCb(OnMotionDetectedCb);
+                }
+                _SetOnMotionDetected(m_VideoGrabber, m_OnMotionDetectedCb);
+            }
+            remove
+            {
+                _SetOnMotionDetected(m_VideoGrabber, null);
+                OnMotionDetected_ -= value;
+            }
+        }
+
         public event OnMotionNotDetectedEventHandler OnMotionNotDetected
         {
             add
@@ -807,6 +1473,22 @@ namespace VidGrabNoForm
             if (OnDeviceLost_ != null)
             {
                 OnDeviceLost_(this, new EventArgs());
+            }
+        }
+
+        private void OnDeviceReconnectedCb(IntPtr Object, IntPtr Sender)
+        {
+            if (OnDeviceReconnected_ != null)
+            {
+                OnDeviceReconnected_(this, new EventArgs());
+            }
+        }
+
+        private void OnDeviceReconnectingCb(IntPtr Object, IntPtr Sender)
+        {
+            if (OnDeviceReconnecting_ != null)
+            {
+                OnDeviceReconnecting_(this, new EventArgs());
             }
         }
 

@@ -140,6 +140,8 @@ namespace VidGrabNoForm
         private delegate void TOnDeviceArrivalOrRemovalCb(IntPtr Object, IntPtr Sender, bool IsDeviceArrival, bool IsVideoDevice, [MarshalAs(UnmanagedType.LPWStr)] string DeviceName, int DeviceIndex);
 
         private delegate void TOnDeviceLostCb(IntPtr Object, IntPtr Sender);
+        private delegate void TOnDeviceReconnectedCb(IntPtr Object, IntPtr Sender);
+        private delegate void TOnDeviceReconnectingCb(IntPtr Object, IntPtr Sender);
   
         private delegate void TOnCreatePreallocFileStartedCb(IntPtr Object, IntPtr Sender, [MarshalAs(UnmanagedType.LPWStr)] string FileName);
   
