@@ -34,10 +34,12 @@ public static class Engine
         private readonly FieldInfo field;
         private readonly object original;
         public readonly List<object[]> Calls = new List<object[]>();
+        public readonly List<int> Threads = new List<int>();
 
         public Spy(Type type, string name)
         {
             field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Static);
+            type.GetMethod("Preinitialize").Invoke(null, null);   // binds the engine first
             original = field.GetValue(null);
             MethodInfo invoke = field.FieldType.GetMethod("Invoke");
             ParameterExpression[] ps = invoke.GetParameters().Select(p => Expression.Parameter(p.ParameterType, p.Name)).ToArray();
@@ -49,12 +51,17 @@ public static class Engine
 
         private void Record(object[] args)
         {
-            lock (Calls) Calls.Add(args);
+            lock (Calls) { Calls.Add(args); Threads.Add(Thread.CurrentThread.ManagedThreadId); }
         }
 
         public object[] Last
         {
             get { lock (Calls) return Calls.Last(); }
+        }
+
+        public int Count
+        {
+            get { lock (Calls) return Calls.Count; }
         }
 
         public void Dispose()

@@ -111,7 +111,7 @@ typedef struct {
     int display_embedded, display_fullscreen, display_autosize, display_width, display_height;
     int dual_embedded, dual_autosize, dual_width, dual_height;
     int graph_state, player_state;
-    int generation, threads, destroyed;
+    int generation, busy, destroyed;
 } Grabber;
 
 typedef void (*Cb)(void *object, void *sender, ...);
@@ -158,14 +158,31 @@ void *CreateVideoGrabber(void *sender)
     return g;
 }
 
-/* May run on the player's own thread (a clip disposed from its end-of-stream handler): the state
- * is freed by whichever of this call and the last player thread comes last. */
+/* A player thread or a call that raises events holds the state; it is freed on the last release
+ * after DestroyVideoGrabber, which may run inside such a call (a clip disposed from its own
+ * end-of-stream handler). */
+static void hold(Grabber *g)
+{
+    pthread_mutex_lock(&lock);
+    g->busy++;
+    pthread_mutex_unlock(&lock);
+}
+
+static void release(Grabber *g)
+{
+    pthread_mutex_lock(&lock);
+    int free_now = --g->busy == 0 && g->destroyed;
+    pthread_mutex_unlock(&lock);
+    if (free_now)
+        free_grabber(g);
+}
+
 void DestroyVideoGrabber(Grabber *g)
 {
     pthread_mutex_lock(&lock);
     g->destroyed = 1;
     g->generation++;
-    int free_now = g->threads == 0;
+    int free_now = g->busy == 0;
     pthread_mutex_unlock(&lock);
     if (free_now)
         free_grabber(g);
@@ -228,11 +245,7 @@ static void *playback(void *arg)
     Cb cb = callback(g, EV_PlayerEndOfStream);
     if (ended && cb)
         cb(NULL, g);
-    pthread_mutex_lock(&lock);
-    int free_now = --g->threads == 0 && g->destroyed;
-    pthread_mutex_unlock(&lock);
-    if (free_now)
-        free_grabber(g);
+    release(g);
     free(p);
     return NULL;
 }
@@ -250,12 +263,13 @@ int RunPlayer(Grabber *g)
     Playback *p = malloc(sizeof(Playback));
     p->g = g;
     p->generation = ++g->generation;
-    g->threads++;
+    g->busy += 2;
     pthread_mutex_unlock(&lock);
 
     Cb cb = callback(g, EV_PlayerStateChanged);
     if (cb)
         cb(NULL, g, old, PS_PLAYING);
+    release(g);
     pthread_t thread;
     pthread_create(&thread, NULL, playback, p);
     pthread_detach(thread);
@@ -271,6 +285,7 @@ int OpenPlayer(Grabber *g)
     path[i] = 0;
     if (i == 0 || access(path, F_OK) != 0)
         return 0;
+    hold(g);
     Cb cb;
     if (g->thread_mode && (cb = callback(g, EV_ThreadSync)))
         cb(NULL, g, TSP_STARTING_CANSETPARENT);
@@ -282,6 +297,7 @@ int OpenPlayer(Grabber *g)
         cb(NULL, g);
     if (g->auto_start)
         RunPlayer(g);
+    release(g);
     return 1;
 }
 
@@ -292,10 +308,12 @@ void Stop(Grabber *g)
     if (g->graph_state != GRS_NOTINITIALISED)
         g->graph_state = GRS_STOPPED;
     g->player_state = PS_STOPPED;
+    g->busy++;
     pthread_mutex_unlock(&lock);
     Cb cb;
     if (g->thread_mode && (cb = callback(g, EV_ThreadSync)))
         cb(NULL, g, TSP_STOP_UNSETPARENT);
+    release(g);
 }
 
 /* The device's part: raises the event named (e.g. "MotionDetected") with the integer-class
@@ -312,8 +330,10 @@ int StubRaise(Grabber *g, const char *name, const int64_t *ints, int int_count, 
             RawCb cb = (RawCb)callback(g, ev);
             if (!cb)
                 return 0;
+            hold(g);
             cb(NULL, g, i[0], i[1], i[2], i[3], i[4], i[5], i[6], i[7], i[8], i[9], i[10], i[11],
                d[0], d[1], d[2], d[3], d[4], d[5], d[6], d[7]);
+            release(g);
             return 1;
         }
     }
