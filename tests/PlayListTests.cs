@@ -37,9 +37,15 @@ public class PlayListTests
             return Engine.WaitFor(() => Playing.Count > 0 && List.CurrentVideoGrabberPlaying() == null);
         }
 
+        /// <summary>
+        /// Closes mid-clip, when every clip thread waits, and lets calls already on their way to
+        /// the UI thread arrive before the form goes.
+        /// </summary>
         public void Dispose()
         {
+            Engine.WaitFor(() => false, 100);
             List.Close();
+            Engine.WaitFor(() => false, 300);
             Form.Dispose();
         }
     }
@@ -93,10 +99,10 @@ public class PlayListTests
         using (var opens = new Engine.Spy(typeof(VideoGrabber), "_OpenPlayer"))
         {
             List<string> configured = new List<string>();
+            List<TGraphState> configuredStates = new List<TGraphState>();
             p.List.OnConfigureVideoGrabber += (s, e) =>
             {
-                Assert.Equal(TGraphState.grs_NotInitialised, e.VideoGrabber.GraphState());
-                lock (configured) configured.Add(e.NextClipFileName);
+                lock (configured) { configured.Add(e.NextClipFileName); configuredStates.Add(e.VideoGrabber.GraphState()); }
             };
             int openedWhenSecondStarted = 0;
             p.List.OnNextClipPlaying += (s, e) => { if (e.NextClipIndex == 1) openedWhenSecondStarted = opens.Count; };
@@ -107,6 +113,7 @@ public class PlayListTests
             Assert.False(Engine.WaitFor(() => p.Playing.Count > 3, 500));
             Assert.Equal(Clips.Select((c, i) => (i, c)), p.Playing);
             Assert.Equal(Clips, configured);
+            Assert.All(configuredStates, state => Assert.Equal(TGraphState.grs_NotInitialised, state));
             Assert.Equal(2, openedWhenSecondStarted);   // opened ahead, one clip at a time
         }
     }
