@@ -40,6 +40,7 @@ namespace VidGrab
         // true while this control owns an engine object; two controls may own one each
         private bool m_VideoGrabberAllocated = false;
 
+        // the store behind the hand-written OnVideoFromBitmapsNextFrameNeeded_ event
         private OnVideoFromBitmapsNextFrameNeededEventHandler cf;
 
         private event System.EventHandler OnAudioDeviceSelected_;
