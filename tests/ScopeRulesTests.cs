@@ -120,6 +120,50 @@ public class ScopeRulesTests
         }
     }
 
+    [Fact]
+    public void TheHistogramShowsItsScaleLabels()
+    {
+        using (GLHarness h = new GLHarness())
+        {
+            string file = Images.BmpFile(24, 0, 0, 0);
+            ScopeBase scope = h.Scope(M.HST);
+            scope.Render(ref file);
+            byte[] frame = h.Frame();
+            int left = (int)(GLHarness.Width * 0.085), right = (int)(GLHarness.Width * 0.93);
+            Assert.True(GLHarness.Lit(frame, 0, 0, left, GLHarness.Height) > 20);                   // 100% and 0%
+            Assert.True(GLHarness.Lit(frame, right, 0, GLHarness.Width, GLHarness.Height) > 20);    // bin numbers
+        }
+    }
+
+    /// <summary>
+    /// A render with a layout other than BMP shows "Wrong Method selected" (closed here from a
+    /// Timer) and must leave the file closed for the next render.
+    /// </summary>
+    [Theory]
+    [InlineData(M.VTR)]
+    [InlineData(M.YUV)]
+    public void AFileRendersAgainAfterARenderWithAnotherLayout(M mode)
+    {
+        using (GLHarness h = new GLHarness())
+        using (Timer timer = new Timer { Interval = 100 })
+        {
+            string file = Images.BmpFile(24, 1, 2, 3);
+            ScopeBase scope = h.Scope(mode, ScopeBase.GL_DRM_BGB);
+            int closed = 0;
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                    if (form != h.Form) { form.Close(); closed++; break; }
+            };
+            timer.Start();
+            scope.Render(ref file);
+            timer.Stop();
+            Assert.Equal(1, closed);
+            scope.SelectConfig((GLHarness.ConfigOf(scope) & ~ScopeBase.MASK_DISPLAY_OPTIONS) | ScopeBase.GL_DRM_BMP);
+            Assert.True(scope.Render(ref file));
+        }
+    }
+
     static int White(byte[] frame)
     {
         int n = 0;

@@ -70,20 +70,23 @@ namespace QuickFont
                 size = Size.Ceiling(g.MeasureString(text, font));
             if (size.Width == 0 || size.Height == 0)
                 return;
+            // MeasureString comes out narrower than what DrawString lights under libgdiplus: the
+            // canvas gets a line height more each way, and size stays the anchor for alignment.
+            Size canvas = new Size(size.Width + font.Height, size.Height + font.Height);
 
-            using (Bitmap bitmap = new Bitmap(size.Width, size.Height, PixelFormat.Format32bppArgb))
+            using (Bitmap bitmap = new Bitmap(canvas.Width, canvas.Height, PixelFormat.Format32bppArgb))
             {
                 using (Graphics g = Graphics.FromImage(bitmap))
                 {
                     g.Clear(Color.Transparent);
                     g.DrawString(text, font, Brushes.White, 0, 0);
                 }
-                BitmapData data = bitmap.LockBits(new Rectangle(Point.Empty, size), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+                BitmapData data = bitmap.LockBits(new Rectangle(Point.Empty, canvas), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
                 int texture = GL.GenTexture();
                 GL.BindTexture(TextureTarget.Texture2D, texture);
                 GL.TexParameter(TextureTarget.Texture2D, TextureParameterName.TextureMinFilter, (int)TextureMinFilter.Nearest);
                 GL.TexParameter(TextureTarget.Texture2D, TextureParameterName.TextureMagFilter, (int)TextureMagFilter.Nearest);
-                GL.TexImage2D(TextureTarget.Texture2D, 0, PixelInternalFormat.Rgba, size.Width, size.Height, 0,
+                GL.TexImage2D(TextureTarget.Texture2D, 0, PixelInternalFormat.Rgba, canvas.Width, canvas.Height, 0,
                     OpenTK.Graphics.OpenGL.PixelFormat.Bgra, PixelType.UnsignedByte, data.Scan0);
                 bitmap.UnlockBits(data);
 
@@ -94,9 +97,9 @@ namespace QuickFont
                 GL.Color4(1f, 1f, 1f, 1f);
                 GL.Begin(PrimitiveType.Quads);
                 GL.TexCoord2(0, 0); GL.Vertex2(left, 0);
-                GL.TexCoord2(1, 0); GL.Vertex2(left + size.Width, 0);
-                GL.TexCoord2(1, 1); GL.Vertex2(left + size.Width, size.Height);
-                GL.TexCoord2(0, 1); GL.Vertex2(left, size.Height);
+                GL.TexCoord2(1, 0); GL.Vertex2(left + canvas.Width, 0);
+                GL.TexCoord2(1, 1); GL.Vertex2(left + canvas.Width, canvas.Height);
+                GL.TexCoord2(0, 1); GL.Vertex2(left, canvas.Height);
                 GL.End();
                 GL.DeleteTexture(texture);
             }

@@ -10,6 +10,7 @@
 #include <string.h>
 #include <uchar.h>
 #include <unistd.h>
+#include "../utf16.h"
 
 #define PLAY_MS 250
 
@@ -278,12 +279,10 @@ int RunPlayer(Grabber *g)
 
 int OpenPlayer(Grabber *g)
 {
-    char path[4096];
-    size_t i = 0;
-    for (; g->player_file[i] && i < sizeof(path) - 1; i++)
-        path[i] = g->player_file[i] == '\\' ? '/' : (char)g->player_file[i];
-    path[i] = 0;
-    if (i == 0 || access(path, F_OK) != 0)
+    char *path = path_from_utf16(g->player_file);
+    int missing = !*path || access(path, F_OK) != 0;
+    free(path);
+    if (missing)
         return 0;
     hold(g);
     Cb cb;

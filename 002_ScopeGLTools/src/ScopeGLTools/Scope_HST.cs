@@ -182,6 +182,7 @@ namespace ScopeGLTools
             GL.Color3((float)0.8, (float)0.5, (float)0.5);	// RED
             GL.Color3((float)0.8, (float)0.8, (float)0.8); // WHITE
             GL.EndList();
+            GL.PolygonMode(MaterialFace.FrontAndBack, PolygonMode.Fill);
             this.qf = new QFont(this.font);
             return true;
         }

@@ -421,15 +421,14 @@ namespace ScopeGLTools
 						}
 					}
 
-					// close out file
-					DataStream.Close();
-					filestr.Close();
-
 					break;
 				default:
 					MessageBox.Show("Wrong Method selected", "Wrong Method selected");
 					break;
 			}
+			// close out file
+			DataStream.Close();
+			filestr.Close();
 
 			// return 
 			rtn = true;

@@ -387,15 +387,14 @@ namespace ScopeGLTools
 								}
 							}
 						}
-						
-						br.Close();
-						fs.Close();
 					} break;
 				default:
 					{
 						MessageBox.Show("Wrong Method selected", "Wrong Method selected");
 					}break;
 			}
+			br.Close();
+			fs.Close();
 			
 			uMaster_Config = m_Config & GL_LAC_RGB;
 			switch ((int)uMaster_Config)
