@@ -56,11 +56,14 @@ public class NoFormTests
             IntPtr handle = Engine.Handle(vg);
             TOnMotionDetectedEventArgs seen = null;
             OnMotionDetectedEventHandler handler = (s, e) => { seen = e; e.captureFrame = true; };
+            int others = 0;
+            OnMotionDetectedEventHandler other = (s, e) => others++;
             IntPtr capture = Marshal.AllocHGlobal(4);
             Marshal.WriteInt32(capture, 0);
             try
             {
                 vg.OnMotionDetected += handler;
+                vg.OnMotionDetected += other;
                 Assert.True(Engine.Raise(handle, "MotionDetected", new long[] { 5, 6, 0, 42, 2000, 7, (long)capture }, 0.5));
                 Assert.Equal(handle, seen.sender);
                 Assert.Equal(0.5, seen.globalMotionRatio);
@@ -71,7 +74,10 @@ public class NoFormTests
                 Assert.Equal(7, seen.frameId);
                 Assert.Equal(1, Marshal.ReadInt32(capture));
 
-                vg.OnMotionDetected -= handler;
+                vg.OnMotionDetected -= handler;   // the handler still attached goes on hearing the device
+                Assert.True(Engine.Raise(handle, "MotionDetected", new long[] { 0, 0, 0, 0, 0, 0, (long)capture }));
+                Assert.Equal(2, others);
+                vg.OnMotionDetected -= other;
                 Assert.False(Engine.Raise(handle, "MotionDetected", new long[] { 0, 0, 0, 0, 0, 0, (long)capture }));
             }
             finally

@@ -52,6 +52,8 @@ public class PlayListTests
 
     class OpeningThread : VideoGrabberThread
     {
+        public System.Drawing.Size SizeWhenOpened;
+
         public OpeningThread(Control parent, string file) : base(parent)
         {
             VideoGrabber.PlayerFileName = file;
@@ -61,6 +63,7 @@ public class PlayListTests
         protected override void VideoGrabberThreadFunc()
         {
             VideoGrabber.OpenPlayer();
+            SizeWhenOpened = VideoGrabber.Size;   // as the grabber goes on after opening
         }
     }
 
@@ -80,12 +83,17 @@ public class PlayListTests
             Assert.Equal(form.Handle, (IntPtr)parent.Last[1]);
             Assert.Equal(ui, parent.Threads.Last());
             Assert.Equal(form.Size, clip.VideoGrabber.Size);
+            Assert.True(Engine.WaitFor(() => !clip.SizeWhenOpened.IsEmpty));
+            Assert.Equal(form.Size, clip.SizeWhenOpened);   // attached before OpenPlayer went on
 
             form.ClientSize = new System.Drawing.Size(300, 200);
             Assert.Equal(form.Size, clip.VideoGrabber.Size);
 
-            clip.VideoGrabber.Stop();
-            Assert.True(Engine.WaitFor(() => parent.Count == 2));
+            int parentsWhenStopped = 0;
+            Thread stopping = new Thread(() => { clip.VideoGrabber.Stop(); parentsWhenStopped = parent.Count; });
+            stopping.Start();
+            Assert.True(Engine.WaitFor(() => !stopping.IsAlive));
+            Assert.Equal(2, parentsWhenStopped);   // detached before Stop returned
             Assert.Equal(IntPtr.Zero, (IntPtr)parent.Last[1]);
             Assert.Equal(ui, parent.Threads.Last());
             clip.Dispose();
@@ -115,6 +123,9 @@ public class PlayListTests
             Assert.Equal(Clips, configured);
             Assert.All(configuredStates, state => Assert.Equal(TGraphState.grs_NotInitialised, state));
             Assert.Equal(2, openedWhenSecondStarted);   // opened ahead, one clip at a time
+
+            Assert.True(p.List.Play(Clips, false));     // an ended list plays again
+            Assert.True(Engine.WaitFor(() => p.Playing.Count == 4));
         }
     }
 
@@ -199,6 +210,26 @@ public class PlayListTests
             Assert.False(Engine.WaitFor(() => p.Playing.Count > 1 || opens.Count > 2, 600));
             Assert.True(p.List.Play(Clips, false));   // nothing is current any more
             Assert.True(p.Ended());
+        }
+    }
+
+    /// <summary>
+    /// The first clip ends off the UI thread while that thread is busy, and Close comes before
+    /// the end is handled: the preloaded clip, which Close has disposed, is never started.
+    /// </summary>
+    [Fact]
+    public void CloseWhileAClipEndsStartsNoFurtherClip()
+    {
+        using (Player p = new Player())
+        using (var opens = new Engine.Spy(typeof(VideoGrabber), "_OpenPlayer"))
+        {
+            p.List.Play(Clips, false);
+            Assert.True(Engine.WaitFor(() => p.Playing.Count == 1 && opens.Count == 2));
+            Engine.WaitFor(() => false, 50);
+            Thread.Sleep(400);
+            p.List.Close();
+            Assert.False(Engine.WaitFor(() => p.Playing.Count > 1, 600));
+            Assert.Null(p.List.CurrentVideoGrabberPlaying());
         }
     }
 

@@ -34,6 +34,10 @@ public class ScopeRulesTests
         ScopeBase scope = new ModularScopeDisplay(ref glc, mode).scope;
         Assert.IsType(type, scope);
         Assert.Equal(mode, scope.ToolMode);
+
+        ThreadTest test = new ThreadTest(ref glc, mode);
+        Assert.IsType(type, test.scope);
+        test.HT_Test_File();   // no window set up: not ready to run, so it returns at once
     }
 
     [Theory]
@@ -88,6 +92,8 @@ public class ScopeRulesTests
         Assert.Equal(8u, fast.Scale);             // a high rate halves it
         for (int i = 0; i < 90; i++) fast.AutoLOD("90");
         Assert.Equal(2u, fast.Scale);             // past the loop limit: a quarter
+        for (int i = 0; i < 90; i++) fast.AutoLOD("90");
+        Assert.Equal(1u, fast.Scale);             // and never below every row
     }
 
     [Fact]
@@ -161,6 +167,50 @@ public class ScopeRulesTests
             Assert.Equal(1, closed);
             scope.SelectConfig((GLHarness.ConfigOf(scope) & ~ScopeBase.MASK_DISPLAY_OPTIONS) | ScopeBase.GL_DRM_BMP);
             Assert.True(scope.Render(ref file));
+        }
+    }
+
+    /// <summary>
+    /// A file render turns down a depth other than 24 or 32 bits, reads a file that another
+    /// reader holds open, and lets go of a file too short for the image size when a read fails.
+    /// </summary>
+    [Theory]
+    [MemberData(nameof(ScopeTests.Scopes), MemberType = typeof(ScopeTests))]
+    public void AFileRenderReadsOnlyWhatItCanAndLetsGoOfTheFile(M mode)
+    {
+        using (GLHarness h = new GLHarness())
+        {
+            ScopeBase scope = h.Scope(mode);
+            byte[] bmp = Images.Bmp(24, 1, 2, 3);
+            bmp[28] = 16;
+            string deep = Path.Combine(Path.GetTempPath(), "scope_16bits.bmp");
+            File.WriteAllBytes(deep, bmp);
+            Assert.False(scope.Render(ref deep));
+
+            string file = Images.BmpFile(24, 1, 2, 3);
+            using (new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read))
+                Assert.True(scope.Render(ref file));
+
+            string small = Images.BmpFile(24, 1, 2, 3, 4);
+            Assert.Throws<EndOfStreamException>(() => scope.Render(ref small));
+            new FileStream(small, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose();
+        }
+    }
+
+    /// <summary>A 24-bit file whose rows need padding (6 pixels wide) reads like its 32-bit twin.</summary>
+    [Theory]
+    [MemberData(nameof(ScopeTests.Scopes), MemberType = typeof(ScopeTests))]
+    public void A24BitFileWithPaddedRowsReadsLikeIts32BitTwin(M mode)
+    {
+        using (GLHarness h = new GLHarness())
+        {
+            ScopeBase scope = h.Scope(mode, null, 6);
+            scope.SelectConfig(GLHarness.ConfigOf(scope) & ~0xF0u);   // GL_LOD_PERF: every row
+            string file32 = Images.BmpFile(32, 128, 0, 0, 6), file24 = Images.BmpFile(24, 128, 0, 0, 6);
+            scope.Render(ref file32);
+            byte[] expected = h.Frame();
+            scope.Render(ref file24);
+            Assert.Equal(expected, h.Frame());
         }
     }
 
@@ -258,5 +308,8 @@ public class ScopeRulesTests
         Assert.True(a != b);
         b.colorMapSpec[2] = 0; b.height = 3;
         Assert.True(a != b);
+        Assert.False(a == null);
+        Assert.True(a != null);
+        Assert.True((TargaHeader)null == null);
     }
 }

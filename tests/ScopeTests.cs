@@ -40,6 +40,9 @@ public class ScopeTests
         return GLHarness.Unique(Render(h, mode, input, layout, r, g, b), black);
     }
 
+    /// <summary>The five scopes that draw an image.</summary>
+    public static readonly TheoryData<M> Scopes = new TheoryData<M> { M.WFM, M.VTR, M.RGB, M.YUV, M.HST };
+
     static readonly (string input, uint layout)[] Inputs =
     {
         ("file32", BMP), ("bytes", BMP), ("bytes", BGB), ("bytes", BGR), ("bytes", RGBA), ("bytes", ARGB),
@@ -51,11 +54,7 @@ public class ScopeTests
     /// file), and every other input path and pixel layout puts them in the same place.
     /// </summary>
     [Theory]
-    [InlineData(M.WFM)]
-    [InlineData(M.VTR)]
-    [InlineData(M.RGB)]
-    [InlineData(M.YUV)]
-    [InlineData(M.HST)]
+    [MemberData(nameof(Scopes))]
     public void EachScopeDrawsTheTraceWhereTheImagePutsIt(M mode)
     {
         using (GLHarness h = new GLHarness())

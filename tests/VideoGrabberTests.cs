@@ -62,11 +62,14 @@ public class VideoGrabberTests
         IntPtr handle = Engine.Handle(vg);
         TOnMotionDetectedEventArgs seen = null;
         OnMotionDetectedEventHandler handler = (s, e) => { seen = e; e.captureFrame = true; };
+        int others = 0;
+        OnMotionDetectedEventHandler other = (s, e) => others++;
         IntPtr capture = System.Runtime.InteropServices.Marshal.AllocHGlobal(4);
         System.Runtime.InteropServices.Marshal.WriteInt32(capture, 0);
         try
         {
             vg.OnMotionDetected += handler;
+            vg.OnMotionDetected += other;
             Assert.True(Engine.Raise(handle, "MotionDetected", new long[] { 3, 4, 0, 17, 1000, 9, (long)capture }, 0.25));
             Assert.Equal(handle, seen.sender);
             Assert.Equal(0.25, seen.globalMotionRatio);
@@ -77,7 +80,10 @@ public class VideoGrabberTests
             Assert.Equal(9, seen.frameId);
             Assert.Equal(1, System.Runtime.InteropServices.Marshal.ReadInt32(capture));
 
-            vg.OnMotionDetected -= handler;
+            vg.OnMotionDetected -= handler;   // the handler still attached goes on hearing the device
+            Assert.True(Engine.Raise(handle, "MotionDetected", new long[] { 0, 0, 0, 0, 0, 0, (long)capture }));
+            Assert.Equal(2, others);
+            vg.OnMotionDetected -= other;
             Assert.False(Engine.Raise(handle, "MotionDetected", new long[] { 0, 0, 0, 0, 0, 0, (long)capture }));
         }
         finally
@@ -169,6 +175,9 @@ public class VideoGrabberTests
             vg.Size = new System.Drawing.Size(320, 240);
             vg.Display_Width = 123; vg.Display_Height = 77;
             vg.DualDisplay_Width = 64; vg.DualDisplay_Height = 48;
+            OnResizeVideoEventHandler mine = (s, e) => { };
+            vg.OnResizeVideo += mine;
+            vg.OnResizeVideo -= mine;   // the control's own handler stays registered
 
             Engine.Raise(handle, "ResizeVideo", new long[] { 640, 480 });
             Assert.Equal(new System.Drawing.Size(320, 240), vg.Size);   // nothing embedded and auto-sized

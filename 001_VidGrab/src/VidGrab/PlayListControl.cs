@@ -217,24 +217,34 @@ namespace VidGrab
             }
 
             /// <summary>
-            /// Raised on the finishing clip's thread. The preloaded clip is started and made
-            /// current, then waiting clips are released, and only then is the finished clip
-            /// disposed.
+            /// Raised on the finishing clip's thread, and run on the UI thread, where Close also
+            /// changes the clip fields, so the two never interleave. A clip that Close has already
+            /// disposed is no longer current and is left alone. The preloaded clip is started and
+            /// made current (or none is current after the last clip), then waiting clips are
+            /// released, and only then is the finished clip disposed.
             /// </summary>
             private void VideoGrabber_OnPlayerEndOfStream(object sender, EventArgs e)
             {
-                // Captured before the swap because this is the clip to dispose.
-                VideoGrabberThreadObject vg = m_PlayList.m_vgCurrentClip;
-
-                if (m_PlayList.m_vgNextClip != null)
+                m_PlayList.Invoke(new MethodInvoker(() =>
                 {
-                    m_PlayList.m_vgNextClip.VideoGrabber.RunPlayer(); 
-                    m_PlayList.m_vgCurrentClip = m_PlayList.m_vgNextClip;
-                    m_PlayList.m_vgNextClip = null;
-                }
+                    if (m_PlayList.m_vgCurrentClip != this)
+                        return;
 
-                m_PlayList.m_arWaitEndOfStream.Set();
-                vg.Dispose();
+                    // Captured before the swap because this is the clip to dispose.
+                    VideoGrabberThreadObject vg = m_PlayList.m_vgCurrentClip;
+
+                    if (m_PlayList.m_vgNextClip != null)
+                    {
+                        m_PlayList.m_vgNextClip.VideoGrabber.RunPlayer(); 
+                        m_PlayList.m_vgCurrentClip = m_PlayList.m_vgNextClip;
+                        m_PlayList.m_vgNextClip = null;
+                    }
+                    else
+                        m_PlayList.m_vgCurrentClip = null;
+
+                    m_PlayList.m_arWaitEndOfStream.Set();
+                    vg.Dispose();
+                }));
             }
 
 

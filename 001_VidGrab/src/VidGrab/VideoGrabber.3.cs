@@ -278,7 +278,8 @@ public partial class VideoGrabber : UserControl, IDisposable
                 m_VideoGrabber = _CreateVideoGrabber((IntPtr)IntPtr.Size);
                 m_VideoGrabberAllocated = true;
             }
-            catch
+            // TryLoadDLL has already shown its error and thrown FileNotFoundException.
+            catch (Exception e) when (!(e is FileNotFoundException))
             {
                 PopupDLLError(DLLLib);
             }
@@ -317,7 +318,7 @@ public partial class VideoGrabber : UserControl, IDisposable
     /// <exception cref="System.Exception">Any error will be returned as an exception.</exception>
     ~VideoGrabber()
     {
-        Dispose(true);
+        Dispose(false);
     }
 
     /// <summary>Indicates the border style for the control.</summary>
@@ -352,11 +353,10 @@ public partial class VideoGrabber : UserControl, IDisposable
     {
         if (m_VideoGrabberAllocated)
         {
-            if (disposing)
-            {
-                m_VideoGrabberAllocated = false;
-                _DestroyVideoGrabber(m_VideoGrabber);
-            }
+            // The engine object is unmanaged, so it is released on both paths; the finalizer
+            // passes false, which keeps the control's managed teardown off its thread.
+            m_VideoGrabberAllocated = false;
+            _DestroyVideoGrabber(m_VideoGrabber);
             base.Dispose(disposing);
         }
     }

@@ -77,16 +77,15 @@ namespace VidGrab {
 					// re-registers the same callback instance.
 					_SetOnAudioDeviceSelected(m_VideoGrabber, m_OnAudioDeviceSelectedCb);
 				}
-				// Removal first unregisters the callback from the engine by passing null, and only
-				// then takes the handler out of the managed list. Unregistration does not depend
-				// on how many handlers remain. Removing any one handler stops engine notifications
-				// for every handler still attached, until a later add registers the callback
-				// again. Removing a handler that was never added still unregisters.
+				// Removal takes the handler out of the managed list and unregisters the callback
+				// from the engine only when no handler is left, so the handlers still attached keep
+				// their notifications. Removing a handler that was never added changes nothing.
 				remove {
-					_SetOnAudioDeviceSelected(m_VideoGrabber, null);
+					OnAudioDeviceSelected_ -= value;
 					// After the last handler is gone the managed list is null, but the cached
 					// callback delegate is kept and reused by the next add.
-					OnAudioDeviceSelected_ -= value;
+					if( OnAudioDeviceSelected_ == null )
+						_SetOnAudioDeviceSelected(m_VideoGrabber, null);
 				}
         }
 
@@ -108,8 +107,9 @@ namespace VidGrab {
 					_SetOnAudioPeak(m_VideoGrabber, m_OnAudioPeakCb);
 				}
 				remove {
-					_SetOnAudioPeak(m_VideoGrabber, null);
 					OnAudioPeak_ -= value;
+					if( OnAudioPeak_ == null )
+						_SetOnAudioPeak(m_VideoGrabber, null);
 				}
         }
 
@@ -131,8 +131,9 @@ namespace VidGrab {
 					_SetOnAuthenticationNeeded(m_VideoGrabber, m_OnAuthenticationNeededCb);
 				}
 				remove {
-					_SetOnAuthenticationNeeded(m_VideoGrabber, null);
 					OnAuthenticationNeeded_ -= value;
+					if( OnAuthenticationNeeded_ == null )
+						_SetOnAuthenticationNeeded(m_VideoGrabber, null);
 				}
         }
 
@@ -156,8 +157,9 @@ namespace VidGrab {
 					_SetOnAVIDurationUpdated(m_VideoGrabber, m_OnAVIDurationUpdatedCb);
 				}
 				remove {
-					_SetOnAVIDurationUpdated(m_VideoGrabber, null);
 					OnAVIDurationUpdated_ -= value;
+					if( OnAVIDurationUpdated_ == null )
+						_SetOnAVIDurationUpdated(m_VideoGrabber, null);
 				}
         }
 
@@ -179,8 +181,9 @@ namespace VidGrab {
 					_SetOnBacktimedFramesCountReached(m_VideoGrabber, m_OnBacktimedFramesCountReachedCb);
 				}
 				remove {
-					_SetOnBacktimedFramesCountReached(m_VideoGrabber, null);
 					OnBacktimedFramesCountReached_ -= value;
+					if( OnBacktimedFramesCountReached_ == null )
+						_SetOnBacktimedFramesCountReached(m_VideoGrabber, null);
 				}
         }
 
@@ -202,8 +205,9 @@ namespace VidGrab {
 					_SetOnBitmapsLoadingProgress(m_VideoGrabber, m_OnBitmapsLoadingProgressCb);
 				}
 				remove {
-					_SetOnBitmapsLoadingProgress(m_VideoGrabber, null);
 					OnBitmapsLoadingProgress_ -= value;
+					if( OnBitmapsLoadingProgress_ == null )
+						_SetOnBitmapsLoadingProgress(m_VideoGrabber, null);
 				}
         }
 
@@ -225,8 +229,9 @@ namespace VidGrab {
 					_SetOnClick(m_VideoGrabber, m_OnClickCb);
 				}
 				remove {
-					_SetOnClick(m_VideoGrabber, null);
 					OnClick_ -= value;
+					if( OnClick_ == null )
+						_SetOnClick(m_VideoGrabber, null);
 				}
         }
 
@@ -248,8 +253,9 @@ namespace VidGrab {
 					_SetOnClientConnection(m_VideoGrabber, m_OnClientConnectionCb);
 				}
 				remove {
-					_SetOnClientConnection(m_VideoGrabber, null);
 					OnClientConnection_ -= value;
+					if( OnClientConnection_ == null )
+						_SetOnClientConnection(m_VideoGrabber, null);
 				}
         }
 
@@ -271,8 +277,9 @@ namespace VidGrab {
 					_SetOnColorKeyChange(m_VideoGrabber, m_OnColorKeyChangeCb);
 				}
 				remove {
-					_SetOnColorKeyChange(m_VideoGrabber, null);
 					OnColorKeyChange_ -= value;
+					if( OnColorKeyChange_ == null )
+						_SetOnColorKeyChange(m_VideoGrabber, null);
 				}
         }
 
@@ -294,8 +301,9 @@ namespace VidGrab {
 					_SetOnCopyPreallocDataCompleted(m_VideoGrabber, m_OnCopyPreallocDataCompletedCb);
 				}
 				remove {
-					_SetOnCopyPreallocDataCompleted(m_VideoGrabber, null);
 					OnCopyPreallocDataCompleted_ -= value;
+					if( OnCopyPreallocDataCompleted_ == null )
+						_SetOnCopyPreallocDataCompleted(m_VideoGrabber, null);
 				}
         }
 
@@ -317,8 +325,9 @@ namespace VidGrab {
 					_SetOnCopyPreallocDataProgress(m_VideoGrabber, m_OnCopyPreallocDataProgressCb);
 				}
 				remove {
-					_SetOnCopyPreallocDataProgress(m_VideoGrabber, null);
 					OnCopyPreallocDataProgress_ -= value;
+					if( OnCopyPreallocDataProgress_ == null )
+						_SetOnCopyPreallocDataProgress(m_VideoGrabber, null);
 				}
         }
 
@@ -340,8 +349,9 @@ namespace VidGrab {
 					_SetOnCopyPreallocDataStarted(m_VideoGrabber, m_OnCopyPreallocDataStartedCb);
 				}
 				remove {
-					_SetOnCopyPreallocDataStarted(m_VideoGrabber, null);
 					OnCopyPreallocDataStarted_ -= value;
+					if( OnCopyPreallocDataStarted_ == null )
+						_SetOnCopyPreallocDataStarted(m_VideoGrabber, null);
 				}
         }
 
@@ -363,8 +373,9 @@ namespace VidGrab {
 					_SetOnCreatePreallocFileCompleted(m_VideoGrabber, m_OnCreatePreallocFileCompletedCb);
 				}
 				remove {
-					_SetOnCreatePreallocFileCompleted(m_VideoGrabber, null);
 					OnCreatePreallocFileCompleted_ -= value;
+					if( OnCreatePreallocFileCompleted_ == null )
+						_SetOnCreatePreallocFileCompleted(m_VideoGrabber, null);
 				}
         }
 
@@ -386,8 +397,9 @@ namespace VidGrab {
 					_SetOnCreatePreallocFileProgress(m_VideoGrabber, m_OnCreatePreallocFileProgressCb);
 				}
 				remove {
-					_SetOnCreatePreallocFileProgress(m_VideoGrabber, null);
 					OnCreatePreallocFileProgress_ -= value;
+					if( OnCreatePreallocFileProgress_ == null )
+						_SetOnCreatePreallocFileProgress(m_VideoGrabber, null);
 				}
         }
 
@@ -409,8 +421,9 @@ namespace VidGrab {
 					_SetOnCreatePreallocFileStarted(m_VideoGrabber, m_OnCreatePreallocFileStartedCb);
 				}
 				remove {
-					_SetOnCreatePreallocFileStarted(m_VideoGrabber, null);
 					OnCreatePreallocFileStarted_ -= value;
+					if( OnCreatePreallocFileStarted_ == null )
+						_SetOnCreatePreallocFileStarted(m_VideoGrabber, null);
 				}
         }
 
@@ -432,8 +445,9 @@ namespace VidGrab {
 					_SetOnDblClick(m_VideoGrabber, m_OnDblClickCb);
 				}
 				remove {
-					_SetOnDblClick(m_VideoGrabber, null);
 					OnDblClick_ -= value;
+					if( OnDblClick_ == null )
+						_SetOnDblClick(m_VideoGrabber, null);
 				}
         }
 
@@ -455,8 +469,9 @@ namespace VidGrab {
 					_SetOnDeviceArrivalOrRemoval(m_VideoGrabber, m_OnDeviceArrivalOrRemovalCb);
 				}
 				remove {
-					_SetOnDeviceArrivalOrRemoval(m_VideoGrabber, null);
 					OnDeviceArrivalOrRemoval_ -= value;
+					if( OnDeviceArrivalOrRemoval_ == null )
+						_SetOnDeviceArrivalOrRemoval(m_VideoGrabber, null);
 				}
         }
 
@@ -478,8 +493,9 @@ namespace VidGrab {
 					_SetOnDeviceLost(m_VideoGrabber, m_OnDeviceLostCb);
 				}
 				remove {
-					_SetOnDeviceLost(m_VideoGrabber, null);
 					OnDeviceLost_ -= value;
+					if( OnDeviceLost_ == null )
+						_SetOnDeviceLost(m_VideoGrabber, null);
 				}
         }
 
@@ -492,8 +508,9 @@ namespace VidGrab {
 					_SetOnDeviceReconnected(m_VideoGrabber, m_OnDeviceReconnectedCb);
 				}
 				remove {
-					_SetOnDeviceReconnected(m_VideoGrabber, null);
 					OnDeviceReconnected_ -= value;
+					if( OnDeviceReconnected_ == null )
+						_SetOnDeviceReconnected(m_VideoGrabber, null);
 				}
         }
 
@@ -506,8 +523,9 @@ namespace VidGrab {
 					_SetOnDeviceReconnecting(m_VideoGrabber, m_OnDeviceReconnectingCb);
 				}
 				remove {
-					_SetOnDeviceReconnecting(m_VideoGrabber, null);
 					OnDeviceReconnecting_ -= value;
+					if( OnDeviceReconnecting_ == null )
+						_SetOnDeviceReconnecting(m_VideoGrabber, null);
 				}
         }
 
@@ -529,8 +547,9 @@ namespace VidGrab {
 					_SetOnDirectNetworkStreamingHostUrl(m_VideoGrabber, m_OnDirectNetworkStreamingHostUrlCb);
 				}
 				remove {
-					_SetOnDirectNetworkStreamingHostUrl(m_VideoGrabber, null);
 					OnDirectNetworkStreamingHostUrl_ -= value;
+					if( OnDirectNetworkStreamingHostUrl_ == null )
+						_SetOnDirectNetworkStreamingHostUrl(m_VideoGrabber, null);
 				}
         }
 
@@ -556,8 +575,9 @@ namespace VidGrab {
 					_SetOnDiskFull(m_VideoGrabber, m_OnDiskFullCb);
 				}
 				remove {
-					_SetOnDiskFull(m_VideoGrabber, null);
 					OnDiskFull_ -= value;
+					if( OnDiskFull_ == null )
+						_SetOnDiskFull(m_VideoGrabber, null);
 				}
         }
 
@@ -579,8 +599,9 @@ namespace VidGrab {
 					_SetOnDragDrop(m_VideoGrabber, m_OnDragDropCb);
 				}
 				remove {
-					_SetOnDragDrop(m_VideoGrabber, null);
 					OnDragDrop_ -= value;
+					if( OnDragDrop_ == null )
+						_SetOnDragDrop(m_VideoGrabber, null);
 				}
         }
 
@@ -602,8 +623,9 @@ namespace VidGrab {
 					_SetOnDragOver(m_VideoGrabber, m_OnDragOverCb);
 				}
 				remove {
-					_SetOnDragOver(m_VideoGrabber, null);
 					OnDragOver_ -= value;
+					if( OnDragOver_ == null )
+						_SetOnDragOver(m_VideoGrabber, null);
 				}
         }
 
@@ -625,8 +647,9 @@ namespace VidGrab {
 					_SetOnDVCommandCompleted(m_VideoGrabber, m_OnDVCommandCompletedCb);
 				}
 				remove {
-					_SetOnDVCommandCompleted(m_VideoGrabber, null);
 					OnDVCommandCompleted_ -= value;
+					if( OnDVCommandCompleted_ == null )
+						_SetOnDVCommandCompleted(m_VideoGrabber, null);
 				}
         }
 
@@ -648,8 +671,9 @@ namespace VidGrab {
 					_SetOnDVDiscontinuity(m_VideoGrabber, m_OnDVDiscontinuityCb);
 				}
 				remove {
-					_SetOnDVDiscontinuity(m_VideoGrabber, null);
 					OnDVDiscontinuity_ -= value;
+					if( OnDVDiscontinuity_ == null )
+						_SetOnDVDiscontinuity(m_VideoGrabber, null);
 				}
         }
 
@@ -671,8 +695,9 @@ namespace VidGrab {
 					_SetOnEnumerateWindows(m_VideoGrabber, m_OnEnumerateWindowsCb);
 				}
 				remove {
-					_SetOnEnumerateWindows(m_VideoGrabber, null);
 					OnEnumerateWindows_ -= value;
+					if( OnEnumerateWindows_ == null )
+						_SetOnEnumerateWindows(m_VideoGrabber, null);
 				}
         }
 
@@ -695,8 +720,9 @@ namespace VidGrab {
 					_SetOnFilterSelected(m_VideoGrabber, m_OnFilterSelectedCb);
 				}
 				remove {
-					_SetOnFilterSelected(m_VideoGrabber, null);
 					OnFilterSelected_ -= value;
+					if( OnFilterSelected_ == null )
+						_SetOnFilterSelected(m_VideoGrabber, null);
 				}
         }
 
@@ -718,8 +744,9 @@ namespace VidGrab {
 					_SetOnFirstFrameReceived(m_VideoGrabber, m_OnFirstFrameReceivedCb);
 				}
 				remove {
-					_SetOnFirstFrameReceived(m_VideoGrabber, null);
 					OnFirstFrameReceived_ -= value;
+					if( OnFirstFrameReceived_ == null )
+						_SetOnFirstFrameReceived(m_VideoGrabber, null);
 				}
         }
 
@@ -742,8 +769,9 @@ namespace VidGrab {
 					_SetOnFrameBitmap(m_VideoGrabber, m_OnFrameBitmapCb);
 				}
 				remove {
-					_SetOnFrameBitmap(m_VideoGrabber, null);
 					OnFrameBitmap_ -= value;
+					if( OnFrameBitmap_ == null )
+						_SetOnFrameBitmap(m_VideoGrabber, null);
 				}
         }
 
@@ -767,8 +795,9 @@ namespace VidGrab {
 					_SetOnFrameCaptureCompleted(m_VideoGrabber, m_OnFrameCaptureCompletedCb);
 				}
 				remove {
-					_SetOnFrameCaptureCompleted(m_VideoGrabber, null);
 					OnFrameCaptureCompleted_ -= value;
+					if( OnFrameCaptureCompleted_ == null )
+						_SetOnFrameCaptureCompleted(m_VideoGrabber, null);
 				}
         }
 
@@ -791,8 +820,9 @@ namespace VidGrab {
 					_SetOnFrameOverlayUsingDC(m_VideoGrabber, m_OnFrameOverlayUsingDCCb);
 				}
 				remove {
-					_SetOnFrameOverlayUsingDC(m_VideoGrabber, null);
 					OnFrameOverlayUsingDC_ -= value;
+					if( OnFrameOverlayUsingDC_ == null )
+						_SetOnFrameOverlayUsingDC(m_VideoGrabber, null);
 				}
         }
 
@@ -815,8 +845,9 @@ namespace VidGrab {
 					_SetOnFrameOverlayUsingDIB(m_VideoGrabber, m_OnFrameOverlayUsingDIBCb);
 				}
 				remove {
-					_SetOnFrameOverlayUsingDIB(m_VideoGrabber, null);
 					OnFrameOverlayUsingDIB_ -= value;
+					if( OnFrameOverlayUsingDIB_ == null )
+						_SetOnFrameOverlayUsingDIB(m_VideoGrabber, null);
 				}
         }
 
@@ -838,8 +869,9 @@ namespace VidGrab {
 					_SetOnFrameProgress(m_VideoGrabber, m_OnFrameProgressCb);
 				}
 				remove {
-					_SetOnFrameProgress(m_VideoGrabber, null);
 					OnFrameProgress_ -= value;
+					if( OnFrameProgress_ == null )
+						_SetOnFrameProgress(m_VideoGrabber, null);
 				}
         }
 
@@ -864,8 +896,9 @@ namespace VidGrab {
 					_SetOnFrameProgress2(m_VideoGrabber, m_OnFrameProgress2Cb);
 				}
 				remove {
-					_SetOnFrameProgress2(m_VideoGrabber, null);
 					OnFrameProgress2_ -= value;
+					if( OnFrameProgress2_ == null )
+						_SetOnFrameProgress2(m_VideoGrabber, null);
 				}
         }
 
@@ -887,8 +920,9 @@ namespace VidGrab {
 					_SetOnGraphBuilt(m_VideoGrabber, m_OnGraphBuiltCb);
 				}
 				remove {
-					_SetOnGraphBuilt(m_VideoGrabber, null);
 					OnGraphBuilt_ -= value;
+					if( OnGraphBuilt_ == null )
+						_SetOnGraphBuilt(m_VideoGrabber, null);
 				}
         }
 
@@ -910,8 +944,9 @@ namespace VidGrab {
 					_SetOnInactive(m_VideoGrabber, m_OnInactiveCb);
 				}
 				remove {
-					_SetOnInactive(m_VideoGrabber, null);
 					OnInactive_ -= value;
+					if( OnInactive_ == null )
+						_SetOnInactive(m_VideoGrabber, null);
 				}
         }
 
@@ -933,8 +968,9 @@ namespace VidGrab {
 					_SetOnKeyPress(m_VideoGrabber, m_OnKeyPressCb);
 				}
 				remove {
-					_SetOnKeyPress(m_VideoGrabber, null);
 					OnKeyPress_ -= value;
+					if( OnKeyPress_ == null )
+						_SetOnKeyPress(m_VideoGrabber, null);
 				}
         }
 
@@ -956,8 +992,9 @@ namespace VidGrab {
 					_SetOnLastCommandCompleted(m_VideoGrabber, m_OnLastCommandCompletedCb);
 				}
 				remove {
-					_SetOnLastCommandCompleted(m_VideoGrabber, null);
 					OnLastCommandCompleted_ -= value;
+					if( OnLastCommandCompleted_ == null )
+						_SetOnLastCommandCompleted(m_VideoGrabber, null);
 				}
         }
 
@@ -979,8 +1016,9 @@ namespace VidGrab {
 					_SetOnLog(m_VideoGrabber, m_OnLogCb);
 				}
 				remove {
-					_SetOnLog(m_VideoGrabber, null);
 					OnLog_ -= value;
+					if( OnLog_ == null )
+						_SetOnLog(m_VideoGrabber, null);
 				}
         }
 
@@ -1002,8 +1040,9 @@ namespace VidGrab {
 					_SetOnMotionDetected(m_VideoGrabber, m_OnMotionDetectedCb);
 				}
 				remove {
-					_SetOnMotionDetected(m_VideoGrabber, null);
 					OnMotionDetected_ -= value;
+					if( OnMotionDetected_ == null )
+						_SetOnMotionDetected(m_VideoGrabber, null);
 				}
         }
 
@@ -1025,8 +1064,9 @@ namespace VidGrab {
 					_SetOnMotionNotDetected(m_VideoGrabber, m_OnMotionNotDetectedCb);
 				}
 				remove {
-					_SetOnMotionNotDetected(m_VideoGrabber, null);
 					OnMotionNotDetected_ -= value;
+					if( OnMotionNotDetected_ == null )
+						_SetOnMotionNotDetected(m_VideoGrabber, null);
 				}
         }
 
@@ -1048,8 +1088,9 @@ namespace VidGrab {
 					_SetOnMouseDown(m_VideoGrabber, m_OnMouseDownCb);
 				}
 				remove {
-					_SetOnMouseDown(m_VideoGrabber, null);
 					OnMouseDown_ -= value;
+					if( OnMouseDown_ == null )
+						_SetOnMouseDown(m_VideoGrabber, null);
 				}
         }
 
@@ -1071,8 +1112,9 @@ namespace VidGrab {
 					_SetOnMouseEnter(m_VideoGrabber, m_OnMouseEnterCb);
 				}
 				remove {
-					_SetOnMouseEnter(m_VideoGrabber, null);
 					OnMouseEnter_ -= value;
+					if( OnMouseEnter_ == null )
+						_SetOnMouseEnter(m_VideoGrabber, null);
 				}
         }
 
@@ -1094,8 +1136,9 @@ namespace VidGrab {
 					_SetOnMouseLeave(m_VideoGrabber, m_OnMouseLeaveCb);
 				}
 				remove {
-					_SetOnMouseLeave(m_VideoGrabber, null);
 					OnMouseLeave_ -= value;
+					if( OnMouseLeave_ == null )
+						_SetOnMouseLeave(m_VideoGrabber, null);
 				}
         }
 
@@ -1117,8 +1160,9 @@ namespace VidGrab {
 					_SetOnMouseMove(m_VideoGrabber, m_OnMouseMoveCb);
 				}
 				remove {
-					_SetOnMouseMove(m_VideoGrabber, null);
 					OnMouseMove_ -= value;
+					if( OnMouseMove_ == null )
+						_SetOnMouseMove(m_VideoGrabber, null);
 				}
         }
 
@@ -1140,8 +1184,9 @@ namespace VidGrab {
 					_SetOnMouseUp(m_VideoGrabber, m_OnMouseUpCb);
 				}
 				remove {
-					_SetOnMouseUp(m_VideoGrabber, null);
 					OnMouseUp_ -= value;
+					if( OnMouseUp_ == null )
+						_SetOnMouseUp(m_VideoGrabber, null);
 				}
         }
 
@@ -1163,8 +1208,9 @@ namespace VidGrab {
 					_SetOnMouseWheel(m_VideoGrabber, m_OnMouseWheelCb);
 				}
 				remove {
-					_SetOnMouseWheel(m_VideoGrabber, null);
 					OnMouseWheel_ -= value;
+					if( OnMouseWheel_ == null )
+						_SetOnMouseWheel(m_VideoGrabber, null);
 				}
         }
 
@@ -1186,8 +1232,9 @@ namespace VidGrab {
 					_SetOnNoVideoDevices(m_VideoGrabber, m_OnNoVideoDevicesCb);
 				}
 				remove {
-					_SetOnNoVideoDevices(m_VideoGrabber, null);
 					OnNoVideoDevices_ -= value;
+					if( OnNoVideoDevices_ == null )
+						_SetOnNoVideoDevices(m_VideoGrabber, null);
 				}
         }
 
@@ -1209,8 +1256,9 @@ namespace VidGrab {
 					_SetOnPlayerBufferingData(m_VideoGrabber, m_OnPlayerBufferingDataCb);
 				}
 				remove {
-					_SetOnPlayerBufferingData(m_VideoGrabber, null);
 					OnPlayerBufferingData_ -= value;
+					if( OnPlayerBufferingData_ == null )
+						_SetOnPlayerBufferingData(m_VideoGrabber, null);
 				}
         }
 
@@ -1232,8 +1280,9 @@ namespace VidGrab {
 					_SetOnPlayerEndOfPlaylist(m_VideoGrabber, m_OnPlayerEndOfPlaylistCb);
 				}
 				remove {
-					_SetOnPlayerEndOfPlaylist(m_VideoGrabber, null);
 					OnPlayerEndOfPlaylist_ -= value;
+					if( OnPlayerEndOfPlaylist_ == null )
+						_SetOnPlayerEndOfPlaylist(m_VideoGrabber, null);
 				}
         }
 
@@ -1255,8 +1304,9 @@ namespace VidGrab {
 					_SetOnPlayerEndOfStream(m_VideoGrabber, m_OnPlayerEndOfStreamCb);
 				}
 				remove {
-					_SetOnPlayerEndOfStream(m_VideoGrabber, null);
 					OnPlayerEndOfStream_ -= value;
+					if( OnPlayerEndOfStream_ == null )
+						_SetOnPlayerEndOfStream(m_VideoGrabber, null);
 				}
         }
 
@@ -1279,8 +1329,9 @@ namespace VidGrab {
 					_SetOnPlayerOpened(m_VideoGrabber, m_OnPlayerOpenedCb);
 				}
 				remove {
-					_SetOnPlayerOpened(m_VideoGrabber, null);
 					OnPlayerOpened_ -= value;
+					if( OnPlayerOpened_ == null )
+						_SetOnPlayerOpened(m_VideoGrabber, null);
 				}
         }
 
@@ -1302,8 +1353,9 @@ namespace VidGrab {
 					_SetOnPlayerStateChanged(m_VideoGrabber, m_OnPlayerStateChangedCb);
 				}
 				remove {
-					_SetOnPlayerStateChanged(m_VideoGrabber, null);
 					OnPlayerStateChanged_ -= value;
+					if( OnPlayerStateChanged_ == null )
+						_SetOnPlayerStateChanged(m_VideoGrabber, null);
 				}
         }
 	}

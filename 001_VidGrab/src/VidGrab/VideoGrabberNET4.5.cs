@@ -16,8 +16,9 @@ namespace VidGrab
         		_SetOnPlayerUpdateTrackbarPosition(m_VideoGrabber, m_OnPlayerUpdateTrackbarPositionCb);
 			} 
 			remove {
-				_SetOnPlayerUpdateTrackbarPosition(m_VideoGrabber, null);
 				OnPlayerUpdateTrackbarPosition_ -= value;
+				if (OnPlayerUpdateTrackbarPosition_ == null)
+					_SetOnPlayerUpdateTrackbarPosition(m_VideoGrabber, null);
 			}
 		}
 
@@ -31,8 +32,9 @@ namespace VidGrab
         		_SetOnPreviewStarted(m_VideoGrabber, m_OnPreviewStartedCb);
 			} 
 			remove {
-				_SetOnPreviewStarted(m_VideoGrabber, null);
 				OnPreviewStarted_ -= value;
+				if (OnPreviewStarted_ == null)
+					_SetOnPreviewStarted(m_VideoGrabber, null);
 			}
 		}
 
@@ -46,8 +48,9 @@ namespace VidGrab
         		_SetOnRawAudioSample(m_VideoGrabber, m_OnRawAudioSampleCb);
 			} 
 			remove {
-				_SetOnRawAudioSample(m_VideoGrabber, null);
 				OnRawAudioSample_ -= value;
+				if (OnRawAudioSample_ == null)
+					_SetOnRawAudioSample(m_VideoGrabber, null);
 			}
 		}
 
@@ -61,8 +64,9 @@ namespace VidGrab
         		_SetOnRawVideoSample(m_VideoGrabber, m_OnRawVideoSampleCb);
 			} 
 			remove {
-				_SetOnRawVideoSample(m_VideoGrabber, null);
 				OnRawVideoSample_ -= value;
+				if (OnRawVideoSample_ == null)
+					_SetOnRawVideoSample(m_VideoGrabber, null);
 			}
 		}
 
@@ -76,8 +80,9 @@ namespace VidGrab
         		_SetOnRecordingCompleted(m_VideoGrabber, m_OnRecordingCompletedCb);
 			} 
 			remove {
-				_SetOnRecordingCompleted(m_VideoGrabber, null);
 				OnRecordingCompleted_ -= value;
+				if (OnRecordingCompleted_ == null)
+					_SetOnRecordingCompleted(m_VideoGrabber, null);
 			}
 		}
 
@@ -91,8 +96,9 @@ namespace VidGrab
         		_SetOnRecordingPaused(m_VideoGrabber, m_OnRecordingPausedCb);
 			} 
 			remove {
-				_SetOnRecordingPaused(m_VideoGrabber, null);
 				OnRecordingPaused_ -= value;
+				if (OnRecordingPaused_ == null)
+					_SetOnRecordingPaused(m_VideoGrabber, null);
 			}
 		}
 
@@ -106,8 +112,9 @@ namespace VidGrab
         		_SetOnRecordingReadyToStart(m_VideoGrabber, m_OnRecordingReadyToStartCb);
 			} 
 			remove {
-				_SetOnRecordingReadyToStart(m_VideoGrabber, null);
 				OnRecordingReadyToStart_ -= value;
+				if (OnRecordingReadyToStart_ == null)
+					_SetOnRecordingReadyToStart(m_VideoGrabber, null);
 			}
 		}
 
@@ -121,8 +128,9 @@ namespace VidGrab
         		_SetOnRecordingStarted(m_VideoGrabber, m_OnRecordingStartedCb);
 			} 
 			remove {
-				_SetOnRecordingStarted(m_VideoGrabber, null);
 				OnRecordingStarted_ -= value;
+				if (OnRecordingStarted_ == null)
+					_SetOnRecordingStarted(m_VideoGrabber, null);
 			}
 		}
 
@@ -136,8 +144,9 @@ namespace VidGrab
         		_SetOnReencodingCompleted(m_VideoGrabber, m_OnReencodingCompletedCb);
 			} 
 			remove {
-				_SetOnReencodingCompleted(m_VideoGrabber, null);
 				OnReencodingCompleted_ -= value;
+				if (OnReencodingCompleted_ == null)
+					_SetOnReencodingCompleted(m_VideoGrabber, null);
 			}
 		}
 
@@ -151,8 +160,9 @@ namespace VidGrab
         		_SetOnReencodingProgress(m_VideoGrabber, m_OnReencodingProgressCb);
 			} 
 			remove {
-				_SetOnReencodingProgress(m_VideoGrabber, null);
 				OnReencodingProgress_ -= value;
+				if (OnReencodingProgress_ == null)
+					_SetOnReencodingProgress(m_VideoGrabber, null);
 			}
 		}
 
@@ -166,8 +176,9 @@ namespace VidGrab
         		_SetOnReencodingStarted(m_VideoGrabber, m_OnReencodingStartedCb);
 			} 
 			remove {
-				_SetOnReencodingStarted(m_VideoGrabber, null);
 				OnReencodingStarted_ -= value;
+				if (OnReencodingStarted_ == null)
+					_SetOnReencodingStarted(m_VideoGrabber, null);
 			}
 		}
 
@@ -181,8 +192,9 @@ namespace VidGrab
         		_SetOnReinitializing(m_VideoGrabber, m_OnReinitializingCb);
 			} 
 			remove {
-				_SetOnReinitializing(m_VideoGrabber, null);
 				OnReinitializing_ -= value;
+				if (OnReinitializing_ == null)
+					_SetOnReinitializing(m_VideoGrabber, null);
 			}
 		}
 
@@ -196,8 +208,9 @@ namespace VidGrab
         		_SetOnResizeVideo(m_VideoGrabber, m_OnResizeVideoCb);
 			} 
 			remove {
-				_SetOnResizeVideo(m_VideoGrabber, null);
 				OnResizeVideo_ -= value;
+				if (OnResizeVideo_ == null)
+					_SetOnResizeVideo(m_VideoGrabber, null);
 			}
 		}
 
@@ -211,8 +224,9 @@ namespace VidGrab
         		_SetOnTextOverlayScrollingCompleted(m_VideoGrabber, m_OnTextOverlayScrollingCompletedCb);
 			} 
 			remove {
-				_SetOnTextOverlayScrollingCompleted(m_VideoGrabber, null);
 				OnTextOverlayScrollingCompleted_ -= value;
+				if (OnTextOverlayScrollingCompleted_ == null)
+					_SetOnTextOverlayScrollingCompleted(m_VideoGrabber, null);
 			}
 		}
 
@@ -226,8 +240,9 @@ namespace VidGrab
         		_SetOnThirdPartyFilterConnected(m_VideoGrabber, m_OnThirdPartyFilterConnectedCb);
 			} 
 			remove {
-				_SetOnThirdPartyFilterConnected(m_VideoGrabber, null);
 				OnThirdPartyFilterConnected_ -= value;
+				if (OnThirdPartyFilterConnected_ == null)
+					_SetOnThirdPartyFilterConnected(m_VideoGrabber, null);
 			}
 		}
 
@@ -241,8 +256,9 @@ namespace VidGrab
         		_SetOnThreadSync(m_VideoGrabber, m_OnThreadSyncCb);
 			} 
 			remove {
-				_SetOnThreadSync(m_VideoGrabber, null);
 				OnThreadSync_ -= value;
+				if (OnThreadSync_ == null)
+					_SetOnThreadSync(m_VideoGrabber, null);
 			}
 		}
 
@@ -256,8 +272,9 @@ namespace VidGrab
         		_SetOnTVChannelScanCompleted(m_VideoGrabber, m_OnTVChannelScanCompletedCb);
 			} 
 			remove {
-				_SetOnTVChannelScanCompleted(m_VideoGrabber, null);
 				OnTVChannelScanCompleted_ -= value;
+				if (OnTVChannelScanCompleted_ == null)
+					_SetOnTVChannelScanCompleted(m_VideoGrabber, null);
 			}
 		}
 
@@ -271,8 +288,9 @@ namespace VidGrab
         		_SetOnTVChannelScanStarted(m_VideoGrabber, m_OnTVChannelScanStartedCb);
 			} 
 			remove {
-				_SetOnTVChannelScanStarted(m_VideoGrabber, null);
 				OnTVChannelScanStarted_ -= value;
+				if (OnTVChannelScanStarted_ == null)
+					_SetOnTVChannelScanStarted(m_VideoGrabber, null);
 			}
 		}
 
@@ -286,8 +304,9 @@ namespace VidGrab
         		_SetOnTVChannelSelected(m_VideoGrabber, m_OnTVChannelSelectedCb);
 			} 
 			remove {
-				_SetOnTVChannelSelected(m_VideoGrabber, null);
 				OnTVChannelSelected_ -= value;
+				if (OnTVChannelSelected_ == null)
+					_SetOnTVChannelSelected(m_VideoGrabber, null);
 			}
 		}
 
@@ -301,8 +320,9 @@ namespace VidGrab
         		_SetOnVideoCompressionSettings(m_VideoGrabber, m_OnVideoCompressionSettingsCb);
 			} 
 			remove {
-				_SetOnVideoCompressionSettings(m_VideoGrabber, null);
 				OnVideoCompressionSettings_ -= value;
+				if (OnVideoCompressionSettings_ == null)
+					_SetOnVideoCompressionSettings(m_VideoGrabber, null);
 			}
 		}
 
@@ -316,8 +336,9 @@ namespace VidGrab
         		_SetOnVideoDeviceSelected(m_VideoGrabber, m_OnVideoDeviceSelectedCb);
 			} 
 			remove {
-				_SetOnVideoDeviceSelected(m_VideoGrabber, null);
 				OnVideoDeviceSelected_ -= value;
+				if (OnVideoDeviceSelected_ == null)
+					_SetOnVideoDeviceSelected(m_VideoGrabber, null);
 			}
 		}
 
@@ -331,8 +352,9 @@ namespace VidGrab
         		_SetOnVideoFromBitmapsNextFrameNeeded(m_VideoGrabber, m_OnVideoFromBitmapsNextFrameNeededCb);
 			} 
 			remove {
-				_SetOnVideoFromBitmapsNextFrameNeeded(m_VideoGrabber, null);
 				OnVideoFromBitmapsNextFrameNeeded_ -= value;
+				if (cf == null)   // the list behind OnVideoFromBitmapsNextFrameNeeded_
+					_SetOnVideoFromBitmapsNextFrameNeeded(m_VideoGrabber, null);
 			}
 		}
     	#region Event Forwards

@@ -71,10 +71,10 @@ namespace VidGrab
         private void SetVideoGrabberParent(VideoGrabber VideoGrabber)
         {
             // Sync points can be raised off the UI thread, but window handles must be used on the
-            // thread that owns m_ParentControl. BeginInvoke re-posts the call without blocking the
-            // grabber's thread.
+            // thread that owns m_ParentControl. Invoke runs the call there and holds the grabber's
+            // thread until it is done, so the grabber goes on only once its window is attached.
             if (m_ParentControl.InvokeRequired)
-                m_ParentControl.BeginInvoke((Action<VideoGrabber>)this.SetVideoGrabberParent, VideoGrabber);
+                m_ParentControl.Invoke((Action<VideoGrabber>)this.SetVideoGrabberParent, VideoGrabber);
             else
             {
                 VideoGrabber.SetBounds(0, 0, m_ParentControl.Width, m_ParentControl.Height);
@@ -84,8 +84,9 @@ namespace VidGrab
 
         private void UnsetVideoGrabberParent(VideoGrabber VideoGrabber)
         {
+            // Likewise detached before the grabber goes on stopping or is disposed.
             if (m_ParentControl.InvokeRequired)
-                m_ParentControl.BeginInvoke((Action<VideoGrabber>)this.UnsetVideoGrabberParent, VideoGrabber);
+                m_ParentControl.Invoke((Action<VideoGrabber>)this.UnsetVideoGrabberParent, VideoGrabber);
             else
                 VideoGrabber.SetParentWindow(IntPtr.Zero);
         }

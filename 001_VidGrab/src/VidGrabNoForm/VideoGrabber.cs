@@ -17,8 +17,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnAudioDeviceSelected(m_VideoGrabber, null);
                 OnAudioDeviceSelected_ -= value;
+                if (OnAudioDeviceSelected_ == null)
+                    _SetOnAudioDeviceSelected(m_VideoGrabber, null);
             }
         }
 
@@ -35,8 +36,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnAudioPeak(m_VideoGrabber, null);
                 OnAudioPeak_ -= value;
+                if (OnAudioPeak_ == null)
+                    _SetOnAudioPeak(m_VideoGrabber, null);
             }
         }
 
@@ -53,8 +55,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnAuthenticationNeeded(m_VideoGrabber, null);
                 OnAuthenticationNeeded_ -= value;
+                if (OnAuthenticationNeeded_ == null)
+                    _SetOnAuthenticationNeeded(m_VideoGrabber, null);
             }
         }
 
@@ -71,8 +74,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnAVIDurationUpdated(m_VideoGrabber, null);
                 OnAVIDurationUpdated_ -= value;
+                if (OnAVIDurationUpdated_ == null)
+                    _SetOnAVIDurationUpdated(m_VideoGrabber, null);
             }
         }
 
@@ -89,8 +93,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnBacktimedFramesCountReached(m_VideoGrabber, null);
                 OnBacktimedFramesCountReached_ -= value;
+                if (OnBacktimedFramesCountReached_ == null)
+                    _SetOnBacktimedFramesCountReached(m_VideoGrabber, null);
             }
         }
 
@@ -107,8 +112,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnBitmapsLoadingProgress(m_VideoGrabber, null);
                 OnBitmapsLoadingProgress_ -= value;
+                if (OnBitmapsLoadingProgress_ == null)
+                    _SetOnBitmapsLoadingProgress(m_VideoGrabber, null);
             }
         }
 
@@ -125,8 +131,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnClientConnection(m_VideoGrabber, null);
                 OnClientConnection_ -= value;
+                if (OnClientConnection_ == null)
+                    _SetOnClientConnection(m_VideoGrabber, null);
             }
         }
 
@@ -143,8 +150,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnColorKeyChange(m_VideoGrabber, null);
                 OnColorKeyChange_ -= value;
+                if (OnColorKeyChange_ == null)
+                    _SetOnColorKeyChange(m_VideoGrabber, null);
             }
         }
 
@@ -161,8 +169,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnCopyPreallocDataCompleted(m_VideoGrabber, null);
                 OnCopyPreallocDataCompleted_ -= value;
+                if (OnCopyPreallocDataCompleted_ == null)
+                    _SetOnCopyPreallocDataCompleted(m_VideoGrabber, null);
             }
         }
 
@@ -179,8 +188,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnCopyPreallocDataProgress(m_VideoGrabber, null);
                 OnCopyPreallocDataProgress_ -= value;
+                if (OnCopyPreallocDataProgress_ == null)
+                    _SetOnCopyPreallocDataProgress(m_VideoGrabber, null);
             }
         }
 
@@ -197,8 +207,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnCopyPreallocDataStarted(m_VideoGrabber, null);
                 OnCopyPreallocDataStarted_ -= value;
+                if (OnCopyPreallocDataStarted_ == null)
+                    _SetOnCopyPreallocDataStarted(m_VideoGrabber, null);
             }
         }
 
@@ -215,8 +226,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnCreatePreallocFileCompleted(m_VideoGrabber, null);
                 OnCreatePreallocFileCompleted_ -= value;
+                if (OnCreatePreallocFileCompleted_ == null)
+                    _SetOnCreatePreallocFileCompleted(m_VideoGrabber, null);
             }
         }
 
@@ -233,8 +245,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnCreatePreallocFileProgress(m_VideoGrabber, null);
                 OnCreatePreallocFileProgress_ -= value;
+                if (OnCreatePreallocFileProgress_ == null)
+                    _SetOnCreatePreallocFileProgress(m_VideoGrabber, null);
             }
         }
 
@@ -251,8 +264,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnCreatePreallocFileStarted(m_VideoGrabber, null);
                 OnCreatePreallocFileStarted_ -= value;
+                if (OnCreatePreallocFileStarted_ == null)
+                    _SetOnCreatePreallocFileStarted(m_VideoGrabber, null);
             }
         }
 
@@ -269,8 +283,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnDblClick(m_VideoGrabber, null);
                 OnDblClick_ -= value;
+                if (OnDblClick_ == null)
+                    _SetOnDblClick(m_VideoGrabber, null);
             }
         }
 
@@ -287,8 +302,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnDeviceArrivalOrRemoval(m_VideoGrabber, null);
                 OnDeviceArrivalOrRemoval_ -= value;
+                if (OnDeviceArrivalOrRemoval_ == null)
+                    _SetOnDeviceArrivalOrRemoval(m_VideoGrabber, null);
             }
         }
 
@@ -305,8 +321,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnDeviceLost(m_VideoGrabber, null);
                 OnDeviceLost_ -= value;
+                if (OnDeviceLost_ == null)
+                    _SetOnDeviceLost(m_VideoGrabber, null);
             }
         }
 
@@ -323,8 +340,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnDeviceReconnected(m_VideoGrabber, null);
                 OnDeviceReconnected_ -= value;
+                if (OnDeviceReconnected_ == null)
+                    _SetOnDeviceReconnected(m_VideoGrabber, null);
             }
         }
 
@@ -341,8 +359,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnDeviceReconnecting(m_VideoGrabber, null);
                 OnDeviceReconnecting_ -= value;
+                if (OnDeviceReconnecting_ == null)
+                    _SetOnDeviceReconnecting(m_VideoGrabber, null);
             }
         }
 
@@ -359,8 +378,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnDirectNetworkStreamingHostUrl(m_VideoGrabber, null);
                 OnDirectNetworkStreamingHostUrl_ -= value;
+                if (OnDirectNetworkStreamingHostUrl_ == null)
+                    _SetOnDirectNetworkStreamingHostUrl(m_VideoGrabber, null);
             }
         }
 
@@ -377,8 +397,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnDiskFull(m_VideoGrabber, null);
                 OnDiskFull_ -= value;
+                if (OnDiskFull_ == null)
+                    _SetOnDiskFull(m_VideoGrabber, null);
             }
         }
 
@@ -395,8 +416,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnDVCommandCompleted(m_VideoGrabber, null);
                 OnDVCommandCompleted_ -= value;
+                if (OnDVCommandCompleted_ == null)
+                    _SetOnDVCommandCompleted(m_VideoGrabber, null);
             }
         }
 
@@ -413,8 +435,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnDVDiscontinuity(m_VideoGrabber, null);
                 OnDVDiscontinuity_ -= value;
+                if (OnDVDiscontinuity_ == null)
+                    _SetOnDVDiscontinuity(m_VideoGrabber, null);
             }
         }
 
@@ -431,8 +454,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnEnumerateWindows(m_VideoGrabber, null);
                 OnEnumerateWindows_ -= value;
+                if (OnEnumerateWindows_ == null)
+                    _SetOnEnumerateWindows(m_VideoGrabber, null);
             }
         }
 
@@ -449,8 +473,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnFilterSelected(m_VideoGrabber, null);
                 OnFilterSelected_ -= value;
+                if (OnFilterSelected_ == null)
+                    _SetOnFilterSelected(m_VideoGrabber, null);
             }
         }
 
@@ -467,8 +492,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnFirstFrameReceived(m_VideoGrabber, null);
                 OnFirstFrameReceived_ -= value;
+                if (OnFirstFrameReceived_ == null)
+                    _SetOnFirstFrameReceived(m_VideoGrabber, null);
             }
         }
 
@@ -485,8 +511,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnFrameBitmap(m_VideoGrabber, null);
                 OnFrameBitmap_ -= value;
+                if (OnFrameBitmap_ == null)
+                    _SetOnFrameBitmap(m_VideoGrabber, null);
             }
         }
 
@@ -503,8 +530,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnFrameCaptureCompleted(m_VideoGrabber, null);
                 OnFrameCaptureCompleted_ -= value;
+                if (OnFrameCaptureCompleted_ == null)
+                    _SetOnFrameCaptureCompleted(m_VideoGrabber, null);
             }
         }
 
@@ -521,8 +549,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnFrameOverlayUsingDC(m_VideoGrabber, null);
                 OnFrameOverlayUsingDC_ -= value;
+                if (OnFrameOverlayUsingDC_ == null)
+                    _SetOnFrameOverlayUsingDC(m_VideoGrabber, null);
             }
         }
 
@@ -539,8 +568,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnFrameOverlayUsingDIB(m_VideoGrabber, null);
                 OnFrameOverlayUsingDIB_ -= value;
+                if (OnFrameOverlayUsingDIB_ == null)
+                    _SetOnFrameOverlayUsingDIB(m_VideoGrabber, null);
             }
         }
 
@@ -557,8 +587,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnFrameProgress(m_VideoGrabber, null);
                 OnFrameProgress_ -= value;
+                if (OnFrameProgress_ == null)
+                    _SetOnFrameProgress(m_VideoGrabber, null);
             }
         }
 
@@ -575,8 +606,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnFrameProgress2(m_VideoGrabber, null);
                 OnFrameProgress2_ -= value;
+                if (OnFrameProgress2_ == null)
+                    _SetOnFrameProgress2(m_VideoGrabber, null);
             }
         }
 
@@ -593,8 +625,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnGraphBuilt(m_VideoGrabber, null);
                 OnGraphBuilt_ -= value;
+                if (OnGraphBuilt_ == null)
+                    _SetOnGraphBuilt(m_VideoGrabber, null);
             }
         }
 
@@ -611,8 +644,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnInactive(m_VideoGrabber, null);
                 OnInactive_ -= value;
+                if (OnInactive_ == null)
+                    _SetOnInactive(m_VideoGrabber, null);
             }
         }
 
@@ -629,8 +663,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnLastCommandCompleted(m_VideoGrabber, null);
                 OnLastCommandCompleted_ -= value;
+                if (OnLastCommandCompleted_ == null)
+                    _SetOnLastCommandCompleted(m_VideoGrabber, null);
             }
         }
 
@@ -647,8 +682,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnLog(m_VideoGrabber, null);
                 OnLog_ -= value;
+                if (OnLog_ == null)
+                    _SetOnLog(m_VideoGrabber, null);
             }
         }
 
@@ -665,8 +701,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnMotionDetected(m_VideoGrabber, null);
                 OnMotionDetected_ -= value;
+                if (OnMotionDetected_ == null)
+                    _SetOnMotionDetected(m_VideoGrabber, null);
             }
         }
 
@@ -683,8 +720,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnMotionNotDetected(m_VideoGrabber, null);
                 OnMotionNotDetected_ -= value;
+                if (OnMotionNotDetected_ == null)
+                    _SetOnMotionNotDetected(m_VideoGrabber, null);
             }
         }
 
@@ -701,8 +739,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnMouseEnter(m_VideoGrabber, null);
                 OnMouseEnter_ -= value;
+                if (OnMouseEnter_ == null)
+                    _SetOnMouseEnter(m_VideoGrabber, null);
             }
         }
 
@@ -719,8 +758,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnMouseLeave(m_VideoGrabber, null);
                 OnMouseLeave_ -= value;
+                if (OnMouseLeave_ == null)
+                    _SetOnMouseLeave(m_VideoGrabber, null);
             }
         }
 
@@ -737,8 +777,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnMouseWheel(m_VideoGrabber, null);
                 OnMouseWheel_ -= value;
+                if (OnMouseWheel_ == null)
+                    _SetOnMouseWheel(m_VideoGrabber, null);
             }
         }
 
@@ -755,8 +796,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnNoVideoDevices(m_VideoGrabber, null);
                 OnNoVideoDevices_ -= value;
+                if (OnNoVideoDevices_ == null)
+                    _SetOnNoVideoDevices(m_VideoGrabber, null);
             }
         }
 
@@ -773,8 +815,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnPlayerBufferingData(m_VideoGrabber, null);
                 OnPlayerBufferingData_ -= value;
+                if (OnPlayerBufferingData_ == null)
+                    _SetOnPlayerBufferingData(m_VideoGrabber, null);
             }
         }
 
@@ -791,8 +834,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnPlayerEndOfPlaylist(m_VideoGrabber, null);
                 OnPlayerEndOfPlaylist_ -= value;
+                if (OnPlayerEndOfPlaylist_ == null)
+                    _SetOnPlayerEndOfPlaylist(m_VideoGrabber, null);
             }
         }
 
@@ -809,8 +853,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnPlayerEndOfStream(m_VideoGrabber, null);
                 OnPlayerEndOfStream_ -= value;
+                if (OnPlayerEndOfStream_ == null)
+                    _SetOnPlayerEndOfStream(m_VideoGrabber, null);
             }
         }
 
@@ -827,8 +872,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnPlayerOpened(m_VideoGrabber, null);
                 OnPlayerOpened_ -= value;
+                if (OnPlayerOpened_ == null)
+                    _SetOnPlayerOpened(m_VideoGrabber, null);
             }
         }
 
@@ -845,8 +891,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnPlayerStateChanged(m_VideoGrabber, null);
                 OnPlayerStateChanged_ -= value;
+                if (OnPlayerStateChanged_ == null)
+                    _SetOnPlayerStateChanged(m_VideoGrabber, null);
             }
         }
 
@@ -863,8 +910,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnPlayerUpdateTrackbarPosition(m_VideoGrabber, null);
                 OnPlayerUpdateTrackbarPosition_ -= value;
+                if (OnPlayerUpdateTrackbarPosition_ == null)
+                    _SetOnPlayerUpdateTrackbarPosition(m_VideoGrabber, null);
             }
         }
 
@@ -881,8 +929,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnPreviewStarted(m_VideoGrabber, null);
                 OnPreviewStarted_ -= value;
+                if (OnPreviewStarted_ == null)
+                    _SetOnPreviewStarted(m_VideoGrabber, null);
             }
         }
 
@@ -899,8 +948,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnRawAudioSample(m_VideoGrabber, null);
                 OnRawAudioSample_ -= value;
+                if (OnRawAudioSample_ == null)
+                    _SetOnRawAudioSample(m_VideoGrabber, null);
             }
         }
 
@@ -917,8 +967,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnRawVideoSample(m_VideoGrabber, null);
                 OnRawVideoSample_ -= value;
+                if (OnRawVideoSample_ == null)
+                    _SetOnRawVideoSample(m_VideoGrabber, null);
             }
         }
 
@@ -935,8 +986,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnRecordingCompleted(m_VideoGrabber, null);
                 OnRecordingCompleted_ -= value;
+                if (OnRecordingCompleted_ == null)
+                    _SetOnRecordingCompleted(m_VideoGrabber, null);
             }
         }
 
@@ -953,8 +1005,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnRecordingPaused(m_VideoGrabber, null);
                 OnRecordingPaused_ -= value;
+                if (OnRecordingPaused_ == null)
+                    _SetOnRecordingPaused(m_VideoGrabber, null);
             }
         }
 
@@ -971,8 +1024,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnRecordingReadyToStart(m_VideoGrabber, null);
                 OnRecordingReadyToStart_ -= value;
+                if (OnRecordingReadyToStart_ == null)
+                    _SetOnRecordingReadyToStart(m_VideoGrabber, null);
             }
         }
 
@@ -989,8 +1043,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnRecordingStarted(m_VideoGrabber, null);
                 OnRecordingStarted_ -= value;
+                if (OnRecordingStarted_ == null)
+                    _SetOnRecordingStarted(m_VideoGrabber, null);
             }
         }
 
@@ -1007,8 +1062,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnReencodingCompleted(m_VideoGrabber, null);
                 OnReencodingCompleted_ -= value;
+                if (OnReencodingCompleted_ == null)
+                    _SetOnReencodingCompleted(m_VideoGrabber, null);
             }
         }
 
@@ -1025,8 +1081,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnReencodingProgress(m_VideoGrabber, null);
                 OnReencodingProgress_ -= value;
+                if (OnReencodingProgress_ == null)
+                    _SetOnReencodingProgress(m_VideoGrabber, null);
             }
         }
 
@@ -1043,8 +1100,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnReencodingStarted(m_VideoGrabber, null);
                 OnReencodingStarted_ -= value;
+                if (OnReencodingStarted_ == null)
+                    _SetOnReencodingStarted(m_VideoGrabber, null);
             }
         }
 
@@ -1061,8 +1119,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnReinitializing(m_VideoGrabber, null);
                 OnReinitializing_ -= value;
+                if (OnReinitializing_ == null)
+                    _SetOnReinitializing(m_VideoGrabber, null);
             }
         }
 
@@ -1079,8 +1138,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnResizeVideo(m_VideoGrabber, null);
                 OnResizeVideo_ -= value;
+                if (OnResizeVideo_ == null)
+                    _SetOnResizeVideo(m_VideoGrabber, null);
             }
         }
 
@@ -1097,8 +1157,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnTextOverlayScrollingCompleted(m_VideoGrabber, null);
                 OnTextOverlayScrollingCompleted_ -= value;
+                if (OnTextOverlayScrollingCompleted_ == null)
+                    _SetOnTextOverlayScrollingCompleted(m_VideoGrabber, null);
             }
         }
 
@@ -1115,8 +1176,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnThirdPartyFilterConnected(m_VideoGrabber, null);
                 OnThirdPartyFilterConnected_ -= value;
+                if (OnThirdPartyFilterConnected_ == null)
+                    _SetOnThirdPartyFilterConnected(m_VideoGrabber, null);
             }
         }
 
@@ -1133,8 +1195,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnThreadSync(m_VideoGrabber, null);
                 OnThreadSync_ -= value;
+                if (OnThreadSync_ == null)
+                    _SetOnThreadSync(m_VideoGrabber, null);
             }
         }
 
@@ -1151,8 +1214,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnTVChannelScanCompleted(m_VideoGrabber, null);
                 OnTVChannelScanCompleted_ -= value;
+                if (OnTVChannelScanCompleted_ == null)
+                    _SetOnTVChannelScanCompleted(m_VideoGrabber, null);
             }
         }
 
@@ -1169,8 +1233,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnTVChannelScanStarted(m_VideoGrabber, null);
                 OnTVChannelScanStarted_ -= value;
+                if (OnTVChannelScanStarted_ == null)
+                    _SetOnTVChannelScanStarted(m_VideoGrabber, null);
             }
         }
 
@@ -1187,8 +1252,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnTVChannelSelected(m_VideoGrabber, null);
                 OnTVChannelSelected_ -= value;
+                if (OnTVChannelSelected_ == null)
+                    _SetOnTVChannelSelected(m_VideoGrabber, null);
             }
         }
 
@@ -1205,8 +1271,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnVideoCompressionSettings(m_VideoGrabber, null);
                 OnVideoCompressionSettings_ -= value;
+                if (OnVideoCompressionSettings_ == null)
+                    _SetOnVideoCompressionSettings(m_VideoGrabber, null);
             }
         }
 
@@ -1223,8 +1290,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnVideoDeviceSelected(m_VideoGrabber, null);
                 OnVideoDeviceSelected_ -= value;
+                if (OnVideoDeviceSelected_ == null)
+                    _SetOnVideoDeviceSelected(m_VideoGrabber, null);
             }
         }
 
@@ -1241,8 +1309,9 @@ namespace VidGrabNoForm
             }
             remove
             {
-                _SetOnVideoFromBitmapsNextFrameNeeded(m_VideoGrabber, null);
                 OnVideoFromBitmapsNextFrameNeeded_ -= value;
+                if (OnVideoFromBitmapsNextFrameNeeded_ == null)
+                    _SetOnVideoFromBitmapsNextFrameNeeded(m_VideoGrabber, null);
             }
         }
 

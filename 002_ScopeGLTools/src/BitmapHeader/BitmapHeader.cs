@@ -454,7 +454,7 @@ namespace BitmapHeader
 
             // Takes the last three characters, so a.BMP does not match. A name shorter than three
             // characters makes Substring throw ArgumentOutOfRangeException.
-            if (this.IsMem == false)
+            if (this.IsMem == false && strFileName != null)
                 strExt = strFileName.Substring(strFileName.Length - 3);
 
             // 0x4D42 is the BMP signature: byte 'B' (0x42) followed by 'M' (0x4D), read

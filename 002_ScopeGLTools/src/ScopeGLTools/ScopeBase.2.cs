@@ -25,8 +25,8 @@ namespace ScopeGLTools
         #region Constructor
         public ThreadTest(ref GLControl GL_Display, ScopeBase.ScopeMode mode)
         {
-            // Only these five modes create a scope. Any other mode, OFF included, leaves sBase
-            // null.
+            // Each of the six modes creates its scope, as ModularScopeDisplay does; any other
+            // value leaves sBase null.
             if (mode == ScopeBase.ScopeMode.WFM)
                 sBase = new Scope_WFM(ref GL_Display);
             else
@@ -41,6 +41,9 @@ namespace ScopeGLTools
             else
             if (mode == ScopeBase.ScopeMode.HST)
                 sBase = new Scope_HST(ref GL_Display);
+            else
+            if (mode == ScopeBase.ScopeMode.OFF)
+                sBase = new Scope_Off(ref GL_Display);
         }
         #endregion
         #region Scope Thread

@@ -183,7 +183,7 @@ namespace ScopeGLTools
 
             GL.PushAttrib(AttribMask.ListBit);
             GL.ListBase(basef - 32);
-            GL.CallLists(str.Length * 2, ListNameType.UnsignedByte, IntPtr.Zero);
+            GL.CallLists(str.Length, ListNameType.UnsignedByte, System.Text.Encoding.ASCII.GetBytes(str));
             GL.PopAttrib();
         }
 
@@ -366,14 +366,14 @@ namespace ScopeGLTools
             if ((iFPS >= 30) && (iFPS <= GL_FPS_LOOP_LIMIT))
             {
                 System.Threading.Thread.Sleep(iFPS);
-                m_ScaleFactor = m_ScaleFactor >> 1;
+                m_ScaleFactor = Math.Max(1, m_ScaleFactor >> 1);   // 1 reads every row; 0 would read none
                 LockScale = LockScale >> 1;
             }
 
             if (iFPS > GL_FPS_LOOP_LIMIT)
             {
                 System.Threading.Thread.Sleep(iFPS);
-                m_ScaleFactor = m_ScaleFactor >> 2;
+                m_ScaleFactor = Math.Max(1, m_ScaleFactor >> 2);
                 LockScale = 0;
             }
             return true;

@@ -238,10 +238,10 @@ namespace ScopeGLTools
             bool bIs24 = winhdr.BitsPerPixel == 24;
             bool bIs32 = winhdr.BitsPerPixel == 32;
             bool validBMP = !winhdr.IsBitmapValid(true);
-            if (!File.Exists(filename) || (bIs32 && (bIs24 != false) || validBMP))
+            if (!File.Exists(filename) || (!bIs32 && (bIs24 == false) || validBMP))
                 return handled;
-            FileStream fs = new FileStream(filename, FileMode.Open);
-            BinaryReader rd = new BinaryReader(fs);
+            using FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
+            using BinaryReader rd = new BinaryReader(fs);
             switch (Mode)
             {
                 case GL_DRM_BMP:
@@ -249,7 +249,7 @@ namespace ScopeGLTools
                         if (bIs24)
                             for (iy = 0; iy <= m_ImgY - (uint)(1); iy += m_ScaleFactor)
                             {
-                                Pos = 54 + 3 * (iy) * (m_ImgX);
+                                Pos = 54 + (3 * m_ImgX + 3) / 4 * 4 * iy; // rows padded to 4 bytes
                                 rd.BaseStream.Position = Pos;
                                 for (ix = 0; ix <= m_ImgX - (uint)(1); ix++)
                                 {

@@ -327,13 +327,13 @@ namespace ScopeGLTools
             bool fileOK_24 = MyBmpHdr.BitsPerPixel == 32;
             bool validHeader = !(MyBmpHdr.IsBitmapValid(true));
 
-            if ((fileExists == false) || (fileOK_24 && fileOK != false) || validHeader)
+            if ((fileExists == false) || (fileOK_24 == false && fileOK == false) || validHeader)
             {
                 return result;
             }
 
-            FileStream fs = new FileStream(filename, FileMode.Open);
-            BinaryReader r = new BinaryReader(fs);
+            using FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
+            using BinaryReader r = new BinaryReader(fs);
 
 
             long offset = 54;
@@ -358,7 +358,7 @@ namespace ScopeGLTools
                 {
                     for (uint y = 0; y <= m_ImgY - 1; )
                     {// for each scanline
-                        offset = 54 + 3 * (y * m_ImgX);
+                        offset = 54 + (3 * m_ImgX + 3) / 4 * 4 * y; // rows padded to 4 bytes
                         r.BaseStream.Position = offset; //jump to next scan line
                         for (uint x = 0; x <= m_ImgX - 1; x++)
                         {// for each pixel

@@ -249,14 +249,14 @@ namespace ScopeGLTools
 
 			// check for a valid file
 			if ((!File.Exists(filename)) ||
-				((HeaderRAWoffset) && (HeaderBMPoffset == true)) ||
+				((!HeaderRAWoffset) && (HeaderBMPoffset == false)) ||
 				(!valid))
 			{
 				return rtn;
 			}
-			FileStream filestr = new FileStream(filename, FileMode.Open);
+			using FileStream filestr = new FileStream(filename, FileMode.Open, FileAccess.Read);
 
-			BinaryReader DataStream = new BinaryReader(filestr);
+			using BinaryReader DataStream = new BinaryReader(filestr);
 			long m_DataOffset = 54;
 
 			//==== Define Background  ==========================
@@ -284,7 +284,7 @@ namespace ScopeGLTools
 						for (uint i = 0; i <= m_ImgY - 1; i += m_ScaleFactor)
 						{
 							// go to begin of line 
-							m_DataOffset = 54 + 3 * (i * m_ImgX);
+							m_DataOffset = 54 + (3 * m_ImgX + 3) / 4 * 4 * i; // rows padded to 4 bytes
 							DataStream.BaseStream.Position = m_DataOffset;
 
 							for (uint j = 0; j <= m_ImgX - 1; j++)
@@ -1267,8 +1267,8 @@ namespace ScopeGLTools
 			length = length / VTR_VISUAL_ADJ * m_windowHeight;
 			// calculate phase and amplitude
 			float I = 0.299f * (float)Red * sat_mode + 0.587f * (float)Green * sat_mode + 0.114f * (float)Blue * sat_mode;
-			m_U = VTR_U * (Blue - I);
-			m_V = VTR_V * (Red - I);
+			m_U = VTR_U * (Blue * sat_mode - I);
+			m_V = VTR_V * (Red * sat_mode - I);
 			// calculate amplitude
 			float amplitude = (float)Math.Sqrt(m_U * m_U + m_V * m_V);
 			amplitude = amplitude / VTR_VISUAL_ADJ * (m_windowHeight / 2f);

@@ -299,12 +299,12 @@ namespace ScopeGLTools
             bool alpha = (header.BitsPerPixel == 32);
             bool isBMP = !(header.IsBitmapValid(true));
 
-            if (System.IO.File.Exists(filename) == false || (alpha && noalpha != false) || isBMP)
+            if (System.IO.File.Exists(filename) == false || (alpha == false && noalpha == false) || isBMP)
             {
                 return bResult;
             }
-            System.IO.FileStream fs     = new System.IO.FileStream(filename, System.IO.FileMode.Open);
-            System.IO.BinaryReader br   = new System.IO.BinaryReader(fs);
+            using System.IO.FileStream fs     = new System.IO.FileStream(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+            using System.IO.BinaryReader br   = new System.IO.BinaryReader(fs);
 
             // The first 54 bytes of/at a BMP file always contain the information for the file, the height and the width of the image to expect
             // When compressing bitmap files the header is increasing in file-size - therefore we create a 'load' information which is variable
@@ -331,7 +331,7 @@ namespace ScopeGLTools
                     {
                         for (uint y2 = 0; y2 <= m_ImgY-1; y2 += m_ScaleFactor)
                         {
-                            load = 54 + (3 * (y2 * m_ImgX));
+                            load = 54 + ((3 * m_ImgX + 3) / 4 * 4 * y2); // rows padded to 4 bytes
                             br.BaseStream.Position = load;
                             for (uint x2 = 0; x2 <= m_ImgX-1; x2++)
                             {

@@ -276,13 +276,13 @@ namespace ScopeGLTools
 			
 			bool bm32Invalid = !m_BitmapHeader.IsBitmapValid(true);
 			
-			if (!File.Exists(filename) || (bm32bits && bm24bits || bm32Invalid) )
+			if (!File.Exists(filename) || (!bm32bits && !bm24bits || bm32Invalid) )
 			{
 				return bReturnVal;
 			}
 			
-			FileStream fs = new FileStream(filename, FileMode.Open);
-			BinaryReader br = new BinaryReader(fs);
+			using FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
+			using BinaryReader br = new BinaryReader(fs);
 			
 			long lOffset = 54;
 			
@@ -310,7 +310,7 @@ namespace ScopeGLTools
 						{
 							for (uint hCount = 0; hCount <= m_ImgY-1; hCount += m_ScaleFactor)	// rows
 							{
-								lOffset = 54 + (3 * (hCount * m_ImgX));
+								lOffset = 54 + ((3 * m_ImgX + 3) / 4 * 4 * hCount); // rows padded to 4 bytes
 								br.BaseStream.Seek((int) lOffset, SeekOrigin.Begin);
 								for (uint wCount = 0; wCount <= m_ImgX-1; wCount++)	// colums
 								{

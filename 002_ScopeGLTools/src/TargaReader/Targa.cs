@@ -20,6 +20,9 @@ namespace TargaReader
 
 		public static bool operator ==( TargaHeader Left, TargaHeader Right )
 		{
+			if ( (object)Left == null || (object)Right == null )
+				return (object)Left == (object)Right;
+
 			if ( Left.idLength != Right.idLength )
 				return false;
 
@@ -54,6 +57,9 @@ namespace TargaReader
 		}
 		public static bool operator !=( TargaHeader Left, TargaHeader Right )
 		{
+			if ( (object)Left == null || (object)Right == null )
+				return (object)Left != (object)Right;
+
 			if ( Left.idLength != Right.idLength )
 				return true;
 

@@ -19,8 +19,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnCreatePreallocFileStarted(m_VideoGrabber, null);
         _OnCreatePreallocFileStarted -= value;
+        if (_OnCreatePreallocFileStarted == null)
+          _SetOnCreatePreallocFileStarted(m_VideoGrabber, null);
       }
     }
     
@@ -38,8 +39,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnDblClick(m_VideoGrabber, null);
         _OnDblClick -= value;
+        if (_OnDblClick == null)
+          _SetOnDblClick(m_VideoGrabber, null);
       }
     }
 
@@ -57,8 +59,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnDeviceArrivalOrRemoval(m_VideoGrabber, null);
         _OnDeviceArrivalOrRemoval -= value;
+        if (_OnDeviceArrivalOrRemoval == null)
+          _SetOnDeviceArrivalOrRemoval(m_VideoGrabber, null);
       }
     }
 
@@ -77,8 +80,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnDeviceLost(m_VideoGrabber, null);
         _OnDeviceLost -= value;
+        if (_OnDeviceLost == null)
+          _SetOnDeviceLost(m_VideoGrabber, null);
       }
     }
 
@@ -97,8 +101,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnDeviceReconnected(m_VideoGrabber, null);
         _OnDeviceReconnected -= value;
+        if (_OnDeviceReconnected == null)
+          _SetOnDeviceReconnected(m_VideoGrabber, null);
       }
     }
 
@@ -117,8 +122,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnDeviceReconnecting(m_VideoGrabber, null);
         _OnDeviceReconnecting -= value;
+        if (_OnDeviceReconnecting == null)
+          _SetOnDeviceReconnecting(m_VideoGrabber, null);
       }
     }
 
@@ -136,8 +142,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnDirectNetworkStreamingHostUrl(m_VideoGrabber, null);
         _OnDirectNetworkStreamingHostUrl -= value;
+        if (_OnDirectNetworkStreamingHostUrl == null)
+          _SetOnDirectNetworkStreamingHostUrl(m_VideoGrabber, null);
       }
     }
 
@@ -155,8 +162,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnDiskFull(m_VideoGrabber, null);
         _OnDiskFull -= value;
+        if (_OnDiskFull == null)
+          _SetOnDiskFull(m_VideoGrabber, null);
       }
     }
 
@@ -175,8 +183,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnDragDrop(m_VideoGrabber, null);
         _OnDragDrop -= value;
+        if (_OnDragDrop == null)
+          _SetOnDragDrop(m_VideoGrabber, null);
       }
     }
 
@@ -195,8 +204,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnDragOver(m_VideoGrabber, null);
         _OnDragOver -= value;
+        if (_OnDragOver == null)
+          _SetOnDragOver(m_VideoGrabber, null);
       }
     }
 
@@ -214,8 +224,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnDVCommandCompleted(m_VideoGrabber, null);
         _OnDVCommandCompleted -= value;
+        if (_OnDVCommandCompleted == null)
+          _SetOnDVCommandCompleted(m_VideoGrabber, null);
       }
     }
 
@@ -234,8 +245,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnDVDiscontinuity(m_VideoGrabber, null);
         _OnDVDiscontinuity -= value;
+        if (_OnDVDiscontinuity == null)
+          _SetOnDVDiscontinuity(m_VideoGrabber, null);
       }
     }
 
@@ -255,8 +267,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnEnumerateWindows(m_VideoGrabber, null);
         _OnEnumerateWindows -= value;
+        if (_OnEnumerateWindows == null)
+          _SetOnEnumerateWindows(m_VideoGrabber, null);
       }
     }
 
@@ -278,8 +291,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnFilterSelected(m_VideoGrabber, null);
         _OnFilterSelected -= value;
+        if (_OnFilterSelected == null)
+          _SetOnFilterSelected(m_VideoGrabber, null);
       }
     }
 
@@ -297,8 +311,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnFirstFrameReceived(m_VideoGrabber, null);
         _OnFirstFrameReceived -= value;
+        if (_OnFirstFrameReceived == null)
+          _SetOnFirstFrameReceived(m_VideoGrabber, null);
       }
     }
 
@@ -318,8 +333,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnFrameBitmap(m_VideoGrabber, null);
         _OnFrameBitmap -= value;
+        if (_OnFrameBitmap == null)
+          _SetOnFrameBitmap(m_VideoGrabber, null);
       }
     }
 
@@ -337,8 +353,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnFrameCaptureCompleted(m_VideoGrabber, null);
         _OnFrameCaptureCompleted -= value;
+        if (_OnFrameCaptureCompleted == null)
+          _SetOnFrameCaptureCompleted(m_VideoGrabber, null);
       }
     }
 
@@ -356,8 +373,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnFrameOverlayUsingDC(m_VideoGrabber, null);
         _OnFrameOverlayUsingDC -= value;
+        if (_OnFrameOverlayUsingDC == null)
+          _SetOnFrameOverlayUsingDC(m_VideoGrabber, null);
       }
     }
 
@@ -375,8 +393,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnFrameOverlayUsingDIB(m_VideoGrabber, null);
         _OnFrameOverlayUsingDIB -= value;
+        if (_OnFrameOverlayUsingDIB == null)
+          _SetOnFrameOverlayUsingDIB(m_VideoGrabber, null);
       }
     }
 
@@ -394,8 +413,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnFrameProgress(m_VideoGrabber, null);
         _OnFrameProgress -= value;
+        if (_OnFrameProgress == null)
+          _SetOnFrameProgress(m_VideoGrabber, null);
       }
     }
 
@@ -414,8 +434,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnFrameProgress2(m_VideoGrabber, null);
         _OnFrameProgress2 -= value;
+        if (_OnFrameProgress2 == null)
+          _SetOnFrameProgress2(m_VideoGrabber, null);
       }
     }
 
@@ -433,8 +454,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnGraphBuilt(m_VideoGrabber, null);
         _OnGraphBuilt -= value;
+        if (_OnGraphBuilt == null)
+          _SetOnGraphBuilt(m_VideoGrabber, null);
       }
     }
 
@@ -452,8 +474,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnInactive(m_VideoGrabber, null);
         _OnInactive -= value;
+        if (_OnInactive == null)
+          _SetOnInactive(m_VideoGrabber, null);
       }
     }
 
@@ -471,8 +494,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnKeyPress(m_VideoGrabber, null);
         _OnKeyPress -= value;
+        if (_OnKeyPress == null)
+          _SetOnKeyPress(m_VideoGrabber, null);
       }
     }
 
@@ -493,8 +517,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnLastCommandCompleted(m_VideoGrabber, null);
         _OnLastCommandCompleted -= value;
+        if (_OnLastCommandCompleted == null)
+          _SetOnLastCommandCompleted(m_VideoGrabber, null);
       }
     }
 
@@ -513,8 +538,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnLog(m_VideoGrabber, null);
         _OnLog -= value;
+        if (_OnLog == null)
+          _SetOnLog(m_VideoGrabber, null);
       }
     }
 
@@ -532,8 +558,9 @@ namespace VidGrab
         }
         remove
         {
-            _SetOnMotionDetected(m_VideoGrabber, null);
             _OnMotionDetected -= value;
+            if (_OnMotionDetected == null)
+              _SetOnMotionDetected(m_VideoGrabber, null);
         }
     }
 
@@ -551,8 +578,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnMotionNotDetected(m_VideoGrabber, null);
         _OnMotionNotDetected -= value;
+        if (_OnMotionNotDetected == null)
+          _SetOnMotionNotDetected(m_VideoGrabber, null);
       }
     }
 
@@ -570,8 +598,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnMouseDown(m_VideoGrabber, null);
         _OnMouseDown -= value;
+        if (_OnMouseDown == null)
+          _SetOnMouseDown(m_VideoGrabber, null);
       }
     }
 
@@ -589,8 +618,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnMouseEnter(m_VideoGrabber, null);
         _OnMouseEnter -= value;
+        if (_OnMouseEnter == null)
+          _SetOnMouseEnter(m_VideoGrabber, null);
       }
     }
 
@@ -608,8 +638,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnMouseLeave(m_VideoGrabber, null);
         _OnMouseLeave -= value;
+        if (_OnMouseLeave == null)
+          _SetOnMouseLeave(m_VideoGrabber, null);
       }
     }
 
@@ -627,8 +658,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnMouseMove(m_VideoGrabber, null);
         _OnMouseMove -= value;
+        if (_OnMouseMove == null)
+          _SetOnMouseMove(m_VideoGrabber, null);
       }
     }
 
@@ -646,8 +678,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnMouseUp(m_VideoGrabber, null);
         _OnMouseUp -= value;
+        if (_OnMouseUp == null)
+          _SetOnMouseUp(m_VideoGrabber, null);
       }
     }
 
@@ -665,8 +698,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnMouseWheel(m_VideoGrabber, null);
         _OnMouseWheel -= value;
+        if (_OnMouseWheel == null)
+          _SetOnMouseWheel(m_VideoGrabber, null);
       }
     }
 
@@ -684,8 +718,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnNoVideoDevices( m_VideoGrabber, null );
         _OnNoVideoDevices -= value;
+        if (_OnNoVideoDevices == null)
+          _SetOnNoVideoDevices( m_VideoGrabber, null );
       }
     }
 
@@ -703,8 +738,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnPlayerBufferingData(m_VideoGrabber, null);
         _OnPlayerBufferingData -= value;
+        if (_OnPlayerBufferingData == null)
+          _SetOnPlayerBufferingData(m_VideoGrabber, null);
       }
     }
 
@@ -722,8 +758,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnPlayerEndOfPlaylist(m_VideoGrabber, null);
         _OnPlayerEndOfPlaylist -= value;
+        if (_OnPlayerEndOfPlaylist == null)
+          _SetOnPlayerEndOfPlaylist(m_VideoGrabber, null);
       }
     }
 
@@ -741,8 +778,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnPlayerEndOfStream(m_VideoGrabber, null);
         _OnPlayerEndOfStream -= value;
+        if (_OnPlayerEndOfStream == null)
+          _SetOnPlayerEndOfStream(m_VideoGrabber, null);
       }
     }
 
@@ -760,8 +798,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnPlayerOpened(m_VideoGrabber, null);
         _OnPlayerOpened -= value;
+        if (_OnPlayerOpened == null)
+          _SetOnPlayerOpened(m_VideoGrabber, null);
       }
     }
 
@@ -779,8 +818,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnPlayerStateChanged(m_VideoGrabber, null);
         _OnPlayerStateChanged -= value;
+        if (_OnPlayerStateChanged == null)
+          _SetOnPlayerStateChanged(m_VideoGrabber, null);
       }
     }
 
@@ -798,8 +838,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnPlayerUpdateTrackbarPosition(m_VideoGrabber, null);
         _OnPlayerUpdateTrackbarPosition -= value;
+        if (_OnPlayerUpdateTrackbarPosition == null)
+          _SetOnPlayerUpdateTrackbarPosition(m_VideoGrabber, null);
       }
     }
 
@@ -817,8 +858,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnPreviewStarted(m_VideoGrabber, null);
         _OnPreviewStarted -= value;
+        if (_OnPreviewStarted == null)
+          _SetOnPreviewStarted(m_VideoGrabber, null);
       }
     }
 
@@ -836,8 +878,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnRawAudioSample(m_VideoGrabber, null);
         _OnRawAudioSample -= value;
+        if (_OnRawAudioSample == null)
+          _SetOnRawAudioSample(m_VideoGrabber, null);
       }
     }
 
@@ -855,8 +898,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnRawVideoSample(m_VideoGrabber, null);
         _OnRawVideoSample -= value;
+        if (_OnRawVideoSample == null)
+          _SetOnRawVideoSample(m_VideoGrabber, null);
       }
     }
 
@@ -874,8 +918,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnRecordingCompleted(m_VideoGrabber, null);
         _OnRecordingCompleted -= value;
+        if (_OnRecordingCompleted == null)
+          _SetOnRecordingCompleted(m_VideoGrabber, null);
       }
     }
 
@@ -893,8 +938,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnRecordingPaused(m_VideoGrabber, null);
         _OnRecordingPaused -= value;
+        if (_OnRecordingPaused == null)
+          _SetOnRecordingPaused(m_VideoGrabber, null);
       }
     }
 
@@ -912,8 +958,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnRecordingReadyToStart(m_VideoGrabber, null);
         _OnRecordingReadyToStart -= value;
+        if (_OnRecordingReadyToStart == null)
+          _SetOnRecordingReadyToStart(m_VideoGrabber, null);
       }
     }
 
@@ -931,8 +978,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnRecordingStarted(m_VideoGrabber, null);
         _OnRecordingStarted -= value;
+        if (_OnRecordingStarted == null)
+          _SetOnRecordingStarted(m_VideoGrabber, null);
       }
     }
 
@@ -950,8 +998,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnReencodingCompleted(m_VideoGrabber, null);
         _OnReencodingCompleted -= value;
+        if (_OnReencodingCompleted == null)
+          _SetOnReencodingCompleted(m_VideoGrabber, null);
       }
     }
 
@@ -969,8 +1018,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnReencodingProgress(m_VideoGrabber, null);
         _OnReencodingProgress -= value;
+        if (_OnReencodingProgress == null)
+          _SetOnReencodingProgress(m_VideoGrabber, null);
       }
     }
 
@@ -988,8 +1038,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnReencodingStarted(m_VideoGrabber, null);
         _OnReencodingStarted -= value;
+        if (_OnReencodingStarted == null)
+          _SetOnReencodingStarted(m_VideoGrabber, null);
       }
     }
 
@@ -1007,8 +1058,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnReinitializing(m_VideoGrabber, null);
         _OnReinitializing -= value;
+        if (_OnReinitializing == null)
+          _SetOnReinitializing(m_VideoGrabber, null);
       }
     }
 
@@ -1026,8 +1078,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnResizeVideo(m_VideoGrabber, null);
         _OnResizeVideo -= value;
+        if (_OnResizeVideo == null)
+          _SetOnResizeVideo(m_VideoGrabber, null);
       }
     }
 
@@ -1045,8 +1098,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnTextOverlayScrollingCompleted(m_VideoGrabber, null);
         _OnTextOverlayScrollingCompleted -= value;
+        if (_OnTextOverlayScrollingCompleted == null)
+          _SetOnTextOverlayScrollingCompleted(m_VideoGrabber, null);
       }
     }
 
@@ -1064,8 +1118,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnThirdPartyFilterConnected(m_VideoGrabber, null);
         _OnThirdPartyFilterConnected -= value;
+        if (_OnThirdPartyFilterConnected == null)
+          _SetOnThirdPartyFilterConnected(m_VideoGrabber, null);
       }
     }
 
@@ -1083,8 +1138,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnThreadSync(m_VideoGrabber, null);
         _OnThreadSync -= value;
+        if (_OnThreadSync == null)
+          _SetOnThreadSync(m_VideoGrabber, null);
       }
     }
 
@@ -1102,8 +1158,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnTVChannelScanCompleted(m_VideoGrabber, null);
         _OnTVChannelScanCompleted -= value;
+        if (_OnTVChannelScanCompleted == null)
+          _SetOnTVChannelScanCompleted(m_VideoGrabber, null);
       }
     }
 
@@ -1121,8 +1178,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnTVChannelScanStarted(m_VideoGrabber, null);
         _OnTVChannelScanStarted -= value;
+        if (_OnTVChannelScanStarted == null)
+          _SetOnTVChannelScanStarted(m_VideoGrabber, null);
       }
     }
 
@@ -1141,8 +1199,9 @@ namespace VidGrab
       }
       remove
       {
-        _SetOnTVChannelSelected(m_VideoGrabber, null);
         _OnTVChannelSelected -= value;
+        if (_OnTVChannelSelected == null)
+          _SetOnTVChannelSelected(m_VideoGrabber, null);
       }
     }
   }

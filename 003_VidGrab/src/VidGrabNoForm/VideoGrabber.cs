@@ -19,8 +19,9 @@ namespace VidGrabNoForm
 		
 		    remove
 		    {
-		        _SetOnPreviewStarted(m_VideoGrabber, null);
 		        m_OnPreviewStarted -= value;
+		        if (m_OnPreviewStarted == null)
+		            _SetOnPreviewStarted(m_VideoGrabber, null);
 		    }
 		}
 		public event OnRawAudioSampleEventHandler OnRawAudioSample
@@ -37,8 +38,9 @@ namespace VidGrabNoForm
 		
 		    remove
 		    {
-		        _SetOnRawAudioSample(m_VideoGrabber, null);
 		        m_OnRawAudioSample -= value;
+		        if (m_OnRawAudioSample == null)
+		            _SetOnRawAudioSample(m_VideoGrabber, null);
 		    }
 		}
 		public event OnRawVideoSampleEventHandler OnRawVideoSample
@@ -55,8 +57,9 @@ namespace VidGrabNoForm
 		
 		    remove
 		    {
-		        _SetOnRawVideoSample(m_VideoGrabber, null);
 		        m_OnRawVideoSample -= value;
+		        if (m_OnRawVideoSample == null)
+		            _SetOnRawVideoSample(m_VideoGrabber, null);
 		    }
 		}
 		public event OnRecordingCompletedEventHandler OnRecordingCompleted
@@ -73,8 +76,9 @@ namespace VidGrabNoForm
 		
 		    remove
 		    {
-		        _SetOnRecordingCompleted(m_VideoGrabber, null);
 		        m_OnRecordingCompleted -= value;
+		        if (m_OnRecordingCompleted == null)
+		            _SetOnRecordingCompleted(m_VideoGrabber, null);
 		    }
 		}
 		public event System.EventHandler OnRecordingPaused
@@ -91,8 +95,9 @@ namespace VidGrabNoForm
 		
 		    remove
 		    {
-		        _SetOnRecordingPaused(m_VideoGrabber, null);
 		        m_OnRecordingPaused -= value;
+		        if (m_OnRecordingPaused == null)
+		            _SetOnRecordingPaused(m_VideoGrabber, null);
 		    }
 		}
 		public event System.EventHandler OnRecordingReadyToStart
@@ -109,8 +114,9 @@ namespace VidGrabNoForm
 		
 		    remove
 		    {
-		        _SetOnRecordingReadyToStart(m_VideoGrabber, null);
 		        m_OnRecordingReadyToStart -= value;
+		        if (m_OnRecordingReadyToStart == null)
+		            _SetOnRecordingReadyToStart(m_VideoGrabber, null);
 		    }
 		}
 		public event OnRecordingStartedEventHandler OnRecordingStarted
@@ -127,8 +133,9 @@ namespace VidGrabNoForm
 		
 		    remove
 		    {
-		        _SetOnRecordingStarted(m_VideoGrabber, null);
 		        m_OnRecordingStarted -= value;
+		        if (m_OnRecordingStarted == null)
+		            _SetOnRecordingStarted(m_VideoGrabber, null);
 		    }
 		}
 		public event OnReencodingCompletedEventHandler OnReencodingCompleted
@@ -145,8 +152,9 @@ namespace VidGrabNoForm
 		
 		    remove
 		    {
-		        _SetOnReencodingCompleted(m_VideoGrabber, null);
 		        m_OnReencodingCompleted -= value;
+		        if (m_OnReencodingCompleted == null)
+		            _SetOnReencodingCompleted(m_VideoGrabber, null);
 		    }
 		}
 		public event OnReencodingProgressEventHandler OnReencodingProgress
@@ -163,8 +171,9 @@ namespace VidGrabNoForm
 		
 		    remove
 		    {
-		        _SetOnReencodingProgress(m_VideoGrabber, null);
 		        m_OnReencodingProgress -= value;
+		        if (m_OnReencodingProgress == null)
+		            _SetOnReencodingProgress(m_VideoGrabber, null);
 		    }
 		}
 		public event OnReencodingStartedEventHandler OnReencodingStarted
@@ -181,8 +190,9 @@ namespace VidGrabNoForm
 		
 		    remove
 		    {
-		        _SetOnReencodingStarted(m_VideoGrabber, null);
 		        m_OnReencodingStarted -= value;
+		        if (m_OnReencodingStarted == null)
+		            _SetOnReencodingStarted(m_VideoGrabber, null);
 		    }
 		}
 		public event System.EventHandler OnReinitializing
@@ -199,8 +209,9 @@ namespace VidGrabNoForm
 		
 		    remove
 		    {
-		        _SetOnReinitializing(m_VideoGrabber, null);
 		        m_OnReinitializing -= value;
+		        if (m_OnReinitializing == null)
+		            _SetOnReinitializing(m_VideoGrabber, null);
 		    }
 		}
 		public event OnResizeVideoEventHandler OnResizeVideo
@@ -217,8 +228,9 @@ namespace VidGrabNoForm
 		
 		    remove
 		    {
-		        _SetOnResizeVideo(m_VideoGrabber, null);
 		        m_OnResizeVideo -= value;
+		        if (m_OnResizeVideo == null)
+		            _SetOnResizeVideo(m_VideoGrabber, null);
 		    }
 		}
 		public event OnTextOverlayScrollingCompletedEventHandler OnTextOverlayScrollingCompleted
@@ -235,8 +247,9 @@ namespace VidGrabNoForm
 		
 		    remove
 		    {
-		        _SetOnTextOverlayScrollingCompleted(m_VideoGrabber, null);
 		        m_OnTextOverlayScrollingCompleted -= value;
+		        if (m_OnTextOverlayScrollingCompleted == null)
+		            _SetOnTextOverlayScrollingCompleted(m_VideoGrabber, null);
 		    }
 		}
 		public event OnThirdPartyFilterConnectedEventHandler OnThirdPartyFilterConnected
@@ -253,8 +266,9 @@ namespace VidGrabNoForm
 		
 		    remove
 		    {
-		        _SetOnThirdPartyFilterConnected(m_VideoGrabber, null);
 		        m_OnThirdPartyFilterConnected -= value;
+		        if (m_OnThirdPartyFilterConnected == null)
+		            _SetOnThirdPartyFilterConnected(m_VideoGrabber, null);
 		    }
 		}
 		public event OnThreadSyncEventHandler OnThreadSync
@@ -271,8 +285,9 @@ namespace VidGrabNoForm
 		
 		    remove
 		    {
-		        _SetOnThreadSync(m_VideoGrabber, null);
 		        m_OnThreadSync -= value;
+		        if (m_OnThreadSync == null)
+		            _SetOnThreadSync(m_VideoGrabber, null);
 		    }
 		}
 		public event System.EventHandler OnTVChannelScanCompleted
@@ -289,8 +304,9 @@ namespace VidGrabNoForm
 		
 		    remove
 		    {
-		        _SetOnTVChannelScanCompleted(m_VideoGrabber, null);
 		        m_OnTVChannelScanCompleted -= value;
+		        if (m_OnTVChannelScanCompleted == null)
+		            _SetOnTVChannelScanCompleted(m_VideoGrabber, null);
 		    }
 		}
 		public event OnTVChannelScanStartedEventHandler OnTVChannelScanStarted
@@ -307,8 +323,9 @@ namespace VidGrabNoForm
 		
 		    remove
 		    {
-		        _SetOnTVChannelScanStarted(m_VideoGrabber, null);
 		        m_OnTVChannelScanStarted -= value;
+		        if (m_OnTVChannelScanStarted == null)
+		            _SetOnTVChannelScanStarted(m_VideoGrabber, null);
 		    }
 		}
 		public event OnTVChannelSelectedEventHandler OnTVChannelSelected
@@ -325,8 +342,9 @@ namespace VidGrabNoForm
 		
 		    remove
 		    {
-		        _SetOnTVChannelSelected(m_VideoGrabber, null);
 		        m_OnTVChannelSelected -= value;
+		        if (m_OnTVChannelSelected == null)
+		            _SetOnTVChannelSelected(m_VideoGrabber, null);
 		    }
 		}
 		public event OnVideoCompressionSettingsEventHandler OnVideoCompressionSettings
@@ -343,8 +361,9 @@ namespace VidGrabNoForm
 		
 		    remove
 		    {
-		        _SetOnVideoCompressionSettings(m_VideoGrabber, null);
 		        m_OnVideoCompressionSettings -= value;
+		        if (m_OnVideoCompressionSettings == null)
+		            _SetOnVideoCompressionSettings(m_VideoGrabber, null);
 		    }
 		}
 		public event System.EventHandler OnVideoDeviceSelected
@@ -361,8 +380,9 @@ namespace VidGrabNoForm
 		
 		    remove
 		    {
-		        _SetOnVideoDeviceSelected(m_VideoGrabber, null);
 		        m_OnVideoDeviceSelected -= value;
+		        if (m_OnVideoDeviceSelected == null)
+		            _SetOnVideoDeviceSelected(m_VideoGrabber, null);
 		    }
 		}
 		public event OnVideoFromBitmapsNextFrameNeededEventHandler OnVideoFromBitmapsNextFrameNeeded
@@ -379,8 +399,9 @@ namespace VidGrabNoForm
 		
 		    remove
 		    {
-		        _SetOnVideoFromBitmapsNextFrameNeeded(m_VideoGrabber, null);
 		        m_OnVideoFromBitmapsNextFrameNeeded -= value;
+		        if (m_OnVideoFromBitmapsNextFrameNeeded == null)
+		            _SetOnVideoFromBitmapsNextFrameNeeded(m_VideoGrabber, null);
 		    }
 		}
         private void OnAudioDeviceSelectedCb(System.IntPtr Object, System.IntPtr Sender)
