@@ -321,12 +321,12 @@ namespace VidGrab
 
 		void OnVideoFromBitmapsNextFrameNeededCb(IntPtr Object, IntPtr Sender, bool FirstSample)
 		{
-			if (cf != null)
+			if (m_OnVideoFromBitmapsNextFrameNeeded != null)
 			{
 				TOnVideoFromBitmapsNextFrameNeededEventArgs e = new TOnVideoFromBitmapsNextFrameNeededEventArgs();
 				e.sender = Sender;
 				e.firstSample = FirstSample;
-				cf(this, e);
+				m_OnVideoFromBitmapsNextFrameNeeded(this, e);
 			}
 		}
 	}  // class VideoGrabber

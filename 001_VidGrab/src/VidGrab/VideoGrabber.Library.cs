@@ -41,7 +41,7 @@ namespace VidGrab
         private bool m_VideoGrabberAllocated = false;
 
         // the store behind the hand-written OnVideoFromBitmapsNextFrameNeeded_ event
-        private OnVideoFromBitmapsNextFrameNeededEventHandler cf;
+        private OnVideoFromBitmapsNextFrameNeededEventHandler m_OnVideoFromBitmapsNextFrameNeeded;
 
         private event System.EventHandler OnAudioDeviceSelected_;
         private event OnAudioPeakEventHandler OnAudioPeak_;

@@ -28,12 +28,12 @@ namespace VidGrab {
 					  // thread changed the field in between, the pass repeats, so concurrent adds
 					  // are not lost.
 					  do {
-						initial = cf;
+						initial = m_OnVideoFromBitmapsNextFrameNeeded;
 						// Delegate.Combine returns a new instance and leaves the snapshot
 						// untouched. With a null snapshot it yields the added handler itself.
 						// Adding the same handler twice puts it in the invocation list twice.
 						newValue = (OnVideoFromBitmapsNextFrameNeededEventHandler)Delegate.Combine(initial, value);
-					   } while ((object)initial != (object)Interlocked.CompareExchange(ref cf, newValue, initial));
+					   } while ((object)initial != (object)Interlocked.CompareExchange(ref m_OnVideoFromBitmapsNextFrameNeeded, newValue, initial));
             	}
             	remove {
 				OnVideoFromBitmapsNextFrameNeededEventHandler initial;
@@ -41,12 +41,12 @@ namespace VidGrab {
 					// Same retry rule as the add accessor, so concurrent removes and adds do not
 					// overwrite each other.
 					do {
-						initial = cf;
+						initial = m_OnVideoFromBitmapsNextFrameNeeded;
 						// Delegate.Remove drops only the last occurrence of the handler. A handler
 						// that is not in the list leaves the delegate unchanged, and removing the
 						// only remaining one yields null.
 						newValue = (OnVideoFromBitmapsNextFrameNeededEventHandler)Delegate.Remove(initial, value);
-					} while ((object)initial != (object)Interlocked.CompareExchange(ref cf, newValue, initial));
+					} while ((object)initial != (object)Interlocked.CompareExchange(ref m_OnVideoFromBitmapsNextFrameNeeded, newValue, initial));
             	}
         }
 

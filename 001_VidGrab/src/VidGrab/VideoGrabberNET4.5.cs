@@ -353,7 +353,7 @@ namespace VidGrab
 			} 
 			remove {
 				OnVideoFromBitmapsNextFrameNeeded_ -= value;
-				if (cf == null)   // the list behind OnVideoFromBitmapsNextFrameNeeded_
+				if (m_OnVideoFromBitmapsNextFrameNeeded == null)
 					_SetOnVideoFromBitmapsNextFrameNeeded(m_VideoGrabber, null);
 			}
 		}

@@ -9,35 +9,35 @@ namespace VidGrabNoForm
 	{
 		private void OnInactiveCb(IntPtr Object, IntPtr Sender)
 		{
-			if (df != null)
+			if (m_OnInactive != null)
 			{
 				EventArgs e = new EventArgs();
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						df(this, e);
+						m_OnInactive(this, e);
 					}));
 				else
-					df(this, e);
+					m_OnInactive(this, e);
 			}
 		}
 		private void OnLastCommandCompletedCb(IntPtr Object, IntPtr Sender)
 		{
-			if (dg != null)
+			if (m_OnLastCommandCompleted != null)
 			{
 				EventArgs e = new EventArgs();
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						dg(this, e);
+						m_OnLastCommandCompleted(this, e);
 					}));
 				else
-					dg(this, e);
+					m_OnLastCommandCompleted(this, e);
 			}
 		}
 		private void OnLogCb(IntPtr Object, IntPtr Sender, TLogType LogType, string Severity, string InfoMsg)
 		{
-			if (dh != null)
+			if (m_OnLog != null)
 			{
 				TOnLogEventArgs e = new TOnLogEventArgs();
 				e.sender = Sender;
@@ -47,15 +47,15 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						dh(this, e);
+						m_OnLog(this, e);
 					}));
 				else
-					dh(this, e);
+					m_OnLog(this, e);
 			}
 		}
 		private void OnMotionDetectedCb(IntPtr Object, IntPtr Sender, double GlobalMotionRatio, int MaxMotionCellX, int MaxMotionCellY, IntPtr FrameBitmap, uint FrameNumber, long FrameTime, int FrameId, ref bool CaptureFrame)
 		{
-			if (di != null)
+			if (m_OnMotionDetected != null)
 			{
 				TOnMotionDetectedEventArgs e = new TOnMotionDetectedEventArgs();
 				e.sender = Sender;
@@ -70,17 +70,17 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						di(this, e);
+						m_OnMotionDetected(this, e);
 					}));
 				else 
-					di(this, e);
+					m_OnMotionDetected(this, e);
 
 				CaptureFrame = e.captureFrame;
 			}
 		}
 		private void OnMotionNotDetectedCb(IntPtr Object, IntPtr Sender, IntPtr FrameBitmap, uint FrameNumber, long FrameTime, int FrameId, ref bool CaptureFrame)
 		{
-			if (dj != null)
+			if (m_OnMotionNotDetected != null)
 			{
 				TOnMotionNotDetectedEventArgs e = new TOnMotionNotDetectedEventArgs();
 				e.sender = Sender;
@@ -92,16 +92,16 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						dj(this, e);
+						m_OnMotionNotDetected(this, e);
 					}));
 				else
-					dj(this, e);
+					m_OnMotionNotDetected(this, e);
 				CaptureFrame = e.captureFrame;
 			}
 		}
 		private void OnMouseEnterCb(IntPtr Object, IntPtr Sender, int VideoWindow)
 		{
-			if (dk != null)
+			if (m_OnMouseEnter != null)
 			{
 				TOnVideoMouseEventEventArgs e = new TOnVideoMouseEventEventArgs();
 				e.sender = Sender;
@@ -109,15 +109,15 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						dk(this, e);
+						m_OnMouseEnter(this, e);
 					}));
 				else
-					dk(this, e);
+					m_OnMouseEnter(this, e);
 			}
 		}
 		private void OnMouseLeaveCb(IntPtr Object, IntPtr Sender, int VideoWindow)
 		{
-			if (dl != null)
+			if (m_OnMouseLeave != null)
 			{
 				TOnVideoMouseEventEventArgs e = new TOnVideoMouseEventEventArgs();
 				e.sender = Sender;
@@ -125,15 +125,15 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						dl(this, e);
+						m_OnMouseLeave(this, e);
 					}));
 				else
-					dl(this, e);
+					m_OnMouseLeave(this, e);
 			}
 		}
 		private void OnMouseWheelCb(IntPtr Object, IntPtr Sender, int VideoWindow, bool DirectionUp, int X, int Y)
 		{
-			if (dm != null)
+			if (m_OnMouseWheel != null)
 			{
 				TOnMouseWheelEventArgs e = new TOnMouseWheelEventArgs();
 				e.sender = Sender;
@@ -144,29 +144,29 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						dm(this, e);
+						m_OnMouseWheel(this, e);
 					}));
 				else
-					dm(this, e);
+					m_OnMouseWheel(this, e);
 			}
 		}
 		private void OnNoVideoDevicesCb(IntPtr Object, IntPtr Sender)
 		{
-			if (dn != null)
+			if (m_OnNoVideoDevices != null)
 			{
 				EventArgs e = new EventArgs();
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						dn(this, e);
+						m_OnNoVideoDevices(this, e);
 					}));
 				else
-					dn(this, e);
+					m_OnNoVideoDevices(this, e);
 			}
 		}
 		private void OnPlayerBufferingDataCb(IntPtr Object, IntPtr Sender, bool StartingToBuffer)
 		{
-			if (dp != null)
+			if (m_OnPlayerBufferingData != null)
 			{
 				TOnPlayerBufferingDataEventArgs e = new TOnPlayerBufferingDataEventArgs();
 				e.sender = Sender;
@@ -174,57 +174,57 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-					dp(this, e);
+					m_OnPlayerBufferingData(this, e);
 					}));
 				else
-					dp(this, e);
+					m_OnPlayerBufferingData(this, e);
 			}
 		}
 		private void OnPlayerEndOfPlaylistCb(IntPtr Object, IntPtr Sender)
 		{
-			if (dq != null)
+			if (m_OnPlayerEndOfPlaylist != null)
 			{
 				EventArgs e = new EventArgs();
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-					dq(this, e);
+					m_OnPlayerEndOfPlaylist(this, e);
 					}));
 				else
-					dq(this, e);
+					m_OnPlayerEndOfPlaylist(this, e);
 			}
 		}
 		private void OnPlayerEndOfStreamCb(IntPtr Object, IntPtr Sender)
 		{
-			if (dr != null)
+			if (m_OnPlayerEndOfStream != null)
 			{
 				EventArgs e = new EventArgs();
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-					dr(this, e);
+					m_OnPlayerEndOfStream(this, e);
 					}));
 				else
-					dr(this, e);
+					m_OnPlayerEndOfStream(this, e);
 			}
 		}
 		private void OnPlayerOpenedCb(IntPtr Object, IntPtr Sender)
 		{
-			if (ds != null)
+			if (m_OnPlayerOpened != null)
 			{
 				EventArgs e = new EventArgs();
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-					ds(this, e);
+					m_OnPlayerOpened(this, e);
 					}));
 				else
-					ds(this, e);
+					m_OnPlayerOpened(this, e);
 			}
 		}
 		private void OnPlayerStateChangedCb(IntPtr Object, IntPtr Sender, TPlayerState OldPlayerState, TPlayerState NewPlayerState)
 		{
-			if (dt != null)
+			if (m_OnPlayerStateChanged != null)
 			{
 				TOnPlayerStateChangedEventArgs e = new TOnPlayerStateChangedEventArgs();
 				e.sender = Sender;
@@ -233,15 +233,15 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						dt(this, e);
+						m_OnPlayerStateChanged(this, e);
 					}));
 				else
-					dt(this, e);
+					m_OnPlayerStateChanged(this, e);
 			}
 		}
 		private void OnPlayerUpdateTrackbarPositionCb(IntPtr Object, IntPtr Sender, uint FrameNumber, long FrameTime, int FrameId)
 		{
-			if (du != null)
+			if (m_OnPlayerUpdateTrackbarPosition != null)
 			{
 				TOnFrameProgressEventArgs e = new TOnFrameProgressEventArgs();
 				e.sender = Sender;
@@ -251,29 +251,29 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						du(this, e);
+						m_OnPlayerUpdateTrackbarPosition(this, e);
 					}));
 				else
-					du(this, e);
+					m_OnPlayerUpdateTrackbarPosition(this, e);
 			}
 		}
 		private void OnPreviewStartedCb(IntPtr Object, IntPtr Sender)
 		{
-			if (dv != null)
+			if (m_OnPreviewStarted != null)
 			{
 				EventArgs e = new EventArgs();
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-					dv(this, e);
+					m_OnPreviewStarted(this, e);
 					}));
 				else
-					dv(this, e);
+					m_OnPreviewStarted(this, e);
 			}
 		}
 		private void OnRawAudioSampleCb(IntPtr Object, IntPtr Sender, IntPtr pSampleBuffer, int SampleBufferSize, int SampleDataLength, TFormatType FormatType, IntPtr pFormat, IntPtr pWaveFormatEx, long SampleStartTime, long SampleStopTime)
 		{
-			if (dw != null)
+			if (m_OnRawAudioSample != null)
 			{
 				TOnRawAudioSampleEventArgs e = new TOnRawAudioSampleEventArgs();
 				e.sender = Sender;
@@ -288,15 +288,15 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						dw(this, e);
+						m_OnRawAudioSample(this, e);
 					}));
 				else
-					dw(this, e);
+					m_OnRawAudioSample(this, e);
 			}
 		}
 		private void OnRawVideoSampleCb(IntPtr Object, IntPtr Sender, IntPtr pSampleBuffer, int SampleBufferSize, int SampleDataLength, TFormatType FormatType, IntPtr pFormat, IntPtr pBitmapInfoHeader, long SampleStartTime, long SampleStopTime)
 		{
-			if (dx != null)
+			if (m_OnRawVideoSample != null)
 			{
 				TOnRawVideoSampleEventArgs e = new TOnRawVideoSampleEventArgs();
 				e.sender = Sender;
@@ -311,15 +311,15 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						dx(this, e);
+						m_OnRawVideoSample(this, e);
 					}));
 				else
-					dx(this, e);
+					m_OnRawVideoSample(this, e);
 			}
 		}
 		private void OnRecordingCompletedCb(IntPtr Object, IntPtr Sender, string FileName, bool Success)
 		{
-			if (dy != null)
+			if (m_OnRecordingCompleted != null)
 			{
 				TOnRecordingCompletedEventArgs e = new TOnRecordingCompletedEventArgs();
 				e.sender = Sender;
@@ -328,43 +328,43 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						dy(this, e);
+						m_OnRecordingCompleted(this, e);
 					}));
 				else
-					dy(this, e);
+					m_OnRecordingCompleted(this, e);
 			}
 		}
 		private void OnRecordingPausedCb(IntPtr Object, IntPtr Sender)
 		{
-			if (dz != null)
+			if (m_OnRecordingPaused != null)
 			{
 				EventArgs e = new EventArgs();
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						dz(this, e);
+						m_OnRecordingPaused(this, e);
 					}));
 				else
-					dz(this, e);
+					m_OnRecordingPaused(this, e);
 			}
 		}
 		private void OnRecordingReadyToStartCb(IntPtr Object, IntPtr Sender)
 		{
-			if (ea != null)
+			if (m_OnRecordingReadyToStart != null)
 			{
 				EventArgs e = new EventArgs();
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						ea(this, e);
+						m_OnRecordingReadyToStart(this, e);
 					}));
 				else
-					ea(this, e);
+					m_OnRecordingReadyToStart(this, e);
 			}
 		}
 		private void OnRecordingStartedCb(IntPtr Object, IntPtr Sender, string FileName)
 		{
-			if (eb != null)
+			if (m_OnRecordingStarted != null)
 			{
 				TOnFileNotificationEventArgs e = new TOnFileNotificationEventArgs();
 				e.sender = Sender;
@@ -372,15 +372,15 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						eb(this, e);
+						m_OnRecordingStarted(this, e);
 					}));
 				else
-					eb(this, e);
+					m_OnRecordingStarted(this, e);
 			}
 		}
 		private void OnReencodingCompletedCb(IntPtr Object, IntPtr Sender, string SourceFile, string DestFile, bool Success)
 		{
-			if (ec != null)
+			if (m_OnReencodingCompleted != null)
 			{
 				TOnSourceFileToDestFileCompletedEventArgs e = new TOnSourceFileToDestFileCompletedEventArgs();
 				e.sender = Sender;
@@ -390,15 +390,15 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						ec(this, e);
+						m_OnReencodingCompleted(this, e);
 					}));
 				else
-					ec(this, e);
+					m_OnReencodingCompleted(this, e);
 			}
 		}
 		private void OnReencodingProgressCb(IntPtr Object, IntPtr Sender, int Percent, long Position, long Duration)
 		{
-			if (ed != null)
+			if (m_OnReencodingProgress != null)
 			{
 				TOnProgressEventArgs e = new TOnProgressEventArgs();
 				e.sender = Sender;
@@ -408,15 +408,15 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						ed(this, e);
+						m_OnReencodingProgress(this, e);
 					}));
 				else
-					ed(this, e);
+					m_OnReencodingProgress(this, e);
 			}
 		}
 		private void OnReencodingStartedCb(IntPtr Object, IntPtr Sender, string SourceFile, string DestFile)
 		{
-			if (ee != null)
+			if (m_OnReencodingStarted != null)
 			{
 				TOnSourceFileToDestFileStartedEventArgs e = new TOnSourceFileToDestFileStartedEventArgs();
 				e.sender = Sender;
@@ -425,29 +425,29 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						ee(this, e);
+						m_OnReencodingStarted(this, e);
 					}));
 				else
-					ee(this, e);
+					m_OnReencodingStarted(this, e);
 			}
 		}
 		private void OnReinitializingCb(IntPtr Object, IntPtr Sender)
 		{
-			if (ef != null)
+			if (m_OnReinitializing != null)
 			{
 				EventArgs e = new EventArgs();
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-					ef(this, e);
+					m_OnReinitializing(this, e);
 					}));
 				else
-					ef(this, e);
+					m_OnReinitializing(this, e);
 			}
 		}
 		private void OnResizeVideoCb(IntPtr Object, IntPtr Sender, int SourceWidth, int SourceHeight)
 		{
-			if (eg != null)
+			if (m_OnResizeVideo != null)
 			{
 				TOnResizeVideoEventArgs e = new TOnResizeVideoEventArgs();
 				e.sender = Sender;
@@ -456,15 +456,15 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						eg(this, e);
+						m_OnResizeVideo(this, e);
 					}));
 				else
-					eg(this, e);
+					m_OnResizeVideo(this, e);
 			}
 		}
 		private void OnTextOverlayScrollingCompletedCb(IntPtr Object, IntPtr Sender, int TextOverlayIndex)
 		{
-			if (eh != null)
+			if (m_OnTextOverlayScrollingCompleted != null)
 			{
 				TOnTextOverlayScrollingCompletedEventArgs e = new TOnTextOverlayScrollingCompletedEventArgs();
 				e.sender = Sender;
@@ -472,15 +472,15 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						eh(this, e);
+						m_OnTextOverlayScrollingCompleted(this, e);
 					}));
 				else
-					eh(this, e);
+					m_OnTextOverlayScrollingCompleted(this, e);
 			}
 		}
 		private void OnThirdPartyFilterConnectedCb(IntPtr Object, IntPtr Sender, TThirdPartyFilterList Location, IntPtr Intf)
 		{
-			if (ei != null)
+			if (m_OnThirdPartyFilterConnected != null)
 			{
 				TOnThirdPartyFilterConnectedEventArgs e = new TOnThirdPartyFilterConnectedEventArgs();
 				e.sender = Sender;
@@ -489,15 +489,15 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						ei(this, e);
+						m_OnThirdPartyFilterConnected(this, e);
 					}));
 				else
-					ei(this, e);
+					m_OnThirdPartyFilterConnected(this, e);
 			}
 		}
 		private void OnThreadSyncCb(IntPtr Object, IntPtr Sender, TThreadSyncPoint ThreadSyncPoint)
 		{
-			if (ej != null)
+			if (m_OnThreadSync != null)
 			{
 				TOnThreadSyncEventArgs e = new TOnThreadSyncEventArgs();
 				e.sender = Sender;
@@ -505,29 +505,29 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						ej(this, e);
+						m_OnThreadSync(this, e);
 					}));
 				else
-					ej(this, e);
+					m_OnThreadSync(this, e);
 			}
 		}
 		private void OnTVChannelScanCompletedCb(IntPtr Object, IntPtr Sender)
 		{
-			if (ek != null)
+			if (m_OnTVChannelScanCompleted != null)
 			{
 				EventArgs e = new EventArgs();
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-					ek(this, e);
+					m_OnTVChannelScanCompleted(this, e);
 					}));
 				else
-					ek(this, e);
+					m_OnTVChannelScanCompleted(this, e);
 			}
 		}
 		private void OnTVChannelScanStartedCb(IntPtr Object, IntPtr Sender, int MinChannel, int MaxChannel)
 		{
-			if (el != null)
+			if (m_OnTVChannelScanStarted != null)
 			{
 				TOnTVChannelScanStartedEventArgs e = new TOnTVChannelScanStartedEventArgs();
 				e.sender = Sender;
@@ -536,15 +536,15 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						el(this, e);
+						m_OnTVChannelScanStarted(this, e);
 					}));
 				else
-					el(this, e);
+					m_OnTVChannelScanStarted(this, e);
 			}
 		}
 		private void OnTVChannelSelectedCb(IntPtr Object, IntPtr Sender, int Channel, bool Locked, int DefaultVideoFrequency, int OverriddenVideoFrequency, int TunerVideoFrequency, int TunerAudioFrequency)
 		{
-			if (em != null)
+			if (m_OnTVChannelSelected != null)
 			{
 				TOnTVChannelSelectedEventArgs e = new TOnTVChannelSelectedEventArgs();
 				e.sender = Sender;
@@ -557,15 +557,15 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						em(this, e);
+						m_OnTVChannelSelected(this, e);
 					}));
 				else
-					em(this, e);
+					m_OnTVChannelSelected(this, e);
 			}
 		}
 		private void OnVideoCompressionSettingsCb(IntPtr Object, IntPtr Sender, bool CanKeyFrameRate, bool CanPFramesPerKeyFrame, bool CanQuality, bool CanWindowSize, bool CanSpecifyDataRate, int DefaultFrameRate, int DefaultPFramesPerKey, double DefaultQuality, int DefaultWindowSize, int DefaultDataRate)
 		{
-			if (en != null)
+			if (m_OnVideoCompressionSettings != null)
 			{
 				TOnVideoCompressionSettingsEventArgs e = new TOnVideoCompressionSettingsEventArgs();
 				e.sender = Sender;
@@ -583,30 +583,30 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						en(this, e);
+						m_OnVideoCompressionSettings(this, e);
 					}));
 				else
-					en(this, e);
+					m_OnVideoCompressionSettings(this, e);
 			}
 		}
 		private void OnVideoDeviceSelectedCb(IntPtr Object, IntPtr Sender)
 		{
-			if (eo != null)
+			if (m_OnVideoDeviceSelected != null)
 			{
 				EventArgs e = new EventArgs();
 
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						eo(this, e);
+						m_OnVideoDeviceSelected(this, e);
 					}));
 				else
-					eo(this, e);
+					m_OnVideoDeviceSelected(this, e);
 			}
 		}
 		private void OnVideoFromBitmapsNextFrameNeededCb(IntPtr Object, IntPtr Sender, bool FirstSample)
 		{
-			if (ep != null)
+			if (m_OnVideoFromBitmapsNextFrameNeeded != null)
 			{
 				TOnVideoFromBitmapsNextFrameNeededEventArgs e = new TOnVideoFromBitmapsNextFrameNeededEventArgs();
 				e.sender = Sender;
@@ -614,10 +614,10 @@ namespace VidGrabNoForm
 				if (IsDifferentThread())
 					m_CurrentDispatcher.Invoke(new DoAction(() =>
 					{
-						ep(this, e);
+						m_OnVideoFromBitmapsNextFrameNeeded(this, e);
 					}));
 				else
-					ep(this, e);
+					m_OnVideoFromBitmapsNextFrameNeeded(this, e);
 			}
 		}
 	}
