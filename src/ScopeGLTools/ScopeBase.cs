@@ -150,7 +150,7 @@ namespace ScopeGLTools
             if (height == 0)
                 height = 1;
 
-            m_Zdelta = (float)(height / 2 / Math.Tan(52.0 / 2.0));
+            m_Zdelta = (float)(height / 2 / Math.Tan(FovY / 2.0));
             GL.Viewport(0, 0, width, height);
 
             GL.MatrixMode(MatrixMode.Projection);
@@ -168,12 +168,7 @@ namespace ScopeGLTools
 
         protected int CreateBitmapFont(String fontName, int fontSize)
         {
-            int base_fnt = 0;
-
-            base_fnt = GL.GenLists(96);
-            String str = fontName.ToLower();
-
-            return base_fnt;
+            return GL.GenLists(96);
         }
 
         protected void RenderFont(int xPos, int yPos, int basef, String str)
@@ -225,9 +220,7 @@ namespace ScopeGLTools
 
         public virtual bool Setup()
         {
-            uint temp = 0;
-            temp = m_Config & 0xf0;
-            switch (temp)
+            switch (m_Config & 0xf0)
             {
                 case GL_LOD_PERF:
                     m_ScaleFactor = 1;
@@ -267,8 +260,7 @@ namespace ScopeGLTools
                     break;
             }
 
-            temp = m_Config & 0x7;
-            switch (temp)
+            switch (m_Config & 0x7)
             {
                 case GL_LUM_YUV: //YUV
                     m_Lum_R = 0.299f;
@@ -332,7 +324,7 @@ namespace ScopeGLTools
             Int32 iFPS = Convert.ToInt32(sFPS);
             count += 1.0f;
 
-            if ((iFPS >= 15) && (iFPS <= 30))
+            if ((iFPS >= GL_FPS_MIN) && (iFPS <= GL_FPS_MAX))
             {
                 LockScale = m_ScaleFactor;
                 count = 0;
@@ -348,7 +340,7 @@ namespace ScopeGLTools
 
             count = 0;
 
-            if ((iFPS > 0) && (iFPS <= 15))
+            if ((iFPS > GL_FPS_ZERO) && (iFPS <= GL_FPS_MIN))
             {
                 switch (m_ScaleFactor)
                 {
@@ -363,7 +355,7 @@ namespace ScopeGLTools
                 return true;
             }
 
-            if ((iFPS >= 30) && (iFPS <= GL_FPS_LOOP_LIMIT))
+            if ((iFPS >= GL_FPS_MAX) && (iFPS <= GL_FPS_LOOP_LIMIT))
             {
                 System.Threading.Thread.Sleep(iFPS);
                 m_ScaleFactor = Math.Max(1, m_ScaleFactor >> 1);   // 1 reads every row; 0 would read none

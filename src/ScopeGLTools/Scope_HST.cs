@@ -230,8 +230,8 @@ namespace ScopeGLTools
         public bool PrepareData(ref string filename)
         {
             bool handled = false;
-            long Pos = 54;
-            uint Mode = m_Config & 61440u;
+            long Pos = BMP_OFFSET;
+            uint Mode = m_Config & MASK_DISPLAY_OPTIONS;
             uint i, ix, iy;
             for (i = 0; 255 >= i; i++) m_LumA[i] = m_RedA[i] = m_GrnA[i] = m_BluA[i] = (uint)(0);
             BitmapHeader.Windows3XHeader winhdr = new BitmapHeader.Windows3XHeader(filename);
@@ -249,7 +249,7 @@ namespace ScopeGLTools
                         if (bIs24)
                             for (iy = 0; iy <= m_ImgY - (uint)(1); iy += m_ScaleFactor)
                             {
-                                Pos = 54 + (3 * m_ImgX + 3) / 4 * 4 * iy; // rows padded to 4 bytes
+                                Pos = BMP_OFFSET + (3 * m_ImgX + 3) / 4 * 4 * iy; // rows padded to 4 bytes
                                 rd.BaseStream.Position = Pos;
                                 for (ix = 0; ix <= m_ImgX - (uint)(1); ix++)
                                 {
@@ -267,7 +267,7 @@ namespace ScopeGLTools
                         {
                             for (iy = 0; iy <= m_ImgY - (uint)(1); iy += m_ScaleFactor)
                             {
-                                Pos = 54 + 4 * (iy) * (m_ImgX);
+                                Pos = BMP_OFFSET + 4 * (iy) * (m_ImgX);
                                 rd.BaseStream.Position = Pos;
                                 for (ix = 0; ix <= m_ImgX - (uint)(1); ix++)
                                 {
@@ -379,14 +379,14 @@ namespace ScopeGLTools
         public bool PrepareData(ref byte[] aData)
         {
             bool handled = false;
-            uint Mode = m_Config & 61440u;
+            uint Mode = m_Config & MASK_DISPLAY_OPTIONS;
             long Pos = 0;
             uint i = 0;
             for (i = 0; 255 >= i; i++) m_LumA[i] = m_RedA[i] = m_GrnA[i] = m_BluA[i] = (uint)(0);
             uint ix, iy;
             switch (Mode)
             {
-                case 8192:
+                case GL_DRM_RGB_PNT:
                     {
                         for (iy = 0; iy <= m_ImgY - (uint)(1); iy += (uint)(m_ScaleFactor))
                         {
@@ -405,7 +405,7 @@ namespace ScopeGLTools
                         }
                         break;
                     }
-                case 12288:
+                case GL_DRM_BGR_PNT:
                     {
                         for (iy = 0; iy <= m_ImgY - (uint)(1); iy += (uint)(m_ScaleFactor))
                         {
@@ -424,7 +424,7 @@ namespace ScopeGLTools
                         }
                         break;
                     }
-                case 16384:
+                case GL_DRM_RGBA_PNT:
                     {
                         for (iy = 0; iy <= m_ImgY - (uint)(1); iy += m_ScaleFactor)
                         {
@@ -443,7 +443,7 @@ namespace ScopeGLTools
                         }
                         break;
                     }
-                case 20480:
+                case GL_DRM_BGRA_PNT:
                     {
                         for (iy = 0; iy <= m_ImgY - 1; iy += m_ScaleFactor)
                         {
@@ -462,7 +462,7 @@ namespace ScopeGLTools
                         }
                         break;
                     }
-                case 4096:
+                case GL_DRM_BMP:
                     {
                         for (iy = 0; iy <= m_ImgY - 1; iy += m_ScaleFactor)
                         {
@@ -571,14 +571,14 @@ namespace ScopeGLTools
         public bool PrepareData(ref MemoryStream DataStream)
         {
             bool handled = false;
-            uint Mode = m_Config & 61440u;
+            uint Mode = m_Config & MASK_DISPLAY_OPTIONS;
             long Pos = 0;
             uint i = 0;
             for (i = 0; 255 >= i; i++) m_LumA[i] = m_RedA[i] = m_GrnA[i] = m_BluA[i] = (uint)(0);
             uint ix, iy;
             switch (Mode)
             {
-                case 8192:
+                case GL_DRM_RGB_PNT:
                     {
                         for (iy = 0; iy <= m_ImgY - (uint)(1); iy += (uint)(m_ScaleFactor))
                         {
@@ -598,7 +598,7 @@ namespace ScopeGLTools
                         }
                         break;
                     }
-                case 12288:
+                case GL_DRM_BGR_PNT:
                     {
                         for (iy = 0; iy <= m_ImgY - (uint)(1); iy += (uint)(m_ScaleFactor))
                         {
@@ -618,7 +618,7 @@ namespace ScopeGLTools
                         }
                         break;
                     }
-                case 16384:
+                case GL_DRM_RGBA_PNT:
                     {
                         for (iy = 0; iy <= m_ImgY - (uint)(1); iy += m_ScaleFactor)
                         {
@@ -639,7 +639,7 @@ namespace ScopeGLTools
                         }
                         break;
                     }
-                case 20480:
+                case GL_DRM_BGRA_PNT:
                     {
                         for (iy = 0; iy <= m_ImgY - 1; iy += m_ScaleFactor)
                         {
@@ -660,11 +660,11 @@ namespace ScopeGLTools
                         }
                         break;
                     }
-                case 4096:
+                case GL_DRM_BMP:
                     {
                         for (iy = 0; iy <= m_ImgY - 1; iy += m_ScaleFactor)
                         {
-                            Pos = 54 + 4 * (iy * (m_ImgX));
+                            Pos = BMP_OFFSET + 4 * (iy * (m_ImgX));
                             DataStream.Position = Pos;
                             for (ix = 0; ix <= m_ImgX - (uint)(1); ix++)
                             {
@@ -786,7 +786,7 @@ namespace ScopeGLTools
             GL.Begin(BeginMode.Lines);
             for (uint ix = 0; 255 >= ix; ix++)
             {
-                xPos = (float)ix / 256 * m_windowWidth;
+                xPos = (float)ix / Array_Size * m_windowWidth;
                 GL.Color3((float)0.8, (float)0.8, (float)0.8);
                 GL.Vertex3(xPos, Bottom_L, fOffsetZ);
                 GL.Vertex3(xPos, Bottom_L + (float)(m_LumA[ix]) / (float)(m_LumA[L_Bin_Max]) * Delta_L, fOffsetZ);
@@ -830,7 +830,7 @@ namespace ScopeGLTools
             GL.Begin(BeginMode.Lines);
             for (uint ix = 0; 255 >= ix; ix++)
             {
-                xPos = (float)ix / 256 * m_windowWidth;
+                xPos = (float)ix / Array_Size * m_windowWidth;
                 GL.Color3((float)0.8, (float)0.8, (float)0.8);
                 GL.Vertex3(xPos, Bottom_L, fOffsetZ);
                 GL.Vertex3(xPos, Bottom_L + (float)(m_LumA[ix]) / (float)(m_LumA[L_Bin_Max]) * Delta_L, fOffsetZ);
@@ -874,7 +874,7 @@ namespace ScopeGLTools
             GL.Begin(BeginMode.Lines);
             for (uint ix = 0; 255 >= ix; ix++)
             {
-                xPos = (float)ix / 256 * m_windowWidth;
+                xPos = (float)ix / Array_Size * m_windowWidth;
                 GL.Color3((float)0.8, (float)0.8, (float)0.8);
                 GL.Vertex3(xPos, Bottom_L, fOffsetZ);
                 GL.Vertex3(xPos, Bottom_L + (float)(m_LumA[ix]) / (float)(m_LumA[L_Bin_Max]) * Delta_L, fOffsetZ);

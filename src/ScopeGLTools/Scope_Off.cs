@@ -206,15 +206,12 @@ namespace ScopeGLTools
             font = new Font("Times New Roman", 8);
             qf = new QFont(font);
 
-            // The bits selected by GL_LAC_RGB pick the label scale. 256 gives 100 to 0 in tens,
-            // 512 gives 100 to 0 in twenties, and 768 gives 256 to 0 in steps of 32. Any other
-            // value draws nothing.
-            uint a = m_Config & GL_LAC_RGB;
-	       uint b = a;
-
-		  switch (b)
+            // The bits selected by GL_LAC_RGB pick the label scale. GL_LAC_PER gives 100 to 0 in tens,
+            // GL_LAC_IRE gives 100 to 0 in twenties, and GL_LAC_RGB gives 256 to 0 in steps of 32. Any
+            // other value draws nothing.
+		  switch (m_Config & GL_LAC_RGB)
             {
-                case 256:
+                case GL_LAC_PER:
                   {
                 QFont.Begin();
                 // Translations accumulate between prints. An offset of 0.025 plus ten steps of
@@ -257,7 +254,7 @@ namespace ScopeGLTools
                 GL.Disable(EnableCap.Texture2D);
                 break;
                }
-                case 512:
+                case GL_LAC_IRE:
                   {
                   QFont.Begin();
                   // An offset of 0.1 plus five steps of 1/6 puts the last label at about 0.933 of
@@ -283,7 +280,7 @@ namespace ScopeGLTools
                   GL.Disable(EnableCap.Texture2D);
                   break;
                }
-             case 768:
+             case GL_LAC_RGB:
                {
                   QFont.Begin();
                   // An offset of 0.025 plus eight steps of 1/8.9 puts the last label at about

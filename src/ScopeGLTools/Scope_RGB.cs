@@ -336,7 +336,7 @@ namespace ScopeGLTools
             using BinaryReader r = new BinaryReader(fs);
 
 
-            long offset = 54;
+            long offset = BMP_OFFSET;
 
             GL.ClearColor(System.Drawing.Color.Black);
             GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
@@ -347,18 +347,18 @@ namespace ScopeGLTools
             GL.MatrixMode(MatrixMode.Modelview);
             GL.LoadMatrix(ref myLookat);
 
-            uint method = m_Config & 0xF000;
+            uint method = m_Config & MASK_DISPLAY_OPTIONS;
             float cx = 0.0f;
             GL.Color3(0.1f, 0.8f, 0.1f);							// Trace Color
 
-            r.BaseStream.Position = 54; //skip header
+            r.BaseStream.Position = BMP_OFFSET; //skip header
             if (method == GL_DRM_BMP)
             {
                 if (fileOK)
                 {
                     for (uint y = 0; y <= m_ImgY - 1; )
                     {// for each scanline
-                        offset = 54 + (3 * m_ImgX + 3) / 4 * 4 * y; // rows padded to 4 bytes
+                        offset = BMP_OFFSET + (3 * m_ImgX + 3) / 4 * 4 * y; // rows padded to 4 bytes
                         r.BaseStream.Position = offset; //jump to next scan line
                         for (uint x = 0; x <= m_ImgX - 1; x++)
                         {// for each pixel
@@ -369,7 +369,7 @@ namespace ScopeGLTools
                             ScaledYposRed = m_Red / 256f * m_windowHeight;
                             ScaledYposGrn = m_Grn / 256f * m_windowHeight;
                             ScaledYposBlu = m_Blu / 256f * m_windowHeight;
-                            method = m_Config & 0x800;
+                            method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
                                 cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
@@ -416,7 +416,7 @@ namespace ScopeGLTools
                 {
                     for (uint y = 0; y <= m_ImgY - 1; )
                     {// for each scanline
-                        offset = 54 + 4 * (y * m_ImgX);
+                        offset = BMP_OFFSET + 4 * (y * m_ImgX);
                         r.BaseStream.Position = offset; //jump to next scan line
                         for (uint x = 0; x <= m_ImgX - 1; x++)
                         {// for each pixel
@@ -427,7 +427,7 @@ namespace ScopeGLTools
                             ScaledYposRed = m_Red / 256f * m_windowHeight;
                             ScaledYposGrn = m_Grn / 256f * m_windowHeight;
                             ScaledYposBlu = m_Blu / 256f * m_windowHeight;
-                            method = m_Config & 0x800;
+                            method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
                                 cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
@@ -482,13 +482,13 @@ namespace ScopeGLTools
             method = m_Config & GL_LAC_RGB;
             switch (method)
             {
-                case 0x100:
+                case GL_LAC_PER:
                     GL.CallList(GridListPer); // Draw Grid Lines
                     break;
-                case 0x200:
+                case GL_LAC_IRE:
                     GL.CallList(GridListIRE); // Draw Grid Lines
                     break;
-                case 0x300:
+                case GL_LAC_RGB:
                     GL.CallList(GridListRGB); // Draw Grid Lines
                     break;
             }
@@ -525,14 +525,14 @@ namespace ScopeGLTools
                                           0, 1, 0);
             GL.MatrixMode(MatrixMode.Modelview);
             GL.LoadMatrix(ref myLookat);
-            long offset = 54;
-            uint method = m_Config & 0xF000;
+            long offset = BMP_OFFSET;
+            uint method = m_Config & MASK_DISPLAY_OPTIONS;
             float cx = 0;
             GL.Color3(0.1f, 0.8f, 0.1f);							// Trace Color
 
             switch (method)
             {
-                case 0x2000: // 24 bit, red first
+                case GL_DRM_RGB_PNT: // 24 bit, red first
                     for (uint y = 0; y <= m_ImgY - 1; )
                     {// for each scanline
                         for (uint x = 0; x <= m_ImgX - 1; x++)
@@ -544,7 +544,7 @@ namespace ScopeGLTools
                             ScaledYposRed = m_Red / 256f * m_windowHeight;
                             ScaledYposGrn = m_Grn / 256f * m_windowHeight;
                             ScaledYposBlu = m_Blu / 256f * m_windowHeight;
-                            method = m_Config & 0x800;
+                            method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
                                 cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
@@ -587,7 +587,7 @@ namespace ScopeGLTools
                         y += m_ScaleFactor;
                     } // for y
                     break;
-                case 0x3000: // 24 bit, blue first
+                case GL_DRM_BGR_PNT: // 24 bit, blue first
                     for (uint y = 0; y <= m_ImgY - 1; )
                     {// for each scanline
                         for (uint x = 0; x <= m_ImgX - 1; x++)
@@ -599,7 +599,7 @@ namespace ScopeGLTools
                             ScaledYposRed = m_Red / 256f * m_windowHeight;
                             ScaledYposGrn = m_Grn / 256f * m_windowHeight;
                             ScaledYposBlu = m_Blu / 256f * m_windowHeight;
-                            method = m_Config & 0x800;
+                            method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
                                 cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
@@ -642,7 +642,7 @@ namespace ScopeGLTools
                         y += m_ScaleFactor;
                     } // for y
                     break;
-                case 0x4000: // 32 bit, red first
+                case GL_DRM_RGBA_PNT: // 32 bit, red first
                     for (uint y = 0; y <= m_ImgY - 1; )
                     {// for each scanline
                         for (uint x = 0; x <= m_ImgX - 1; x++)
@@ -654,7 +654,7 @@ namespace ScopeGLTools
                             ScaledYposRed = m_Red / 256f * m_windowHeight;
                             ScaledYposGrn = m_Grn / 256f * m_windowHeight;
                             ScaledYposBlu = m_Blu / 256f * m_windowHeight;
-                            method = m_Config & 0x800;
+                            method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
                                 cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
@@ -697,7 +697,7 @@ namespace ScopeGLTools
                         y += m_ScaleFactor;
                     } // for y
                     break;
-                case 0x5000: // 32 bit, blue first
+                case GL_DRM_BGRA_PNT: // 32 bit, blue first
                     for (uint y = 0; y <= m_ImgY - 1; )
                     {// for each scanline
                         for (uint x = 0; x <= m_ImgX - 1; x++)
@@ -709,7 +709,7 @@ namespace ScopeGLTools
                             ScaledYposRed = m_Red / 256f * m_windowHeight;
                             ScaledYposGrn = m_Grn / 256f * m_windowHeight;
                             ScaledYposBlu = m_Blu / 256f * m_windowHeight;
-                            method = m_Config & 0x800;
+                            method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
                                 cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
@@ -753,7 +753,7 @@ namespace ScopeGLTools
                         y += m_ScaleFactor;
                     } // for y
                     break;
-                case 0x1000: // 32 bit, blue first
+                case GL_DRM_BMP: // 32 bit, blue first
                     for (uint y = 0; y <= m_ImgY - 1; )
                     {// for each scanline
                         for (uint x = 0; x <= m_ImgX - 1; x++)
@@ -765,7 +765,7 @@ namespace ScopeGLTools
                             ScaledYposRed = m_Red / 256f * m_windowHeight;
                             ScaledYposGrn = m_Grn / 256f * m_windowHeight;
                             ScaledYposBlu = m_Blu / 256f * m_windowHeight;
-                            method = m_Config & 0x800;
+                            method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
                                 cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
@@ -817,13 +817,13 @@ namespace ScopeGLTools
             method = m_Config & GL_LAC_RGB;
             switch (method)
             {
-                case 0x100:
+                case GL_LAC_PER:
                     GL.CallList(GridListPer); // Draw Grid Lines
                     break;
-                case 0x200:
+                case GL_LAC_IRE:
                     GL.CallList(GridListIRE); // Draw Grid Lines
                     break;
-                case 0x300:
+                case GL_LAC_RGB:
                     GL.CallList(GridListRGB); // Draw Grid Lines
                     break;
             }
@@ -862,15 +862,15 @@ namespace ScopeGLTools
             GL.MatrixMode(MatrixMode.Modelview);
             GL.LoadMatrix(ref myLookat);
 
-            long offset = 54;
+            long offset = BMP_OFFSET;
 
-            uint method = m_Config & 0xF000;
+            uint method = m_Config & MASK_DISPLAY_OPTIONS;
             float cx = 0;
             GL.Color3(0.1f, 0.8f, 0.1f);							// Trace Color
 
             switch (method)
             {
-                case 0x2000: // 24 bit, red first
+                case GL_DRM_RGB_PNT: // 24 bit, red first
                     for (uint y = 0; y <= m_ImgY - 1; )
                     {// for each scanline
                         offset = 3 * (y * m_ImgX);
@@ -884,7 +884,7 @@ namespace ScopeGLTools
                             ScaledYposRed = m_Red / 256f * m_windowHeight;
                             ScaledYposGrn = m_Grn / 256f * m_windowHeight;
                             ScaledYposBlu = m_Blu / 256f * m_windowHeight;
-                            method = m_Config & 0x800;
+                            method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
                                 cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
@@ -927,7 +927,7 @@ namespace ScopeGLTools
                         y += m_ScaleFactor;
                     } // for y
                     break;
-                case 0x3000: // 24 bit, blue first
+                case GL_DRM_BGR_PNT: // 24 bit, blue first
                     for (uint y = 0; y <= m_ImgY - 1; )
                     {// for each scanline
                         offset = 3 * (y * m_ImgX);
@@ -941,7 +941,7 @@ namespace ScopeGLTools
                             ScaledYposRed = m_Red / 256f * m_windowHeight;
                             ScaledYposGrn = m_Grn / 256f * m_windowHeight;
                             ScaledYposBlu = m_Blu / 256f * m_windowHeight;
-                            method = m_Config & 0x800;
+                            method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
                                 cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
@@ -984,7 +984,7 @@ namespace ScopeGLTools
                         y += m_ScaleFactor;
                     } // for y
                     break;
-                case 0x4000: // 32 bit, red first
+                case GL_DRM_RGBA_PNT: // 32 bit, red first
                     for (uint y = 0; y <= m_ImgY - 1; )
                     {// for each scanline
                         offset = 4 * (y * m_ImgX);
@@ -999,7 +999,7 @@ namespace ScopeGLTools
                             ScaledYposRed = m_Red / 256f * m_windowHeight;
                             ScaledYposGrn = m_Grn / 256f * m_windowHeight;
                             ScaledYposBlu = m_Blu / 256f * m_windowHeight;
-                            method = m_Config & 0x800;
+                            method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
                                 cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
@@ -1042,7 +1042,7 @@ namespace ScopeGLTools
                         y += m_ScaleFactor;
                     } // for y
                     break;
-                case 0x5000: // 32 bit, blue first
+                case GL_DRM_BGRA_PNT: // 32 bit, blue first
                     for (uint y = 0; y <= m_ImgY - 1; )
                     {// for each scanline
                         offset = 4 * (y * m_ImgX);
@@ -1057,7 +1057,7 @@ namespace ScopeGLTools
                             ScaledYposRed = m_Red / 256f * m_windowHeight;
                             ScaledYposGrn = m_Grn / 256f * m_windowHeight;
                             ScaledYposBlu = m_Blu / 256f * m_windowHeight;
-                            method = m_Config & 0x800;
+                            method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
                                 cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
@@ -1101,10 +1101,10 @@ namespace ScopeGLTools
                         y += m_ScaleFactor;
                     } // for y
                     break;
-                case 0x1000: // 32 bit, blue first, after bitmap header
+                case GL_DRM_BMP: // 32 bit, blue first, after bitmap header
                     for (uint y = 0; y <= m_ImgY - 1; )
                     {// for each scanline
-                        offset = 54 + 4 * (y * m_ImgX);
+                        offset = BMP_OFFSET + 4 * (y * m_ImgX);
                         //jump to next scan line
                         DataStream.Position = offset;
                         for (uint x = 0; x <= m_ImgX - 1; x++)
@@ -1116,7 +1116,7 @@ namespace ScopeGLTools
                             ScaledYposRed = m_Red / 256f * m_windowHeight;
                             ScaledYposGrn = m_Grn / 256f * m_windowHeight;
                             ScaledYposBlu = m_Blu / 256f * m_windowHeight;
-                            method = m_Config & 0x800;
+                            method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
                                 cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
@@ -1169,13 +1169,13 @@ namespace ScopeGLTools
             method = m_Config & GL_LAC_RGB;
             switch (method)
             {
-                case 0x100:
+                case GL_LAC_PER:
                     GL.CallList(GridListPer); // Draw Grid Lines
                     break;
-                case 0x200:
+                case GL_LAC_IRE:
                     GL.CallList(GridListIRE); // Draw Grid Lines
                     break;
-                case 0x300:
+                case GL_LAC_RGB:
                     GL.CallList(GridListRGB); // Draw Grid Lines
                     break;
             }
@@ -1193,7 +1193,7 @@ namespace ScopeGLTools
             uint method = m_Config & GL_LAC_RGB;
             switch (method)
             {// Display Results in Color RGB mode
-                case 0x100: // percentage
+                case GL_LAC_PER: // percentage
                     QFont.Begin();
                     GL.Translate(0d, (double)(m_windowHeight * 0.025), 0);
                     qf.Print("100");
@@ -1220,7 +1220,7 @@ namespace ScopeGLTools
                     QFont.End();
                     GL.Disable(EnableCap.Texture2D);
                     break;
-                case 0x200: // IRE relative
+                case GL_LAC_IRE: // IRE relative
                     QFont.Begin();
                     GL.Translate(0d, (double)(m_windowHeight * 0.1), 0d);
                     qf.Print("100");
@@ -1237,7 +1237,7 @@ namespace ScopeGLTools
                     QFont.End();
                     GL.Disable(EnableCap.Texture2D);
                     break;
-                case 0x300: //pixel values gray scale
+                case GL_LAC_RGB: //pixel values gray scale
                     QFont.Begin();
                     GL.Translate(0d, (double)(m_windowHeight * 0.025), 0d);
                     qf.Print("256");

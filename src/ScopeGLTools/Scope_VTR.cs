@@ -226,7 +226,7 @@ namespace ScopeGLTools
 
 			// display mode
 			sat_mode = 1;
-			if ((m_Config & 8) == 8)
+			if ((m_Config & GL_LUM_VTR_75) == GL_LUM_VTR_75)
 				sat_mode = 0.75f;
 
 			// reload
@@ -257,7 +257,7 @@ namespace ScopeGLTools
 			using FileStream filestr = new FileStream(filename, FileMode.Open, FileAccess.Read);
 
 			using BinaryReader DataStream = new BinaryReader(filestr);
-			long m_DataOffset = 54;
+			long m_DataOffset = BMP_OFFSET;
 
 			//==== Define Background  ==========================
 			// clear schreen and material
@@ -267,7 +267,7 @@ namespace ScopeGLTools
 			Matrix4 lookat = Matrix4.LookAt(0, 0, m_Zdelta * 2.7f, 0, 0, 0, 0, 1, 0);
 			GL.MatrixMode(MatrixMode.Modelview);
 			GL.LoadMatrix(ref lookat);
-			uint use_Mode = m_Config & 0xF000;
+			uint use_Mode = m_Config & MASK_DISPLAY_OPTIONS;
 			float x = 0;
 			float y = 0;
 
@@ -277,14 +277,14 @@ namespace ScopeGLTools
 			{
 				case GL_DRM_BMP:  // determine if we are running a BMP or cube file format.
 								  // declare pointer and open memstream
-					DataStream.BaseStream.Position = 54;
+					DataStream.BaseStream.Position = BMP_OFFSET;
 					// determine bit count
 					if (HeaderBMPoffset == true)
 					{
 						for (uint i = 0; i <= m_ImgY - 1; i += m_ScaleFactor)
 						{
 							// go to begin of line 
-							m_DataOffset = 54 + (3 * m_ImgX + 3) / 4 * 4 * i; // rows padded to 4 bytes
+							m_DataOffset = BMP_OFFSET + (3 * m_ImgX + 3) / 4 * 4 * i; // rows padded to 4 bytes
 							DataStream.BaseStream.Position = m_DataOffset;
 
 							for (uint j = 0; j <= m_ImgX - 1; j++)
@@ -309,7 +309,7 @@ namespace ScopeGLTools
 								y = (m_V / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 								x = (m_U / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 								// select draw mode					
-								use_Mode = m_Config & 2048;
+								use_Mode = m_Config & GL_LAC_VTR_CLR;
 								// check for the set color
 								if (use_Mode == 0)
 								{
@@ -355,7 +355,7 @@ namespace ScopeGLTools
 						for (uint i = 0; i <= m_ImgY - 1; i += m_ScaleFactor)
 						{
 							// go to begin of line 
-							m_DataOffset = 54 + 4 * (i * m_ImgX);
+							m_DataOffset = BMP_OFFSET + 4 * (i * m_ImgX);
 							DataStream.BaseStream.Position = m_DataOffset;
 							for (uint j = 0; j <= m_ImgX - 1; j++)
 							{
@@ -380,7 +380,7 @@ namespace ScopeGLTools
 								y = (m_V / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 								x = (m_U / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 								// select draw mode					
-								use_Mode = m_Config & 2048;
+								use_Mode = m_Config & GL_LAC_VTR_CLR;
 								// check for the set color
 								if (use_Mode == 0)
 								{
@@ -436,17 +436,17 @@ namespace ScopeGLTools
 			use_Mode = m_Config & GL_LAC_RGB;
 			switch (use_Mode)
 			{
-				case 256:           // R-Y, B-Y
+				case GL_LAC_PER:           // R-Y, B-Y
 					GL.CallList(GridListTargets);
 					// ins ref circle
 					GL.CallList(GridListPer);
 					break;
-				case 512:         // bT, b'
+				case GL_LAC_IRE:         // bT, b'
 					GL.CallList(GridListTargets);
 					// ins ref circle
 					GL.CallList(GridListIRE);
 					break;
-				case 768:        // R, G, B
+				case GL_LAC_RGB:        // R, G, B
 					GL.CallList(GridListTargets);
 					// ins ref circle
 					GL.CallList(GridListRGB);
@@ -480,8 +480,8 @@ namespace ScopeGLTools
 			Matrix4 lookat = Matrix4.LookAt(0, 0, m_Zdelta * 2.7f, 0, 0, 0, 0, 1, 0);
 			GL.MatrixMode(MatrixMode.Modelview);
 			GL.LoadMatrix(ref lookat);
-			long counter_nxt = 54;
-			uint use_Mode = m_Config & 0xF000;
+			long counter_nxt = BMP_OFFSET;
+			uint use_Mode = m_Config & MASK_DISPLAY_OPTIONS;
 			float x = 0;
 			float y = 0;
 			GL.Color3(0.1F, 0.8F, 0.1F);
@@ -490,7 +490,7 @@ namespace ScopeGLTools
 			switch (use_Mode)
 			{
 				// 24 msb - forward direction
-				case 0x2000:  // determine if we are running a BMP or cube file format.
+				case GL_DRM_RGB_PNT:  // determine if we are running a BMP or cube file format.
 
 					for (uint i = 0; i <= m_ImgY - 1; i += m_ScaleFactor)
 					{
@@ -518,7 +518,7 @@ namespace ScopeGLTools
 							y = (m_V / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 							x = (m_U / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 							// select draw mode					
-							use_Mode = m_Config & 2048;
+							use_Mode = m_Config & GL_LAC_VTR_CLR;
 							// check for the set color
 							if (use_Mode == 0)
 							{
@@ -557,7 +557,7 @@ namespace ScopeGLTools
 						// increment counter for scaling
 					}
 					break;
-				case 0x3000:  // determine if we are running a BMP or cube file format.
+				case GL_DRM_BGR_PNT:  // determine if we are running a BMP or cube file format.
 
 					for (uint i = 0; i <= m_ImgY - 1; i += m_ScaleFactor)
 					{
@@ -585,7 +585,7 @@ namespace ScopeGLTools
 							y = (m_V / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 							x = (m_U / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 							// select draw mode					
-							use_Mode = m_Config & 2048;
+							use_Mode = m_Config & GL_LAC_VTR_CLR;
 							// check for the set color
 							if (use_Mode == 0)
 							{
@@ -624,7 +624,7 @@ namespace ScopeGLTools
 						// increment counter for scaling
 					}
 					break;
-				case 0x4000:  // determine if we are running a BMP or cube file format.
+				case GL_DRM_RGBA_PNT:  // determine if we are running a BMP or cube file format.
 
 					for (uint i = 0; i <= m_ImgY - 1; i += m_ScaleFactor)
 					{
@@ -651,7 +651,7 @@ namespace ScopeGLTools
 							y = (m_V / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 							x = (m_U / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 							// select draw mode					
-							use_Mode = m_Config & 2048;
+							use_Mode = m_Config & GL_LAC_VTR_CLR;
 							// check for the set color
 							if (use_Mode == 0)
 							{
@@ -690,7 +690,7 @@ namespace ScopeGLTools
 						// increment counter for scaling
 					}
 					break;
-				case 0x5000:  // determine if we are running a BMP or cube file format.
+				case GL_DRM_BGRA_PNT:  // determine if we are running a BMP or cube file format.
 					for (uint i = 0; i <= m_ImgY - 1; i += m_ScaleFactor)
 					{
 						for (uint j = 0; j <= m_ImgX - 1; j++)
@@ -716,7 +716,7 @@ namespace ScopeGLTools
 							y = (m_V / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 							x = (m_U / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 							// select draw mode					
-							use_Mode = m_Config & 2048;
+							use_Mode = m_Config & GL_LAC_VTR_CLR;
 							// check for the set color
 							if (use_Mode == 0)
 							{
@@ -782,7 +782,7 @@ namespace ScopeGLTools
 							y = (m_V / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 							x = (m_U / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 							// select draw mode					
-							use_Mode = m_Config & 2048;
+							use_Mode = m_Config & GL_LAC_VTR_CLR;
 							// check for the set color
 							if (use_Mode == 0)
 							{
@@ -832,17 +832,17 @@ namespace ScopeGLTools
 			use_Mode = m_Config & GL_LAC_RGB;
 			switch (use_Mode)
 			{
-				case 256:           // R-Y, B-Y
+				case GL_LAC_PER:           // R-Y, B-Y
 					GL.CallList(GridListTargets);
 					// ins ref circle
 					GL.CallList(GridListPer);
 					break;
-				case 512:         // bT, b'
+				case GL_LAC_IRE:         // bT, b'
 					GL.CallList(GridListTargets);
 					// ins ref circle
 					GL.CallList(GridListIRE);
 					break;
-				case 768:        // R, G, B
+				case GL_LAC_RGB:        // R, G, B
 					GL.CallList(GridListTargets);
 					// ins ref circle
 					GL.CallList(GridListRGB);
@@ -874,8 +874,8 @@ namespace ScopeGLTools
 			Matrix4 lookat = Matrix4.LookAt(0, 0, m_Zdelta * 2.7f, 0, 0, 0, 0, 1, 0);
 			GL.MatrixMode(MatrixMode.Modelview);
 			GL.LoadMatrix(ref lookat);
-			long counter_nxt = 54;
-			uint use_Mode = m_Config & 0xF000;
+			long counter_nxt = BMP_OFFSET;
+			uint use_Mode = m_Config & MASK_DISPLAY_OPTIONS;
 			float x = 0;
 			float y = 0;
 			GL.Color3(0.1F, 0.8F, 0.1F);
@@ -884,7 +884,7 @@ namespace ScopeGLTools
 			switch (use_Mode)
 			{
 				// 24 msb - forward direction
-				case 0x2000:  // determine if we are running a BMP or cube file format.
+				case GL_DRM_RGB_PNT:  // determine if we are running a BMP or cube file format.
 
 					for (uint i = 0; i <= m_ImgY - 1; i += m_ScaleFactor)
 					{
@@ -911,7 +911,7 @@ namespace ScopeGLTools
 							y = (m_V / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 							x = (m_U / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 							// select draw mode					
-							use_Mode = m_Config & 2048;
+							use_Mode = m_Config & GL_LAC_VTR_CLR;
 							// check for the set color
 							if (use_Mode == 0)
 							{
@@ -950,7 +950,7 @@ namespace ScopeGLTools
 						// increment counter for scaling
 					}
 					break;
-				case 0x3000:  // determine if we are running a BMP or cube file format.
+				case GL_DRM_BGR_PNT:  // determine if we are running a BMP or cube file format.
 
 					for (uint i = 0; i <= m_ImgY - 1; i += m_ScaleFactor)
 					{
@@ -976,7 +976,7 @@ namespace ScopeGLTools
 							y = (m_V / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 							x = (m_U / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 							// select draw mode					
-							use_Mode = m_Config & 2048;
+							use_Mode = m_Config & GL_LAC_VTR_CLR;
 							// check for the set color
 							if (use_Mode == 0)
 							{
@@ -1015,7 +1015,7 @@ namespace ScopeGLTools
 						// increment counter for scaling
 					}
 					break;
-				case 0x4000:  // determine if we are running a BMP or cube file format.
+				case GL_DRM_RGBA_PNT:  // determine if we are running a BMP or cube file format.
 
 					for (uint i = 0; i <= m_ImgY - 1; i += m_ScaleFactor)
 					{
@@ -1044,7 +1044,7 @@ namespace ScopeGLTools
 							y = (m_V / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 							x = (m_U / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 							// select draw mode					
-							use_Mode = m_Config & 2048;
+							use_Mode = m_Config & GL_LAC_VTR_CLR;
 							// check for the set color
 							if (use_Mode == 0)
 							{
@@ -1083,7 +1083,7 @@ namespace ScopeGLTools
 						// increment counter for scaling
 					}
 					break;
-				case 0x5000:  // determine if we are running a BMP or cube file format.
+				case GL_DRM_BGRA_PNT:  // determine if we are running a BMP or cube file format.
 					for (uint i = 0; i <= m_ImgY - 1; i += m_ScaleFactor)
 					{
 						counter_nxt = 4 * (i * m_ImgX);
@@ -1111,7 +1111,7 @@ namespace ScopeGLTools
 							y = (m_V / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 							x = (m_U / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 							// select draw mode					
-							use_Mode = m_Config & 2048;
+							use_Mode = m_Config & GL_LAC_VTR_CLR;
 							// check for the set color
 							if (use_Mode == 0)
 							{
@@ -1155,7 +1155,7 @@ namespace ScopeGLTools
 								  // declare pointer and open memstream
 					for (uint i = 0; i <= m_ImgY - 1; i += m_ScaleFactor)
 					{
-						counter_nxt = 54 + 4 * (i * m_ImgX);
+						counter_nxt = BMP_OFFSET + 4 * (i * m_ImgX);
 						DataStream.Position = counter_nxt;
 						for (uint j = 0; j <= m_ImgX - 1; j++)
 						{
@@ -1179,7 +1179,7 @@ namespace ScopeGLTools
 							y = (m_V / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 							x = (m_U / VTR_VISUAL_ADJ) * (m_windowHeight / 2f);
 							// select draw mode					
-							use_Mode = m_Config & 2048;
+							use_Mode = m_Config & GL_LAC_VTR_CLR;
 							// check for the set color
 							if (use_Mode == 0)
 							{
@@ -1229,17 +1229,17 @@ namespace ScopeGLTools
 			use_Mode = m_Config & GL_LAC_RGB;
 			switch (use_Mode)
 			{
-				case 256:           // R-Y, B-Y
+				case GL_LAC_PER:           // R-Y, B-Y
 					GL.CallList(GridListTargets);
 					// ins ref circle
 					GL.CallList(GridListPer);
 					break;
-				case 512:         // bT, b'
+				case GL_LAC_IRE:         // bT, b'
 					GL.CallList(GridListTargets);
 					// ins ref circle
 					GL.CallList(GridListIRE);
 					break;
-				case 768:        // R, G, B
+				case GL_LAC_RGB:        // R, G, B
 					GL.CallList(GridListTargets);
 					// ins ref circle
 					GL.CallList(GridListRGB);

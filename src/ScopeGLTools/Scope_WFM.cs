@@ -308,7 +308,7 @@ namespace ScopeGLTools
 
             // The first 54 bytes of/at a BMP file always contain the information for the file, the height and the width of the image to expect
             // When compressing bitmap files the header is increasing in file-size - therefore we create a 'load' information which is variable
-            long load = 54; 
+            long load = BMP_OFFSET; 
 
             GL.ClearColor(System.Drawing.Color.Black); // black background
             GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
@@ -323,7 +323,7 @@ namespace ScopeGLTools
             float y     = 0;
             GL.Color3(0.1f, 0.8f, 0.1f); //color
 
-            br.BaseStream.Position = 54; // first line
+            br.BaseStream.Position = BMP_OFFSET; // first line
             switch (temp)
             {
                 case GL_DRM_BMP:
@@ -331,7 +331,7 @@ namespace ScopeGLTools
                     {
                         for (uint y2 = 0; y2 <= m_ImgY-1; y2 += m_ScaleFactor)
                         {
-                            load = 54 + ((3 * m_ImgX + 3) / 4 * 4 * y2); // rows padded to 4 bytes
+                            load = BMP_OFFSET + ((3 * m_ImgX + 3) / 4 * 4 * y2); // rows padded to 4 bytes
                             br.BaseStream.Position = load;
                             for (uint x2 = 0; x2 <= m_ImgX-1; x2++)
                             {
@@ -353,7 +353,7 @@ namespace ScopeGLTools
                     {
                         for (uint y2 = 0; y2 <= (m_ImgY-1); y2 += m_ScaleFactor)
                         {
-                            load = 54 + (4 * (y2 * m_ImgX));
+                            load = BMP_OFFSET + (4 * (y2 * m_ImgX));
                             br.BaseStream.Position = load;
                             for (uint x2 = 0; x2 <= (m_ImgX-1); x2++)
                             {
@@ -422,7 +422,7 @@ namespace ScopeGLTools
 
             // The first 54 bytes of/at a BMP file always contain the information for the file, the height and the width of the image to expect
             // When compressing bitmap files the header is increasing in file-size - therefore we create a 'load' information which is variable
-            long load = 54;
+            long load = BMP_OFFSET;
 
             uint temp = m_Config & MASK_DISPLAY_OPTIONS;
             float x = 0;
@@ -575,7 +575,7 @@ namespace ScopeGLTools
 
             // The first 54 bytes of/at a BMP file always contain the information for the file, the height and the width of the image to expect
             // When compressing bitmap files the header is increasing in file-size - therefore we create a 'load' information which is variable
-            long load = 54;
+            long load = BMP_OFFSET;
 
             uint temp = m_Config & MASK_DISPLAY_OPTIONS;
             float x = 0;
@@ -675,7 +675,7 @@ namespace ScopeGLTools
                 case GL_DRM_BMP: // 32 Bit with BMP color
                     for (uint y2 = 0; y2 <= (m_ImgY-1); y2 += m_ScaleFactor)
                     {
-                        load = 54 + 4 * (y2 * m_ImgX);
+                        load = BMP_OFFSET + 4 * (y2 * m_ImgX);
                         DataStream.Position = load;
                         for (uint x2 = 0; x2 <= (m_ImgX-1); x2++)
                         {

@@ -284,7 +284,7 @@ namespace ScopeGLTools
 			using FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
 			using BinaryReader br = new BinaryReader(fs);
 			
-			long lOffset = 54;
+			long lOffset = BMP_OFFSET;
 			
 			GL.ClearColor(Color.Black);
 			GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
@@ -293,24 +293,24 @@ namespace ScopeGLTools
 			GL.MatrixMode(MatrixMode.Modelview);
 			GL.LoadMatrix(ref lookat);
 			
-			uint uMaster_Config = m_Config & 61440u;
+			uint uMaster_Config = m_Config & MASK_DISPLAY_OPTIONS;
 			
 			float PosX = 0.0f;
 			
 			//Draw Points
 			//----Begin----//
 			GL.Color3(0.1f, 0.8f, 0.1f);
-			br.BaseStream.Seek(54, SeekOrigin.Begin); //offset to begin of bitmap
+			br.BaseStream.Seek(BMP_OFFSET, SeekOrigin.Begin); //offset to begin of bitmap
 			
-			switch ((int)uMaster_Config)
+			switch (uMaster_Config)
 			{
-				case (int)GL_DRM_BMP:	//Bitmap Mode, order is BGR(A)
+				case GL_DRM_BMP:	//Bitmap Mode, order is BGR(A)
 					{
 						if (bm24bits)
 						{
 							for (uint hCount = 0; hCount <= m_ImgY-1; hCount += m_ScaleFactor)	// rows
 							{
-								lOffset = 54 + ((3 * m_ImgX + 3) / 4 * 4 * hCount); // rows padded to 4 bytes
+								lOffset = BMP_OFFSET + ((3 * m_ImgX + 3) / 4 * 4 * hCount); // rows padded to 4 bytes
 								br.BaseStream.Seek((int) lOffset, SeekOrigin.Begin);
 								for (uint wCount = 0; wCount <= m_ImgX-1; wCount++)	// colums
 								{
@@ -350,7 +350,7 @@ namespace ScopeGLTools
 						{
 							for (uint hCount = 0; hCount <= m_ImgY-1; hCount += m_ScaleFactor)	// rows
 							{
-								lOffset = 54 + (4 * (hCount * m_ImgX));
+								lOffset = BMP_OFFSET + (4 * (hCount * m_ImgX));
 								br.BaseStream.Seek((int)lOffset, SeekOrigin.Begin);
 								for (uint wCount = 0; wCount <= m_ImgX-1; wCount ++)	// colums
 								{
@@ -397,17 +397,17 @@ namespace ScopeGLTools
 			fs.Close();
 			
 			uMaster_Config = m_Config & GL_LAC_RGB;
-			switch ((int)uMaster_Config)
+			switch (uMaster_Config)
 			{
-				case 256:
+				case GL_LAC_PER:
 					{
 						GL.CallList(GridListPer);
 					} break;
-				case 512:
+				case GL_LAC_IRE:
 					{
 						GL.CallList(GridListIRE);
 					}break;
-				case 768:
+				case GL_LAC_RGB:
 					{
 						GL.CallList(GridListRGB);
 					}break;
@@ -436,9 +436,9 @@ namespace ScopeGLTools
 			GL.MatrixMode(MatrixMode.Modelview);
 			GL.LoadMatrix(ref lookat);
 			
-			long lOffset = 54;
+			long lOffset = BMP_OFFSET;
 			
-			uint uMaster_Config = m_Config & 61440u;
+			uint uMaster_Config = m_Config & MASK_DISPLAY_OPTIONS;
 			
 			float PosX = 0.0f;
 			
@@ -446,9 +446,9 @@ namespace ScopeGLTools
 			//----Begin----//
 			GL.Color3(0.1f, 0.8f, 0.1f);
 			
-			switch ((int)uMaster_Config)
+			switch (uMaster_Config)
 			{
-				case 8192:	//Bitmap Mode, order is BGR(A)
+				case GL_DRM_RGB_PNT:	//Bitmap Mode, order is BGR(A)
 					{
 						for (uint hCount = 0; hCount <= m_ImgY-1; hCount += m_ScaleFactor
 						) // rows
@@ -487,7 +487,7 @@ namespace ScopeGLTools
 							}
 						}
 					} break;
-				case 12288:	//Bitmap Mode, order is RGB(A)
+				case GL_DRM_BGR_PNT:	//Bitmap Mode, order is RGB(A)
 					{
 						for (uint hCount = 0; hCount <= m_ImgY-1; hCount += m_ScaleFactor
 						) // rows
@@ -526,7 +526,7 @@ namespace ScopeGLTools
 							}
 						}
 					} break;
-				case 16384:	//Bitmap Mode, order is BGRA
+				case GL_DRM_RGBA_PNT:	//Bitmap Mode, order is BGRA
 					{
 						for (uint hCount = 0; hCount <= m_ImgY-1; hCount += m_ScaleFactor
 						) // rows
@@ -565,7 +565,7 @@ namespace ScopeGLTools
 							}
 						}
 					} break;
-				case 20480:	//Bitmap Mode, order is BGRA
+				case GL_DRM_BGRA_PNT:	//Bitmap Mode, order is BGRA
 					{
 						for (uint hCount = 0; hCount <= m_ImgY-1; hCount += m_ScaleFactor
 						) // rows
@@ -605,7 +605,7 @@ namespace ScopeGLTools
 						}
 						
 					} break;
-				case 4096:	//Bitmap Mode, order is BGRA
+				case GL_DRM_BMP:	//Bitmap Mode, order is BGRA
 					{
 						for (uint hCount = 0; hCount <= m_ImgY-1; hCount += m_ScaleFactor
 						) // rows
@@ -653,17 +653,17 @@ namespace ScopeGLTools
 			//----End----//
 			
 			uMaster_Config = m_Config & GL_LAC_RGB;
-			switch ((int)uMaster_Config)
+			switch (uMaster_Config)
 			{
-				case 256:
+				case GL_LAC_PER:
 					{
 						GL.CallList(GridListPer);
 					} break;
-				case 512:
+				case GL_LAC_IRE:
 					{
 						GL.CallList(GridListIRE);
 					}break;
-				case 768:
+				case GL_LAC_RGB:
 					{
 						GL.CallList(GridListRGB);
 					}break;
@@ -692,9 +692,9 @@ namespace ScopeGLTools
 			GL.MatrixMode(MatrixMode.Modelview);
 			GL.LoadMatrix(ref lookat);
 			
-			long lOffset = 54;
+			long lOffset = BMP_OFFSET;
 			
-			uint uMaster_Config = m_Config & 61440u;
+			uint uMaster_Config = m_Config & MASK_DISPLAY_OPTIONS;
 			
 			
 			float PosX = 0.0f;
@@ -703,9 +703,9 @@ namespace ScopeGLTools
 			//----Begin----//
 			
 			GL.Color3(0.1f, 0.8f, 0.1f);
-			switch ((int)uMaster_Config)
+			switch (uMaster_Config)
 			{
-				case 8192:	//Bitmap Mode, order is BGR(A)
+				case GL_DRM_RGB_PNT:	//Bitmap Mode, order is BGR(A)
 					{
 						for (uint hCount = 0; hCount <= m_ImgY-1; hCount += m_ScaleFactor
 						) // rows
@@ -745,7 +745,7 @@ namespace ScopeGLTools
 							}
 						}
 					} break;
-				case 12288:	//Bitmap Mode, order is RBG(A)
+				case GL_DRM_BGR_PNT:	//Bitmap Mode, order is RBG(A)
 					{
 						for (uint hCount = 0; hCount <= m_ImgY-1; hCount += m_ScaleFactor
 						) // rows
@@ -785,7 +785,7 @@ namespace ScopeGLTools
 							}
 						}
 					} break;
-				case 16384:	//Bitmap Mode, order is BGRA
+				case GL_DRM_RGBA_PNT:	//Bitmap Mode, order is BGRA
 					{
 						for (uint hCount = 0; hCount <= m_ImgY-1; hCount += m_ScaleFactor
 						) // rows
@@ -826,7 +826,7 @@ namespace ScopeGLTools
 							}
 						}
 					} break;
-				case 20480:	//Bitmap Mode, order is BGRA
+				case GL_DRM_BGRA_PNT:	//Bitmap Mode, order is BGRA
 					{
 						for (uint hCount = 0; hCount <= m_ImgY-1; hCount += m_ScaleFactor
 						) // rows
@@ -867,11 +867,11 @@ namespace ScopeGLTools
 							}
 						}
 					} break;
-				case 4096:	//Bitmap Mode, order is BGR(A)
+				case GL_DRM_BMP:	//Bitmap Mode, order is BGR(A)
 					{
 						for (uint hCount = 0; hCount <= m_ImgY-1; hCount += m_ScaleFactor) // rows
 						{
-							lOffset = 54 + (4 * (hCount * m_ImgX));
+							lOffset = BMP_OFFSET + (4 * (hCount * m_ImgX));
 							DataStream.Position = lOffset;
 							for (uint wCount = 0; wCount <= m_ImgX-1; wCount ++)	// colums
 							{
@@ -916,17 +916,17 @@ namespace ScopeGLTools
 			//----End----//
 			
 			uMaster_Config = m_Config & GL_LAC_RGB;
-			switch ((int)uMaster_Config)
+			switch (uMaster_Config)
 			{
-				case 256:
+				case GL_LAC_PER:
 					{
 						GL.CallList(GridListPer);
 					} break;
-				case 512:
+				case GL_LAC_IRE:
 					{
 						GL.CallList(GridListIRE);
 					}break;
-				case 768:
+				case GL_LAC_RGB:
 					{
 						GL.CallList(GridListRGB);
 					}break;
@@ -946,9 +946,9 @@ namespace ScopeGLTools
 		protected void RenderText()
 		{
 			uint uMaster_Config = m_Config & GL_LAC_RGB;
-			switch ((int)uMaster_Config)
+			switch (uMaster_Config)
 			{
-				case 256:
+				case GL_LAC_PER:
 					{
 						QFont.Begin();
 						GL.Translate(0, m_windowHeight * (0.025), 0);
@@ -986,7 +986,7 @@ namespace ScopeGLTools
 						QFont.End();
 						GL.Disable(EnableCap.Texture2D);
 					} break;
-				case 512:
+				case GL_LAC_IRE:
 					{
 						QFont.Begin();
 						GL.Translate(0, m_windowHeight * (0.1), 0);
@@ -1010,7 +1010,7 @@ namespace ScopeGLTools
 						
 						GL.Disable(EnableCap.Texture2D);
 					}break;
-				case 768:
+				case GL_LAC_RGB:
 					{
 						QFont.Begin();
 						GL.Translate(0, m_windowHeight * (0.025), 0);
