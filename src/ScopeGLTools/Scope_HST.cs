@@ -85,33 +85,33 @@ namespace ScopeGLTools
             float FOV;
             m_windowWidth = (float)width;
             m_windowHeight = (float)height;
-            m_spacers = (float)m_windowHeight * 0.025f;
+            m_spacers = m_windowHeight * 0.025f;
             FOV = 0.9075705f;
             OpenTK.Matrix4 T1 = OpenTK.Matrix4.CreatePerspectiveFieldOfView(FOV, m_windowWidth / m_windowHeight, 200, 2000);
             GL.LoadMatrix(ref T1);
             GL.ClearColor(Color.Black);
             // Upper Temp
             float ScrBot, ScrTop;
-            ScrBot = (float)m_windowHeight * 0.75f + m_spacers / 2;
-            ScrTop = (float)m_windowHeight * 1;
+            ScrBot = m_windowHeight * 0.75f + m_spacers / 2;
+            ScrTop = m_windowHeight * 1;
             this.Delta_L = (ScrTop - ScrBot) * DeltaY;
             // Upper Mid Temp
-            ScrBot = (float)m_windowHeight * 0.5f + m_spacers / 4;
-            ScrTop = (float)m_windowHeight * 0.75f;
+            ScrBot = m_windowHeight * 0.5f + m_spacers / 4;
+            ScrTop = m_windowHeight * 0.75f;
             this.Delta_R = (ScrTop - ScrBot) * DeltaY;
             // Lower Mid Temp
-            ScrBot = (float)m_windowHeight * 0.25f;
-            ScrTop = (float)m_windowHeight * 0.5f - m_spacers / 4;
+            ScrBot = m_windowHeight * 0.25f;
+            ScrTop = m_windowHeight * 0.5f - m_spacers / 4;
             this.Delta_G = (ScrTop - ScrBot) * DeltaY;
             // Bottom Temp
-            ScrBot = (float)m_windowHeight * 0 + (float)(0);
-            ScrTop = (float)m_windowHeight * 0.25f - m_spacers / 2;
+            ScrBot = m_windowHeight * 0 + 0;
+            ScrTop = m_windowHeight * 0.25f - m_spacers / 2;
             this.Delta_B = (ScrTop - ScrBot) * DeltaY;
             //setup bottom of screen
-            this.Bottom_L = (float)m_windowHeight * 0.75f + m_spacers / 2;
-            this.Bottom_R = (float)m_windowHeight * 0.5f + m_spacers / 4;
-            this.Bottom_G = (float)m_windowHeight * 0.25f;
-            this.Bottom_B = (float)m_windowHeight * 0;
+            this.Bottom_L = m_windowHeight * 0.75f + m_spacers / 2;
+            this.Bottom_R = m_windowHeight * 0.5f + m_spacers / 4;
+            this.Bottom_G = m_windowHeight * 0.25f;
+            this.Bottom_B = m_windowHeight * 0;
             return true;
         }
 
@@ -233,7 +233,7 @@ namespace ScopeGLTools
             long Pos = BMP_OFFSET;
             uint Mode = m_Config & MASK_DISPLAY_OPTIONS;
             uint i, ix, iy;
-            for (i = 0; 255 >= i; i++) m_LumA[i] = m_RedA[i] = m_GrnA[i] = m_BluA[i] = (uint)(0);
+            for (i = 0; 255 >= i; i++) m_LumA[i] = m_RedA[i] = m_GrnA[i] = m_BluA[i] = 0;
             BitmapHeader.Windows3XHeader winhdr = new BitmapHeader.Windows3XHeader(filename);
             bool bIs24 = winhdr.BitsPerPixel == 24;
             bool bIs32 = winhdr.BitsPerPixel == 32;
@@ -247,39 +247,39 @@ namespace ScopeGLTools
                 case GL_DRM_BMP:
                     {
                         if (bIs24)
-                            for (iy = 0; iy <= m_ImgY - (uint)(1); iy += m_ScaleFactor)
+                            for (iy = 0; iy <= m_ImgY - 1; iy += m_ScaleFactor)
                             {
                                 Pos = BMP_OFFSET + (3 * m_ImgX + 3) / 4 * 4 * iy; // rows padded to 4 bytes
                                 rd.BaseStream.Position = Pos;
-                                for (ix = 0; ix <= m_ImgX - (uint)(1); ix++)
+                                for (ix = 0; ix <= m_ImgX - 1; ix++)
                                 {
                                     m_Blu = rd.ReadByte();
                                     m_Grn = rd.ReadByte();
                                     m_Red = rd.ReadByte();
                                     m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                    m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = (uint)(m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + (uint)1);
-                                    m_RedA[(uint)m_Red] = (uint)(m_RedA[(uint)m_Red] + (uint)1);
-                                    m_GrnA[(uint)m_Grn] = (uint)(m_GrnA[(uint)m_Grn] + (uint)1);
-                                    m_BluA[(uint)m_Blu] = (uint)(m_BluA[(uint)m_Blu] + (uint)1);
+                                    m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + 1;
+                                    m_RedA[m_Red] = m_RedA[m_Red] + 1;
+                                    m_GrnA[m_Grn] = m_GrnA[m_Grn] + 1;
+                                    m_BluA[m_Blu] = m_BluA[m_Blu] + 1;
                                 }
                             }
                         else if (bIs32)
                         {
-                            for (iy = 0; iy <= m_ImgY - (uint)(1); iy += m_ScaleFactor)
+                            for (iy = 0; iy <= m_ImgY - 1; iy += m_ScaleFactor)
                             {
                                 Pos = BMP_OFFSET + 4 * (iy) * (m_ImgX);
                                 rd.BaseStream.Position = Pos;
-                                for (ix = 0; ix <= m_ImgX - (uint)(1); ix++)
+                                for (ix = 0; ix <= m_ImgX - 1; ix++)
                                 {
                                     m_Blu = rd.ReadByte();
                                     m_Grn = rd.ReadByte();
                                     m_Red = rd.ReadByte();
                                     rd.ReadByte();
                                     m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                    m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = (uint)(m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + (uint)1);
-                                    m_RedA[(uint)m_Red] = (uint)(m_RedA[(uint)m_Red] + (uint)1);
-                                    m_GrnA[(uint)m_Grn] = (uint)(m_GrnA[(uint)m_Grn] + (uint)1);
-                                    m_BluA[(uint)m_Blu] = (uint)(m_BluA[(uint)m_Blu] + (uint)1);
+                                    m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + 1;
+                                    m_RedA[m_Red] = m_RedA[m_Red] + 1;
+                                    m_GrnA[m_Grn] = m_GrnA[m_Grn] + 1;
+                                    m_BluA[m_Blu] = m_BluA[m_Blu] + 1;
                                 }
                             }
                         }
@@ -293,24 +293,24 @@ namespace ScopeGLTools
                     fs.Close();
                     break;
             }
-            this.Bin_Max = (uint)(0);
-            this.L_Bin_Max = (uint)(0);
+            this.Bin_Max = 0;
+            this.L_Bin_Max = 0;
             this.L_Bin_Min = (uint)(255);
-            this.R_Bin_Max = (uint)(0);
+            this.R_Bin_Max = 0;
             this.R_Bin_Min = (uint)(255);
-            this.G_Bin_Max = (uint)(0);
+            this.G_Bin_Max = 0;
             this.G_Bin_Min = (uint)(255);
-            this.B_Bin_Max = (uint)(0);
+            this.B_Bin_Max = 0;
             this.B_Bin_Min = (uint)(255);
-            uint Lmax = (uint)(0);
-            uint Lmin = (uint)(0);
-            uint Rmax = (uint)(0);
-            uint Rmin = (uint)(0);
-            uint Gmax = (uint)(0);
-            uint Gmin = (uint)(0);
-            uint Bmax = (uint)(0);
-            uint Bmin = (uint)(0);
-            for (i = 0; 255 >= i; i += (uint)1)
+            uint Lmax = 0;
+            uint Lmin = 0;
+            uint Rmax = 0;
+            uint Rmin = 0;
+            uint Gmax = 0;
+            uint Gmin = 0;
+            uint Bmax = 0;
+            uint Bmin = 0;
+            for (i = 0; 255 >= i; i += 1)
             {
                 if (m_LumA[i] > L_Bin_Max)
                 {
@@ -382,63 +382,63 @@ namespace ScopeGLTools
             uint Mode = m_Config & MASK_DISPLAY_OPTIONS;
             long Pos = 0;
             uint i = 0;
-            for (i = 0; 255 >= i; i++) m_LumA[i] = m_RedA[i] = m_GrnA[i] = m_BluA[i] = (uint)(0);
+            for (i = 0; 255 >= i; i++) m_LumA[i] = m_RedA[i] = m_GrnA[i] = m_BluA[i] = 0;
             uint ix, iy;
             switch (Mode)
             {
                 case GL_DRM_RGB_PNT:
                     {
-                        for (iy = 0; iy <= m_ImgY - (uint)(1); iy += (uint)(m_ScaleFactor))
+                        for (iy = 0; iy <= m_ImgY - 1; iy += m_ScaleFactor)
                         {
-                            for (ix = 0; ix <= m_ImgX - (uint)(1); ix++)
+                            for (ix = 0; ix <= m_ImgX - 1; ix++)
                             {
                                 Pos = 3 * (ix + iy * (m_ImgX));
                                 m_Red = aData[Pos];
                                 m_Grn = aData[Pos + 1];
                                 m_Blu = aData[Pos + 2];
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = (uint)(m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + (uint)(1));
-                                m_RedA[(uint)m_Red] = (uint)(m_RedA[(uint)m_Red] + (uint)(1));
-                                m_GrnA[(uint)m_Grn] = (uint)(m_GrnA[(uint)m_Grn] + (uint)(1));
-                                m_BluA[(uint)m_Blu] = (uint)(m_BluA[(uint)m_Blu] + (uint)(1));
+                                m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + 1;
+                                m_RedA[m_Red] = m_RedA[m_Red] + 1;
+                                m_GrnA[m_Grn] = m_GrnA[m_Grn] + 1;
+                                m_BluA[m_Blu] = m_BluA[m_Blu] + 1;
                             }
                         }
                         break;
                     }
                 case GL_DRM_BGR_PNT:
                     {
-                        for (iy = 0; iy <= m_ImgY - (uint)(1); iy += (uint)(m_ScaleFactor))
+                        for (iy = 0; iy <= m_ImgY - 1; iy += m_ScaleFactor)
                         {
-                            for (ix = 0; ix <= m_ImgX - (uint)(1); ix++)
+                            for (ix = 0; ix <= m_ImgX - 1; ix++)
                             {
                                 Pos = 3 * (ix + iy * (m_ImgX));
                                 m_Blu = aData[Pos];
                                 m_Grn = aData[Pos + 1];
                                 m_Red = aData[Pos + 2];
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = (uint)(m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + (uint)(1));
-                                m_RedA[(uint)m_Red] = (uint)(m_RedA[(uint)m_Red] + (uint)(1));
-                                m_GrnA[(uint)m_Grn] = (uint)(m_GrnA[(uint)m_Grn] + (uint)(1));
-                                m_BluA[(uint)m_Blu] = (uint)(m_BluA[(uint)m_Blu] + (uint)(1));
+                                m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + 1;
+                                m_RedA[m_Red] = m_RedA[m_Red] + 1;
+                                m_GrnA[m_Grn] = m_GrnA[m_Grn] + 1;
+                                m_BluA[m_Blu] = m_BluA[m_Blu] + 1;
                             }
                         }
                         break;
                     }
                 case GL_DRM_RGBA_PNT:
                     {
-                        for (iy = 0; iy <= m_ImgY - (uint)(1); iy += m_ScaleFactor)
+                        for (iy = 0; iy <= m_ImgY - 1; iy += m_ScaleFactor)
                         {
-                            for (ix = 0; ix <= m_ImgX - (uint)(1); ix++)
+                            for (ix = 0; ix <= m_ImgX - 1; ix++)
                             {
                                 Pos = 4 * (ix + iy * (m_ImgX));
                                 m_Red = aData[Pos];
                                 m_Grn = aData[Pos + 1];
                                 m_Blu = aData[Pos + 2];
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = (uint)(m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + (uint)1);
-                                m_RedA[(uint)m_Red] = (uint)(m_RedA[(uint)m_Red] + (uint)1);
-                                m_GrnA[(uint)m_Grn] = (uint)(m_GrnA[(uint)m_Grn] + (uint)1);
-                                m_BluA[(uint)m_Blu] = (uint)(m_BluA[(uint)m_Blu] + (uint)1);
+                                m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + 1;
+                                m_RedA[m_Red] = m_RedA[m_Red] + 1;
+                                m_GrnA[m_Grn] = m_GrnA[m_Grn] + 1;
+                                m_BluA[m_Blu] = m_BluA[m_Blu] + 1;
                             }
                         }
                         break;
@@ -447,17 +447,17 @@ namespace ScopeGLTools
                     {
                         for (iy = 0; iy <= m_ImgY - 1; iy += m_ScaleFactor)
                         {
-                            for (ix = 0; ix <= m_ImgX - (uint)(1); ix++)
+                            for (ix = 0; ix <= m_ImgX - 1; ix++)
                             {
                                 Pos = 4 * (ix + iy * (m_ImgX));
                                 m_Blu = aData[Pos];
                                 m_Grn = aData[Pos + 1];
                                 m_Red = aData[Pos + 2];
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = (uint)(m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + (uint)(1));
-                                m_RedA[(uint)m_Red] = (uint)(m_RedA[(uint)m_Red] + (uint)(1));
-                                m_GrnA[(uint)m_Grn] = (uint)(m_GrnA[(uint)m_Grn] + (uint)(1));
-                                m_BluA[(uint)m_Blu] = (uint)(m_BluA[(uint)m_Blu] + (uint)(1));
+                                m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + 1;
+                                m_RedA[m_Red] = m_RedA[m_Red] + 1;
+                                m_GrnA[m_Grn] = m_GrnA[m_Grn] + 1;
+                                m_BluA[m_Blu] = m_BluA[m_Blu] + 1;
                             }
                         }
                         break;
@@ -466,17 +466,17 @@ namespace ScopeGLTools
                     {
                         for (iy = 0; iy <= m_ImgY - 1; iy += m_ScaleFactor)
                         {
-                            for (ix = 0; ix <= m_ImgX - (uint)(1); ix++)
+                            for (ix = 0; ix <= m_ImgX - 1; ix++)
                             {
                                 Pos = 4 * (ix + iy * (m_ImgX));
                                 m_Blu = aData[Pos];
                                 m_Grn = aData[Pos + 1];
                                 m_Red = aData[Pos + 2];
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = (uint)(m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + (uint)(1));
-                                m_RedA[(uint)m_Red] = (uint)(m_RedA[(uint)m_Red] + (uint)(1));
-                                m_GrnA[(uint)m_Grn] = (uint)(m_GrnA[(uint)m_Grn] + (uint)(1));
-                                m_BluA[(uint)m_Blu] = (uint)(m_BluA[(uint)m_Blu] + (uint)(1));
+                                m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + 1;
+                                m_RedA[m_Red] = m_RedA[m_Red] + 1;
+                                m_GrnA[m_Grn] = m_GrnA[m_Grn] + 1;
+                                m_BluA[m_Blu] = m_BluA[m_Blu] + 1;
                             }
                         }
                         break;
@@ -485,24 +485,24 @@ namespace ScopeGLTools
                     MessageBox.Show("Wrong Method selected", "Wrong Method selected");
                     break;
             }
-            this.Bin_Max = (uint)(0);
-            this.L_Bin_Max = (uint)(0);
+            this.Bin_Max = 0;
+            this.L_Bin_Max = 0;
             this.L_Bin_Min = (uint)(255);
-            this.R_Bin_Max = (uint)(0);
+            this.R_Bin_Max = 0;
             this.R_Bin_Min = (uint)(255);
-            this.G_Bin_Max = (uint)(0);
+            this.G_Bin_Max = 0;
             this.G_Bin_Min = (uint)(255);
-            this.B_Bin_Max = (uint)(0);
+            this.B_Bin_Max = 0;
             this.B_Bin_Min = (uint)(255);
-            uint Lmax = (uint)(0);
-            uint Lmin = (uint)(0);
-            uint Rmax = (uint)(0);
-            uint Rmin = (uint)(0);
-            uint Gmax = (uint)(0);
-            uint Gmin = (uint)(0);
-            uint Bmax = (uint)(0);
-            uint Bmin = (uint)(0);
-            for (i = 0; 255 >= i; i += (uint)1)
+            uint Lmax = 0;
+            uint Lmin = 0;
+            uint Rmax = 0;
+            uint Rmin = 0;
+            uint Gmax = 0;
+            uint Gmin = 0;
+            uint Bmax = 0;
+            uint Bmin = 0;
+            for (i = 0; 255 >= i; i += 1)
             {
                 if (m_LumA[i] > L_Bin_Max)
                 {
@@ -574,67 +574,67 @@ namespace ScopeGLTools
             uint Mode = m_Config & MASK_DISPLAY_OPTIONS;
             long Pos = 0;
             uint i = 0;
-            for (i = 0; 255 >= i; i++) m_LumA[i] = m_RedA[i] = m_GrnA[i] = m_BluA[i] = (uint)(0);
+            for (i = 0; 255 >= i; i++) m_LumA[i] = m_RedA[i] = m_GrnA[i] = m_BluA[i] = 0;
             uint ix, iy;
             switch (Mode)
             {
                 case GL_DRM_RGB_PNT:
                     {
-                        for (iy = 0; iy <= m_ImgY - (uint)(1); iy += (uint)(m_ScaleFactor))
+                        for (iy = 0; iy <= m_ImgY - 1; iy += m_ScaleFactor)
                         {
                             Pos = 3 * (iy * (m_ImgX));
                             DataStream.Position = Pos;
-                            for (ix = 0; ix <= m_ImgX - (uint)(1); ix++)
+                            for (ix = 0; ix <= m_ImgX - 1; ix++)
                             {
                                 m_Red = (byte)DataStream.ReadByte();
                                 m_Grn = (byte)DataStream.ReadByte();
                                 m_Blu = (byte)DataStream.ReadByte();
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = (uint)(m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + (uint)(1));
-                                m_RedA[(uint)m_Red] = (uint)(m_RedA[(uint)m_Red] + (uint)(1));
-                                m_GrnA[(uint)m_Grn] = (uint)(m_GrnA[(uint)m_Grn] + (uint)(1));
-                                m_BluA[(uint)m_Blu] = (uint)(m_BluA[(uint)m_Blu] + (uint)(1));
+                                m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + 1;
+                                m_RedA[m_Red] = m_RedA[m_Red] + 1;
+                                m_GrnA[m_Grn] = m_GrnA[m_Grn] + 1;
+                                m_BluA[m_Blu] = m_BluA[m_Blu] + 1;
                             }
                         }
                         break;
                     }
                 case GL_DRM_BGR_PNT:
                     {
-                        for (iy = 0; iy <= m_ImgY - (uint)(1); iy += (uint)(m_ScaleFactor))
+                        for (iy = 0; iy <= m_ImgY - 1; iy += m_ScaleFactor)
                         {
                             Pos = 3 * (iy * (m_ImgX));
                             DataStream.Position = Pos;
-                            for (ix = 0; ix <= m_ImgX - (uint)(1); ix++)
+                            for (ix = 0; ix <= m_ImgX - 1; ix++)
                             {
                                 m_Blu = (byte)DataStream.ReadByte();
                                 m_Grn = (byte)DataStream.ReadByte();
                                 m_Red = (byte)DataStream.ReadByte();
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = (uint)(m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + (uint)(1));
-                                m_RedA[(uint)m_Red] = (uint)(m_RedA[(uint)m_Red] + (uint)(1));
-                                m_GrnA[(uint)m_Grn] = (uint)(m_GrnA[(uint)m_Grn] + (uint)(1));
-                                m_BluA[(uint)m_Blu] = (uint)(m_BluA[(uint)m_Blu] + (uint)(1));
+                                m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + 1;
+                                m_RedA[m_Red] = m_RedA[m_Red] + 1;
+                                m_GrnA[m_Grn] = m_GrnA[m_Grn] + 1;
+                                m_BluA[m_Blu] = m_BluA[m_Blu] + 1;
                             }
                         }
                         break;
                     }
                 case GL_DRM_RGBA_PNT:
                     {
-                        for (iy = 0; iy <= m_ImgY - (uint)(1); iy += m_ScaleFactor)
+                        for (iy = 0; iy <= m_ImgY - 1; iy += m_ScaleFactor)
                         {
                             Pos = 4 * (iy * (m_ImgX));
                             DataStream.Position = Pos;
-                            for (ix = 0; ix <= m_ImgX - (uint)(1); ix++)
+                            for (ix = 0; ix <= m_ImgX - 1; ix++)
                             {
                                 m_Red = (byte)DataStream.ReadByte();
                                 m_Grn = (byte)DataStream.ReadByte();
                                 m_Blu = (byte)DataStream.ReadByte();
                                 DataStream.ReadByte();
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = (uint)(m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + (uint)1);
-                                m_RedA[(uint)m_Red] = (uint)(m_RedA[(uint)m_Red] + (uint)1);
-                                m_GrnA[(uint)m_Grn] = (uint)(m_GrnA[(uint)m_Grn] + (uint)1);
-                                m_BluA[(uint)m_Blu] = (uint)(m_BluA[(uint)m_Blu] + (uint)1);
+                                m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + 1;
+                                m_RedA[m_Red] = m_RedA[m_Red] + 1;
+                                m_GrnA[m_Grn] = m_GrnA[m_Grn] + 1;
+                                m_BluA[m_Blu] = m_BluA[m_Blu] + 1;
                             }
                         }
                         break;
@@ -645,17 +645,17 @@ namespace ScopeGLTools
                         {
                             Pos = 4 * (iy * (m_ImgX));
                             DataStream.Position = Pos;
-                            for (ix = 0; ix <= m_ImgX - (uint)(1); ix++)
+                            for (ix = 0; ix <= m_ImgX - 1; ix++)
                             {
                                 m_Blu = (byte)DataStream.ReadByte();
                                 m_Grn = (byte)DataStream.ReadByte();
                                 m_Red = (byte)DataStream.ReadByte();
                                 DataStream.ReadByte();
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = (uint)(m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + (uint)(1));
-                                m_RedA[(uint)m_Red] = (uint)(m_RedA[(uint)m_Red] + (uint)(1));
-                                m_GrnA[(uint)m_Grn] = (uint)(m_GrnA[(uint)m_Grn] + (uint)(1));
-                                m_BluA[(uint)m_Blu] = (uint)(m_BluA[(uint)m_Blu] + (uint)(1));
+                                m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + 1;
+                                m_RedA[m_Red] = m_RedA[m_Red] + 1;
+                                m_GrnA[m_Grn] = m_GrnA[m_Grn] + 1;
+                                m_BluA[m_Blu] = m_BluA[m_Blu] + 1;
                             }
                         }
                         break;
@@ -666,17 +666,17 @@ namespace ScopeGLTools
                         {
                             Pos = BMP_OFFSET + 4 * (iy * (m_ImgX));
                             DataStream.Position = Pos;
-                            for (ix = 0; ix <= m_ImgX - (uint)(1); ix++)
+                            for (ix = 0; ix <= m_ImgX - 1; ix++)
                             {
                                 m_Blu = (byte)DataStream.ReadByte();
                                 m_Grn = (byte)DataStream.ReadByte();
                                 m_Red = (byte)DataStream.ReadByte();
                                 DataStream.ReadByte();
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = (uint)(m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + (uint)(1));
-                                m_RedA[(uint)m_Red] = (uint)(m_RedA[(uint)m_Red] + (uint)(1));
-                                m_GrnA[(uint)m_Grn] = (uint)(m_GrnA[(uint)m_Grn] + (uint)(1));
-                                m_BluA[(uint)m_Blu] = (uint)(m_BluA[(uint)m_Blu] + (uint)(1));
+                                m_LumA[(uint)Math.Floor(m_Lum + 0.5)] = m_LumA[(uint)Math.Floor(m_Lum + 0.5)] + 1;
+                                m_RedA[m_Red] = m_RedA[m_Red] + 1;
+                                m_GrnA[m_Grn] = m_GrnA[m_Grn] + 1;
+                                m_BluA[m_Blu] = m_BluA[m_Blu] + 1;
                             }
                         }
                         break;
@@ -685,24 +685,24 @@ namespace ScopeGLTools
                     MessageBox.Show("Wrong Method selected", "Wrong Method selected");
                     break;
             }
-            this.Bin_Max = (uint)(0);
-            this.L_Bin_Max = (uint)(0);
+            this.Bin_Max = 0;
+            this.L_Bin_Max = 0;
             this.L_Bin_Min = (uint)(255);
-            this.R_Bin_Max = (uint)(0);
+            this.R_Bin_Max = 0;
             this.R_Bin_Min = (uint)(255);
-            this.G_Bin_Max = (uint)(0);
+            this.G_Bin_Max = 0;
             this.G_Bin_Min = (uint)(255);
-            this.B_Bin_Max = (uint)(0);
+            this.B_Bin_Max = 0;
             this.B_Bin_Min = (uint)(255);
-            uint Lmax = (uint)(0);
-            uint Lmin = (uint)(0);
-            uint Rmax = (uint)(0);
-            uint Rmin = (uint)(0);
-            uint Gmax = (uint)(0);
-            uint Gmin = (uint)(0);
-            uint Bmax = (uint)(0);
-            uint Bmin = (uint)(0);
-            for (i = 0; 255 >= i; i += (uint)1)
+            uint Lmax = 0;
+            uint Lmin = 0;
+            uint Rmax = 0;
+            uint Rmin = 0;
+            uint Gmax = 0;
+            uint Gmin = 0;
+            uint Bmax = 0;
+            uint Bmin = 0;
+            for (i = 0; 255 >= i; i += 1)
             {
                 if (m_LumA[i] > L_Bin_Max)
                 {
@@ -773,7 +773,7 @@ namespace ScopeGLTools
             bool handled = false;
             Matrix4 T1;
             float fOffsetZ, xPos;
-            GL.PointSize((float)1);
+            GL.PointSize(1);
             GL.Disable(EnableCap.Texture2D);
             handled = PrepareData(ref filename);
             GL.ClearColor(Color.Black);
@@ -781,7 +781,7 @@ namespace ScopeGLTools
             T1 = Matrix4.LookAt(m_windowWidth / 2, m_windowHeight / 2, m_Zdelta * (float)(2.9), m_windowWidth / 2, m_windowHeight / 2, 0, 0, 1, 0);
             GL.MatrixMode(MatrixMode.Modelview);
             GL.LoadMatrix(ref T1);
-            GL.LineWidth((float)m_windowWidth / Array_Size);
+            GL.LineWidth(m_windowWidth / Array_Size);
             fOffsetZ = (float)0;
             GL.Begin(BeginMode.Lines);
             for (uint ix = 0; 255 >= ix; ix++)
@@ -803,8 +803,8 @@ namespace ScopeGLTools
             GL.End();
             switch (m_Config & GL_LAC_RGB)
             {
-                case GL_LAC_RGB: GL.LineWidth((float)1); GL.CallList(GridListPer); break;
-                default: GL.LineWidth((float)1); GL.CallList(GridListPer); break;
+                case GL_LAC_RGB: GL.LineWidth(1); GL.CallList(GridListPer); break;
+                default: GL.LineWidth(1); GL.CallList(GridListPer); break;
             }
             RenderText();
             GL.Color3((float)0.8, (float)0.8, (float)0.8);
@@ -817,7 +817,7 @@ namespace ScopeGLTools
             bool handled = false;
             Matrix4 T1;
             float fOffsetZ, xPos;
-            GL.PointSize((float)1);
+            GL.PointSize(1);
             GL.Disable(EnableCap.Texture2D);
             handled = PrepareData(ref aData);
             GL.ClearColor(Color.Black);
@@ -825,7 +825,7 @@ namespace ScopeGLTools
             T1 = Matrix4.LookAt(m_windowWidth / 2, m_windowHeight / 2, m_Zdelta * (float)(2.9), m_windowWidth / 2, m_windowHeight / 2, 0, 0, 1, 0);
             GL.MatrixMode(MatrixMode.Modelview);
             GL.LoadMatrix(ref T1);
-            GL.LineWidth((float)m_windowWidth / Array_Size);
+            GL.LineWidth(m_windowWidth / Array_Size);
             fOffsetZ = (float)0;
             GL.Begin(BeginMode.Lines);
             for (uint ix = 0; 255 >= ix; ix++)
@@ -847,8 +847,8 @@ namespace ScopeGLTools
             GL.End();
             switch (m_Config & GL_LAC_RGB)
             {
-                case GL_LAC_RGB: GL.LineWidth((float)1); GL.CallList(GridListPer); break;
-                default: GL.LineWidth((float)1); GL.CallList(GridListPer); break;
+                case GL_LAC_RGB: GL.LineWidth(1); GL.CallList(GridListPer); break;
+                default: GL.LineWidth(1); GL.CallList(GridListPer); break;
             }
             RenderText();
             GL.Color3((float)0.8, (float)0.8, (float)0.8);
@@ -861,7 +861,7 @@ namespace ScopeGLTools
             bool handled = false;
             Matrix4 T1;
             float fOffsetZ, xPos;
-            GL.PointSize((float)1);
+            GL.PointSize(1);
             GL.Disable(EnableCap.Texture2D);
             handled = PrepareData(ref DataStream);
             GL.ClearColor(Color.Black);
@@ -869,7 +869,7 @@ namespace ScopeGLTools
             T1 = Matrix4.LookAt(m_windowWidth / 2, m_windowHeight / 2, m_Zdelta * (float)(2.9), m_windowWidth / 2, m_windowHeight / 2, 0, 0, 1, 0);
             GL.MatrixMode(MatrixMode.Modelview);
             GL.LoadMatrix(ref T1);
-            GL.LineWidth((float)m_windowWidth / Array_Size);
+            GL.LineWidth(m_windowWidth / Array_Size);
             fOffsetZ = (float)0;
             GL.Begin(BeginMode.Lines);
             for (uint ix = 0; 255 >= ix; ix++)
@@ -891,8 +891,8 @@ namespace ScopeGLTools
             GL.End();
             switch (m_Config & GL_LAC_RGB)
             {
-                case GL_LAC_RGB: GL.LineWidth((float)1); GL.CallList(GridListPer); break;
-                default: GL.LineWidth((float)1); GL.CallList(GridListPer); break;
+                case GL_LAC_RGB: GL.LineWidth(1); GL.CallList(GridListPer); break;
+                default: GL.LineWidth(1); GL.CallList(GridListPer); break;
             }
             RenderText();
             GL.Color3((float)0.8, (float)0.8, (float)0.8);

@@ -372,7 +372,7 @@ namespace ScopeGLTools
                             method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 3f);
                                 v1X = cx + 0f;
                                 v2X = cx + m_windowWidth * 1f / 3f;
                                 v3X = cx + m_windowWidth * 2f / 3f;
@@ -390,7 +390,7 @@ namespace ScopeGLTools
                             {
                                 /* LAC_RGB_ON */
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 4f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 4f);
                                 ScaledYposLum = m_Lum / 256f * m_windowHeight;
                                 v0X = cx + 0f;
                                 v1X = cx + m_windowWidth * 1f / 4f;
@@ -409,7 +409,7 @@ namespace ScopeGLTools
                                 GL.End();
                             }
                         } // for x
-                        y += (uint)m_ScaleFactor;
+                        y += m_ScaleFactor;
                     } // for y
                 }
                 else if (fileOK_24)
@@ -430,7 +430,7 @@ namespace ScopeGLTools
                             method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 3f);
                                 v1X = cx + 0f;
                                 v2X = cx + m_windowWidth * 1f / 3f;
                                 v3X = cx + m_windowWidth * 2f / 3f;
@@ -448,7 +448,7 @@ namespace ScopeGLTools
                             {
                                 /* LAC_RGB_ON */
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 4f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 4f);
                                 ScaledYposLum = m_Lum / 256f * m_windowHeight;
                                 v0X = cx + 0f;
                                 v1X = cx + m_windowWidth * 1f / 4f;
@@ -466,7 +466,7 @@ namespace ScopeGLTools
                                 GL.End();
                             }
                         } // for x
-                        y += (uint)m_ScaleFactor;
+                        y += m_ScaleFactor;
                     } // for y
                 }
             }
@@ -547,7 +547,7 @@ namespace ScopeGLTools
                             method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 3f);
                                 v1X = cx + 0f;
                                 v2X = cx + m_windowWidth * 1f / 3f;
                                 v3X = cx + m_windowWidth * 2f / 3f;
@@ -565,7 +565,7 @@ namespace ScopeGLTools
                             {
                                 /* LAC_RGB_ON */
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 4f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 4f);
                                 ScaledYposLum = m_Lum / 256f * m_windowHeight;
                                 v0X = cx + 0f;
                                 v1X = cx + m_windowWidth * 1f / 4f;
@@ -602,7 +602,7 @@ namespace ScopeGLTools
                             method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 3f);
                                 v1X = cx + 0f;
                                 v2X = cx + m_windowWidth * 1f / 3f;
                                 v3X = cx + m_windowWidth * 2f / 3f;
@@ -620,7 +620,7 @@ namespace ScopeGLTools
                             {
                                 /* LAC_RGB_ON */
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 4f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 4f);
                                 ScaledYposLum = m_Lum / 256f * m_windowHeight;
                                 v0X = cx + 0f;
                                 v1X = cx + m_windowWidth * 1f / 4f;
@@ -657,7 +657,7 @@ namespace ScopeGLTools
                             method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 3f);
                                 v1X = cx + 0f;
                                 v2X = cx + m_windowWidth * 1f / 3f;
                                 v3X = cx + m_windowWidth * 2f / 3f;
@@ -675,7 +675,7 @@ namespace ScopeGLTools
                             {
                                 /* LAC_RGB_ON */
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 4f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 4f);
                                 ScaledYposLum = m_Lum / 256f * m_windowHeight;
                                 v0X = cx + 0f;
                                 v1X = cx + m_windowWidth * 1f / 4f;
@@ -712,7 +712,7 @@ namespace ScopeGLTools
                             method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 3f);
                                 v1X = cx + 0f;
                                 v2X = cx + m_windowWidth * 1f / 3f;
                                 v3X = cx + m_windowWidth * 2f / 3f;
@@ -730,7 +730,7 @@ namespace ScopeGLTools
                             {
                                 /* LAC_RGB_ON */
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 4f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 4f);
                                 ScaledYposLum = m_Lum / 256f * m_windowHeight;
                                 v0X = cx + 0f;
                                 v1X = cx + m_windowWidth * 1f / 4f;
@@ -768,7 +768,7 @@ namespace ScopeGLTools
                             method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 3f);
                                 v1X = cx + 0f;
                                 v2X = cx + m_windowWidth * 1f / 3f;
                                 v3X = cx + m_windowWidth * 2f / 3f;
@@ -786,7 +786,7 @@ namespace ScopeGLTools
                             {
                                 /* LAC_RGB_ON */
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 4f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 4f);
                                 ScaledYposLum = m_Lum / 256f * m_windowHeight;
                                 v0X = cx + 0f;
                                 v1X = cx + m_windowWidth * 1f / 4f;
@@ -887,7 +887,7 @@ namespace ScopeGLTools
                             method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 3f);
                                 v1X = cx + 0f;
                                 v2X = cx + m_windowWidth * 1f / 3f;
                                 v3X = cx + m_windowWidth * 2f / 3f;
@@ -905,7 +905,7 @@ namespace ScopeGLTools
                             {
                                 /* LAC_RGB_ON */
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 4f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 4f);
                                 ScaledYposLum = m_Lum / 256f * m_windowHeight;
                                 v0X = cx + 0f;
                                 v1X = cx + m_windowWidth * 1f / 4f;
@@ -944,7 +944,7 @@ namespace ScopeGLTools
                             method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 3f);
                                 v1X = cx + 0f;
                                 v2X = cx + m_windowWidth * 1f / 3f;
                                 v3X = cx + m_windowWidth * 2f / 3f;
@@ -962,7 +962,7 @@ namespace ScopeGLTools
                             {
                                 /* LAC_RGB_ON */
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 4f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 4f);
                                 ScaledYposLum = m_Lum / 256f * m_windowHeight;
                                 v0X = cx + 0f;
                                 v1X = cx + m_windowWidth * 1f / 4f;
@@ -1002,7 +1002,7 @@ namespace ScopeGLTools
                             method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 3f);
                                 v1X = cx + 0f;
                                 v2X = cx + m_windowWidth * 1f / 3f;
                                 v3X = cx + m_windowWidth * 2f / 3f;
@@ -1020,7 +1020,7 @@ namespace ScopeGLTools
                             {
                                 /* LAC_RGB_ON */
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 4f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 4f);
                                 ScaledYposLum = m_Lum / 256f * m_windowHeight;
                                 v0X = cx + 0f;
                                 v1X = cx + m_windowWidth * 1f / 4f;
@@ -1060,7 +1060,7 @@ namespace ScopeGLTools
                             method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 3f);
                                 v1X = cx + 0f;
                                 v2X = cx + m_windowWidth * 1f / 3f;
                                 v3X = cx + m_windowWidth * 2f / 3f;
@@ -1078,7 +1078,7 @@ namespace ScopeGLTools
                             {
                                 /* LAC_RGB_ON */
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 4f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 4f);
                                 ScaledYposLum = m_Lum / 256f * m_windowHeight;
                                 v0X = cx + 0f;
                                 v1X = cx + m_windowWidth * 1f / 4f;
@@ -1119,7 +1119,7 @@ namespace ScopeGLTools
                             method = m_Config & GL_LAC_RGB_QUAD;
                             if (method == 0)
                             {
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 3f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 3f);
                                 v1X = cx + 0f;
                                 v2X = cx + m_windowWidth * 1f / 3f;
                                 v3X = cx + m_windowWidth * 2f / 3f;
@@ -1137,7 +1137,7 @@ namespace ScopeGLTools
                             {
                                 /* LAC_RGB_ON */
                                 m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
-                                cx = (float)x / (float)m_ImgX * (m_windowWidth / 4f);
+                                cx = (float)x / m_ImgX * (m_windowWidth / 4f);
                                 ScaledYposLum = m_Lum / 256f * m_windowHeight;
                                 v0X = cx + 0f;
                                 v1X = cx + m_windowWidth * 1f / 4f;

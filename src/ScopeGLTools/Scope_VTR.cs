@@ -321,7 +321,7 @@ namespace ScopeGLTools
 									// select color legend (RGB)
 									// <- select color from data
 									// select color legend (RGB)
-									GL.Color3((float)m_Red / 255.0, (float)m_Grn / 255.0, (float)m_Blu / 255.0);
+									GL.Color3(m_Red / 255.0, m_Grn / 255.0, m_Blu / 255.0);
 								}
 								// color override
 								use_Mode = m_Config & GL_LAC_VTR_LIN;
@@ -392,7 +392,7 @@ namespace ScopeGLTools
 									// select color legend (RGB)
 									// <- select color from data
 									// select color legend (RGB)
-									GL.Color3((float)m_Red / 255.0, (float)m_Grn / 255.0, (float)m_Blu / 255.0);
+									GL.Color3(m_Red / 255.0, m_Grn / 255.0, m_Blu / 255.0);
 								}
 								// color override
 								use_Mode = m_Config & GL_LAC_VTR_LIN;
@@ -530,7 +530,7 @@ namespace ScopeGLTools
 								// select color legend (RGB)
 								// <- select color from data
 								// select color legend (RGB)
-								GL.Color3((float)m_Red / 255.0, (float)m_Grn / 255.0, (float)m_Blu / 255.0);
+								GL.Color3(m_Red / 255.0, m_Grn / 255.0, m_Blu / 255.0);
 							}
 							// color override
 							use_Mode = m_Config & GL_LAC_VTR_LIN;
@@ -597,7 +597,7 @@ namespace ScopeGLTools
 								// select color legend (RGB)
 								// <- select color from data
 								// select color legend (RGB)
-								GL.Color3((float)m_Red / 255.0, (float)m_Grn / 255.0, (float)m_Blu / 255.0);
+								GL.Color3(m_Red / 255.0, m_Grn / 255.0, m_Blu / 255.0);
 							}
 							// color override
 							use_Mode = m_Config & GL_LAC_VTR_LIN;
@@ -663,7 +663,7 @@ namespace ScopeGLTools
 								// select color legend (RGB)
 								// <- select color from data
 								// select color legend (RGB)
-								GL.Color3((float)m_Red / 255.0, (float)m_Grn / 255.0, (float)m_Blu / 255.0);
+								GL.Color3(m_Red / 255.0, m_Grn / 255.0, m_Blu / 255.0);
 							}
 							// color override
 							use_Mode = m_Config & GL_LAC_VTR_LIN;
@@ -728,7 +728,7 @@ namespace ScopeGLTools
 								// select color legend (RGB)
 								// <- select color from data
 								// select color legend (RGB)
-								GL.Color3((float)m_Red / 255.0, (float)m_Grn / 255.0, (float)m_Blu / 255.0);
+								GL.Color3(m_Red / 255.0, m_Grn / 255.0, m_Blu / 255.0);
 							}
 							// color override
 							use_Mode = m_Config & GL_LAC_VTR_LIN;
@@ -794,7 +794,7 @@ namespace ScopeGLTools
 								// select color legend (RGB)
 								// <- select color from data
 								// select color legend (RGB)
-								GL.Color3((float)m_Red / 255.0, (float)m_Grn / 255.0, (float)m_Blu / 255.0);
+								GL.Color3(m_Red / 255.0, m_Grn / 255.0, m_Blu / 255.0);
 							}
 							// color override
 							use_Mode = m_Config & GL_LAC_VTR_LIN;
@@ -923,7 +923,7 @@ namespace ScopeGLTools
 								// select color legend (RGB)
 								// <- select color from data
 								// select color legend (RGB)
-								GL.Color3((float)m_Red / 255.0, (float)m_Grn / 255.0, (float)m_Blu / 255.0);
+								GL.Color3(m_Red / 255.0, m_Grn / 255.0, m_Blu / 255.0);
 							}
 							// color override
 							use_Mode = m_Config & GL_LAC_VTR_LIN;
@@ -988,7 +988,7 @@ namespace ScopeGLTools
 								// select color legend (RGB)
 								// <- select color from data
 								// select color legend (RGB)
-								GL.Color3((float)m_Red / 255.0, (float)m_Grn / 255.0, (float)m_Blu / 255.0);
+								GL.Color3(m_Red / 255.0, m_Grn / 255.0, m_Blu / 255.0);
 							}
 							// color override
 							use_Mode = m_Config & GL_LAC_VTR_LIN;
@@ -1056,7 +1056,7 @@ namespace ScopeGLTools
 								// select color legend (RGB)
 								// <- select color from data
 								// select color legend (RGB)
-								GL.Color3((float)m_Red / 255.0, (float)m_Grn / 255.0, (float)m_Blu / 255.0);
+								GL.Color3(m_Red / 255.0, m_Grn / 255.0, m_Blu / 255.0);
 							}
 							// color override
 							use_Mode = m_Config & GL_LAC_VTR_LIN;
@@ -1123,7 +1123,7 @@ namespace ScopeGLTools
 								// select color legend (RGB)
 								// <- select color from data
 								// select color legend (RGB)
-								GL.Color3((float)m_Red / 255.0, (float)m_Grn / 255.0, (float)m_Blu / 255.0);
+								GL.Color3(m_Red / 255.0, m_Grn / 255.0, m_Blu / 255.0);
 							}
 							// color override
 							use_Mode = m_Config & GL_LAC_VTR_LIN;
@@ -1191,7 +1191,7 @@ namespace ScopeGLTools
 								// select color legend (RGB)
 								// <- select color from data
 								// select color legend (RGB)
-								GL.Color3((float)m_Red / 255.0, (float)m_Grn / 255.0, (float)m_Blu / 255.0);
+								GL.Color3(m_Red / 255.0, m_Grn / 255.0, m_Blu / 255.0);
 							}
 							// color override
 							use_Mode = m_Config & GL_LAC_VTR_LIN;

@@ -335,7 +335,7 @@ namespace ScopeGLTools
                             br.BaseStream.Position = load;
                             for (uint x2 = 0; x2 <= m_ImgX-1; x2++)
                             {
-                                x = ((float)x2 / (float)m_ImgX) * m_windowWidth;
+                                x = ((float)x2 / m_ImgX) * m_windowWidth;
 
                                 m_Blu   = br.ReadByte();
                                 m_Grn   = br.ReadByte();
@@ -357,7 +357,7 @@ namespace ScopeGLTools
                             br.BaseStream.Position = load;
                             for (uint x2 = 0; x2 <= (m_ImgX-1); x2++)
                             {
-                                x = ((float)x2 / (float)m_ImgX) * m_windowWidth;
+                                x = ((float)x2 / m_ImgX) * m_windowWidth;
 
                                 m_Blu   = br.ReadByte();
                                 m_Grn   = br.ReadByte();
@@ -438,7 +438,7 @@ namespace ScopeGLTools
                         {
                             load = 3 * (x2 + (y2 * m_ImgX));
 
-                            x = ((float)x2 / (float)m_ImgX) * m_windowWidth;
+                            x = ((float)x2 / m_ImgX) * m_windowWidth;
                             m_Red = aData[load];
                             m_Grn = aData[load + 1];
                             m_Blu = aData[load + 2];
@@ -458,7 +458,7 @@ namespace ScopeGLTools
                         {
                             load = 3 * (x2 + (y2 * m_ImgX));
 
-                            x = ((float)x2 / (float)m_ImgX) * m_windowWidth;
+                            x = ((float)x2 / m_ImgX) * m_windowWidth;
                             m_Blu = aData[load];     // Source ptr = Blue
                             m_Grn = aData[load + 1]; // Source ptr = Green
                             m_Red = aData[load + 2]; // Source ptr = Red
@@ -478,7 +478,7 @@ namespace ScopeGLTools
                         {
                             load = 4 * (x2 + (y2 * m_ImgX));
 
-                            x = ((float)x2 / (float)m_ImgX) * m_windowWidth;
+                            x = ((float)x2 / m_ImgX) * m_windowWidth;
                             m_Red = aData[load]; // Source ptr = Red
                             m_Grn = aData[load + 1]; // Source ptr = Green
                             m_Blu = aData[load + 2]; // Source ptr = Blue
@@ -498,7 +498,7 @@ namespace ScopeGLTools
                         {
                             load = 4 * (x2 + (y2 * m_ImgX));
 
-                            x = ((float)x2 / (float)m_ImgX) * m_windowWidth;
+                            x = ((float)x2 / m_ImgX) * m_windowWidth;
                             m_Blu = aData[load]; // Source ptr = Blue
                             m_Grn = aData[load + 1]; // Source ptr = Green
                             m_Red = aData[load + 2]; // Source ptr = Red
@@ -517,7 +517,7 @@ namespace ScopeGLTools
                         for (uint x2 = 0; x2 <= m_ImgX-1; x2 ++)
                         {
                             load = 4 * (x2 + (y2 * m_ImgX));
-                            x = ((float)x2 / (float)m_ImgX) * m_windowWidth;
+                            x = ((float)x2 / m_ImgX) * m_windowWidth;
                             m_Blu = aData[load]; // Source ptr = Blue
                             m_Grn = aData[load + 1]; // Source ptr = Green
                             m_Red = aData[load + 2]; // Source ptr = Red
@@ -592,7 +592,7 @@ namespace ScopeGLTools
                         DataStream.Position = load;
                         for (uint x2 = 0; x2 <= (m_ImgX-1); x2++)
                         {
-                            x = ((float)x2 / (float)m_ImgX) * m_windowWidth;
+                            x = ((float)x2 / m_ImgX) * m_windowWidth;
                             m_Red = (byte)DataStream.ReadByte(); // Source ptr = Red
                             m_Grn = (byte)DataStream.ReadByte(); // Source ptr = Green
                             m_Blu = (byte)DataStream.ReadByte(); // Source ptr = Blue
@@ -614,7 +614,7 @@ namespace ScopeGLTools
                         DataStream.Position = load;
                         for (uint x2 = 0; x2 <= (m_ImgX-1); x2++)
                         {
-                            x = ((float)x2 / (float)m_ImgX) * m_windowWidth;
+                            x = ((float)x2 / m_ImgX) * m_windowWidth;
                             m_Blu = (byte)DataStream.ReadByte(); // Source ptr = Blue
                             m_Grn = (byte)DataStream.ReadByte(); // Source ptr = Green
                             m_Red = (byte)DataStream.ReadByte(); // Source ptr = Red
@@ -635,7 +635,7 @@ namespace ScopeGLTools
                         DataStream.Position = load;
                         for (uint x2 = 0; x2 <= (m_ImgX-1); x2++)
                         {
-                            x = ((float)x2 / (float)m_ImgX) * m_windowWidth;
+                            x = ((float)x2 / m_ImgX) * m_windowWidth;
                             m_Red = (byte)DataStream.ReadByte(); // Source ptr = Red
                             m_Grn = (byte)DataStream.ReadByte(); // Source ptr = Green
                             m_Blu = (byte)DataStream.ReadByte(); // Source ptr = Blue
@@ -657,7 +657,7 @@ namespace ScopeGLTools
                         DataStream.Position = load;
                         for (uint x2 = 0; x2 <= (m_ImgX-1); x2++)
                         {
-                            x = ((float)x2 / (float)m_ImgX) * m_windowWidth;
+                            x = ((float)x2 / m_ImgX) * m_windowWidth;
                             m_Blu = (byte)DataStream.ReadByte(); // Source ptr = Blue
                             m_Grn = (byte)DataStream.ReadByte(); // Source ptr = Green
                             m_Red = (byte)DataStream.ReadByte(); // Source ptr = Red
@@ -679,7 +679,7 @@ namespace ScopeGLTools
                         DataStream.Position = load;
                         for (uint x2 = 0; x2 <= (m_ImgX-1); x2++)
                         {
-                            x = ((float)x2 / (float)m_ImgX) * m_windowWidth;
+                            x = ((float)x2 / m_ImgX) * m_windowWidth;
                             m_Blu = (byte)DataStream.ReadByte();
                             m_Grn = (byte)DataStream.ReadByte();
                             m_Red = (byte)DataStream.ReadByte();

@@ -456,9 +456,9 @@ namespace ScopeGLTools
 							for (uint wCount = 0; wCount <= m_ImgX-1; wCount ++)	// colums
 							{
 								lOffset = (3) * (wCount + hCount * m_ImgX);
-								m_Red = (byte)aData[(int)lOffset];
-								m_Grn = (byte)aData[(int)(lOffset + 1)];
-								m_Blu = (byte)aData[(int)(lOffset + 2)];
+								m_Red = aData[lOffset];
+								m_Grn = aData[lOffset + 1];
+								m_Blu = aData[lOffset + 2];
 								
 								m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
 								m_U = m_U_R * m_Red + m_U_G * m_Grn + m_U_B * m_Blu + (m_UV_Offset);
@@ -495,9 +495,9 @@ namespace ScopeGLTools
 							for (uint wCount = 0; wCount <= m_ImgX-1; wCount ++)	// colums
 							{
 								lOffset = (3) * (wCount + hCount * m_ImgX);
-								m_Blu = (byte)aData[(int)lOffset];
-								m_Grn = (byte)aData[(int)(lOffset + 1)];
-								m_Red = (byte)aData[(int)(lOffset + 2)];
+								m_Blu = aData[lOffset];
+								m_Grn = aData[lOffset + 1];
+								m_Red = aData[lOffset + 2];
 								
 								m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
 								m_U = m_U_R * m_Red + m_U_G * m_Grn + m_U_B * m_Blu + (m_UV_Offset);
@@ -573,9 +573,9 @@ namespace ScopeGLTools
 							for (uint wCount = 0; wCount <= m_ImgX-1; wCount ++)	// colums
 							{
 								lOffset = (4) * (wCount + hCount * m_ImgX);
-								m_Blu = (byte)aData[(int)lOffset];
-								m_Grn = (byte)aData[(int)(lOffset + 1)];
-								m_Red = (byte)aData[(int)(lOffset + 2)];
+								m_Blu = aData[lOffset];
+								m_Grn = aData[lOffset + 1];
+								m_Red = aData[lOffset + 2];
 								
 								m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
 								m_U = m_U_R * m_Red + m_U_G * m_Grn + m_U_B * m_Blu + (m_UV_Offset);
@@ -613,9 +613,9 @@ namespace ScopeGLTools
 							for (uint wCount = 0; wCount <= m_ImgX-1; wCount ++)	// colums
 							{
 								lOffset = (4) * (wCount + hCount * m_ImgX);
-								m_Blu = (byte)aData[(int)lOffset];
-								m_Grn = (byte)aData[(int)(lOffset + 1)];
-								m_Red = (byte)aData[(int)(lOffset + 2)];
+								m_Blu = aData[lOffset];
+								m_Grn = aData[lOffset + 1];
+								m_Red = aData[lOffset + 2];
 								
 								m_Lum = m_Lum_R * m_Red + m_Lum_G * m_Grn + m_Lum_B * m_Blu + m_Lum_Offset;
 								m_U = m_U_R * m_Red + m_U_G * m_Grn + m_U_B * m_Blu + (m_UV_Offset);
