@@ -31,16 +31,16 @@ namespace AddonExtensions
             ret = (byte)str.ReadByte();
 
             tmp = (byte)str.ReadByte();
-            tmp = (UInt32)(tmp << 8);
-            ret = (UInt32)(ret | tmp);
+            tmp = tmp << 8;
+            ret = ret | tmp;
 
             tmp = (byte)str.ReadByte();
-            tmp = (UInt32)(tmp << 16);
-            ret = (UInt32)(ret | tmp);
+            tmp = tmp << 16;
+            ret = ret | tmp;
 
             tmp = (byte)str.ReadByte();
-            tmp = (UInt32)(tmp << 24);
-            ret = (UInt32)(ret | tmp);
+            tmp = tmp << 24;
+            ret = ret | tmp;
 
             return ret;
         }

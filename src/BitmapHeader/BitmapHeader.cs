@@ -230,7 +230,6 @@ namespace BitmapHeader
             // no backslash LastIndexOf returns -1 and the whole name is kept. IsBitmapValid checks
             // the extension of this short name.
             int i = Filename.LastIndexOf('\\');
-            int n = Filename.Length;
 
             this.strFileName = Filename.Substring(i + 1);
 
@@ -286,9 +285,9 @@ namespace BitmapHeader
             this.Header3X.ImageFileType |= (UInt16)(((UInt16)data.ReadByte()) << 8);
 
             this.Header3X.FileSize  = (UInt32)data.ReadByte();
-            this.Header3X.FileSize |= (UInt32)((UInt32)data.ReadByte() << 8);
-            this.Header3X.FileSize |= (UInt32)((UInt32)data.ReadByte() << 16);
-            this.Header3X.FileSize |= (UInt32)((UInt32)data.ReadByte() << 24);
+            this.Header3X.FileSize |= (UInt32)data.ReadByte() << 8;
+            this.Header3X.FileSize |= (UInt32)data.ReadByte() << 16;
+            this.Header3X.FileSize |= (UInt32)data.ReadByte() << 24;
 
             this.Header3X.Reserved1 = (UInt16)data.ReadByte();
             this.Header3X.Reserved1 |= (UInt16)(((UInt16)data.ReadByte()) << 8);
@@ -297,24 +296,24 @@ namespace BitmapHeader
             this.Header3X.Reserved2 |= (UInt16)(((UInt16)data.ReadByte()) << 8);
 
             this.Header3X.ImageDataOffset = (UInt32)data.ReadByte();
-            this.Header3X.ImageDataOffset |= (UInt32)((UInt32)data.ReadByte() << 8);
-            this.Header3X.ImageDataOffset |= (UInt32)((UInt32)data.ReadByte() << 16);
-            this.Header3X.ImageDataOffset |= (UInt32)((UInt32)data.ReadByte() << 24);
+            this.Header3X.ImageDataOffset |= (UInt32)data.ReadByte() << 8;
+            this.Header3X.ImageDataOffset |= (UInt32)data.ReadByte() << 16;
+            this.Header3X.ImageDataOffset |= (UInt32)data.ReadByte() << 24;
 
             this.InfoHeader3X.HeaderSize = (UInt32)data.ReadByte();
-            this.InfoHeader3X.HeaderSize |= (UInt32)((UInt32)data.ReadByte() << 8);
-            this.InfoHeader3X.HeaderSize |= (UInt32)((UInt32)data.ReadByte() << 16);
-            this.InfoHeader3X.HeaderSize |= (UInt32)((UInt32)data.ReadByte() << 24);
+            this.InfoHeader3X.HeaderSize |= (UInt32)data.ReadByte() << 8;
+            this.InfoHeader3X.HeaderSize |= (UInt32)data.ReadByte() << 16;
+            this.InfoHeader3X.HeaderSize |= (UInt32)data.ReadByte() << 24;
 
             this.InfoHeader3X.ImageWidth = (UInt32)data.ReadByte();
-            this.InfoHeader3X.ImageWidth |= (UInt32)((UInt32)data.ReadByte() << 8);
-            this.InfoHeader3X.ImageWidth |= (UInt32)((UInt32)data.ReadByte() << 16);
-            this.InfoHeader3X.ImageWidth |= (UInt32)((UInt32)data.ReadByte() << 24);
+            this.InfoHeader3X.ImageWidth |= (UInt32)data.ReadByte() << 8;
+            this.InfoHeader3X.ImageWidth |= (UInt32)data.ReadByte() << 16;
+            this.InfoHeader3X.ImageWidth |= (UInt32)data.ReadByte() << 24;
 
             this.InfoHeader3X.ImageHeight = (UInt32)data.ReadByte();
-            this.InfoHeader3X.ImageHeight |= (UInt32)((UInt32)data.ReadByte() << 8);
-            this.InfoHeader3X.ImageHeight |= (UInt32)((UInt32)data.ReadByte() << 16);
-            this.InfoHeader3X.ImageHeight |= (UInt32)((UInt32)data.ReadByte() << 24);
+            this.InfoHeader3X.ImageHeight |= (UInt32)data.ReadByte() << 8;
+            this.InfoHeader3X.ImageHeight |= (UInt32)data.ReadByte() << 16;
+            this.InfoHeader3X.ImageHeight |= (UInt32)data.ReadByte() << 24;
 
             this.InfoHeader3X.NumberOfImagePlanes = (UInt16)data.ReadByte();
             this.InfoHeader3X.NumberOfImagePlanes |= (UInt16)(((UInt16)data.ReadByte()) << 8);
@@ -323,34 +322,34 @@ namespace BitmapHeader
             this.InfoHeader3X.BitsPerPixel |= (UInt16)(((UInt16)data.ReadByte()) << 8);
 
             this.InfoHeader3X.CompressionMethod = (UInt32)data.ReadByte();
-            this.InfoHeader3X.CompressionMethod |= (UInt32)((UInt32)data.ReadByte() << 8);
-            this.InfoHeader3X.CompressionMethod |= (UInt32)((UInt32)data.ReadByte() << 16);
-            this.InfoHeader3X.CompressionMethod |= (UInt32)((UInt32)data.ReadByte() << 24);
+            this.InfoHeader3X.CompressionMethod |= (UInt32)data.ReadByte() << 8;
+            this.InfoHeader3X.CompressionMethod |= (UInt32)data.ReadByte() << 16;
+            this.InfoHeader3X.CompressionMethod |= (UInt32)data.ReadByte() << 24;
 
             this.InfoHeader3X.SizeOfBitmap = (UInt32)data.ReadByte();
-            this.InfoHeader3X.SizeOfBitmap |= (UInt32)((UInt32)data.ReadByte() << 8);
-            this.InfoHeader3X.SizeOfBitmap |= (UInt32)((UInt32)data.ReadByte() << 16);
-            this.InfoHeader3X.SizeOfBitmap |= (UInt32)((UInt32)data.ReadByte() << 24);
+            this.InfoHeader3X.SizeOfBitmap |= (UInt32)data.ReadByte() << 8;
+            this.InfoHeader3X.SizeOfBitmap |= (UInt32)data.ReadByte() << 16;
+            this.InfoHeader3X.SizeOfBitmap |= (UInt32)data.ReadByte() << 24;
 
             this.InfoHeader3X.HorzResolution = (UInt32)data.ReadByte();
-            this.InfoHeader3X.HorzResolution |= (UInt32)((UInt32)data.ReadByte() << 8);
-            this.InfoHeader3X.HorzResolution |= (UInt32)((UInt32)data.ReadByte() << 16);
-            this.InfoHeader3X.HorzResolution |= (UInt32)((UInt32)data.ReadByte() << 24);
+            this.InfoHeader3X.HorzResolution |= (UInt32)data.ReadByte() << 8;
+            this.InfoHeader3X.HorzResolution |= (UInt32)data.ReadByte() << 16;
+            this.InfoHeader3X.HorzResolution |= (UInt32)data.ReadByte() << 24;
 
             this.InfoHeader3X.VertResolution = (UInt32)data.ReadByte();
-            this.InfoHeader3X.VertResolution |= (UInt32)((UInt32)data.ReadByte() << 8);
-            this.InfoHeader3X.VertResolution |= (UInt32)((UInt32)data.ReadByte() << 16);
-            this.InfoHeader3X.VertResolution |= (UInt32)((UInt32)data.ReadByte() << 24);
+            this.InfoHeader3X.VertResolution |= (UInt32)data.ReadByte() << 8;
+            this.InfoHeader3X.VertResolution |= (UInt32)data.ReadByte() << 16;
+            this.InfoHeader3X.VertResolution |= (UInt32)data.ReadByte() << 24;
 
             this.InfoHeader3X.NumColorsUsed = (UInt32)data.ReadByte();
-            this.InfoHeader3X.NumColorsUsed |= (UInt32)((UInt32)data.ReadByte() << 8);
-            this.InfoHeader3X.NumColorsUsed |= (UInt32)((UInt32)data.ReadByte() << 16);
-            this.InfoHeader3X.NumColorsUsed |= (UInt32)((UInt32)data.ReadByte() << 24);
+            this.InfoHeader3X.NumColorsUsed |= (UInt32)data.ReadByte() << 8;
+            this.InfoHeader3X.NumColorsUsed |= (UInt32)data.ReadByte() << 16;
+            this.InfoHeader3X.NumColorsUsed |= (UInt32)data.ReadByte() << 24;
 
             this.InfoHeader3X.NumSignificantColors = (UInt32)data.ReadByte();
-            this.InfoHeader3X.NumSignificantColors |= (UInt32)((UInt32)data.ReadByte() << 8);
-            this.InfoHeader3X.NumSignificantColors |= (UInt32)((UInt32)data.ReadByte() << 16);
-            this.InfoHeader3X.NumSignificantColors |= (UInt32)((UInt32)data.ReadByte() << 24);
+            this.InfoHeader3X.NumSignificantColors |= (UInt32)data.ReadByte() << 8;
+            this.InfoHeader3X.NumSignificantColors |= (UInt32)data.ReadByte() << 16;
+            this.InfoHeader3X.NumSignificantColors |= (UInt32)data.ReadByte() << 24;
         }
 
         #endregion
@@ -381,16 +380,16 @@ namespace BitmapHeader
             ret = (byte)Memstr.ReadByte();
 
             tmp = (byte)Memstr.ReadByte();
-            tmp = (UInt32)(tmp << 8);
-            ret = (UInt32)(ret | tmp);
+            tmp = tmp << 8;
+            ret = ret | tmp;
 
             tmp = (byte)Memstr.ReadByte();
-            tmp = (UInt32)(tmp << 16);
-            ret = (UInt32)(ret | tmp);
+            tmp = tmp << 16;
+            ret = ret | tmp;
 
             tmp = (byte)Memstr.ReadByte();
-            tmp = (UInt32)(tmp << 24);
-            ret = (UInt32)(ret | tmp);
+            tmp = tmp << 24;
+            ret = ret | tmp;
 
             return ret;
         }
@@ -459,8 +458,8 @@ namespace BitmapHeader
 
             // 0x4D42 is the BMP signature: byte 'B' (0x42) followed by 'M' (0x4D), read
             // little-endian.
-            bool isbmp = (Header3X.ImageFileType == 0x4D42) ? true : false;
-            bool FilenameValid = ((strExt == "bmp") || this.IsMem) ? true : false;
+            bool isbmp = Header3X.ImageFileType == 0x4D42;
+            bool FilenameValid = (strExt == "bmp") || this.IsMem;
 
             if (isbmp)
             {
