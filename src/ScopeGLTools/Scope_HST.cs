@@ -16,7 +16,7 @@ namespace ScopeGLTools
     {
         // Fields
         protected const uint Array_Size = 256;
-        protected const float DeltaY = (float)1;
+        protected const float DeltaY = 1f;
         private float m_spacers;
         private uint[] m_LumA;
         private uint[] m_RedA;
@@ -47,13 +47,13 @@ namespace ScopeGLTools
         {
             // Handle and associate the Graphics Display ID from the Form Calling this Class
             this.GlControl = GL_Display;
-            this.m_Config = 4705u;
+            this.m_Config = GL_DRM_BMP | GL_LAC_IRE | GL_LOD_MED | GL_LUM_YUV;
             // No Grid List
             this.GridListPer = 0;
             this.GridListIRE = 0;
             this.GridListRGB = 0;
             // Preset all other variables
-            this.m_spacers = (float)20;
+            this.m_spacers = 20f;
             this.Delta_L = 0;
             this.Delta_R = 0;
             this.Delta_G = 0;
@@ -140,47 +140,47 @@ namespace ScopeGLTools
             GridListPer = GL.GenLists(1);
             GL.NewList(GridListPer, ListMode.Compile);
             GL.Begin(BeginMode.Lines);
-            GL.Color3((float)0.25, (float)0.25, (float)0.25);
-            GL.Vertex3((float)(m_windowWidth * 1.0025f), (float)(m_windowHeight * 0.75f + m_spacers / 2 - 0.5f), BaseLine);
-            GL.Vertex3((float)(-m_windowWidth * 0.005f), (float)(m_windowHeight * 0.75f + m_spacers / 2 - 0.5f), BaseLine);
-            GL.Vertex3((float)(-m_windowWidth * 0.005f), (float)(m_windowHeight * 1f + 0.5f), BaseLine);
-            GL.Vertex3((float)(m_windowWidth * 1.0025f), (float)(m_windowHeight * 1f + 0.5f), BaseLine);
-            GL.Vertex3((float)(-m_windowWidth * 0.005f), (float)(m_windowHeight * 0.75f + m_spacers / 2 - 0.5f), BaseLine);
-            GL.Vertex3((float)(-m_windowWidth * 0.005f), (float)(m_windowHeight * 1f + 0.5f), BaseLine);
-            GL.Vertex3((float)(m_windowWidth * 1.0025f), (float)(m_windowHeight * 0.75f + m_spacers / 2 - 0.5f), BaseLine);
-            GL.Vertex3((float)(m_windowWidth * 1.0025f), (float)(m_windowHeight * 1f + 0.5f), BaseLine);
-            GL.Color3((float)0.25, (float)0.5, (float)0.5);
-            GL.Vertex3((float)(-m_windowWidth * 0.005f), (float)(m_windowHeight * 0.5f + m_spacers / 4 - 0.5f), BaseLine);
-            GL.Vertex3((float)(m_windowWidth * 1.0025f), (float)(m_windowHeight * 0.5f + m_spacers / 4 - 0.5f), BaseLine);
-            GL.Vertex3((float)(-m_windowWidth * 0.005f), (float)(m_windowHeight * 0.75f + 0.5f), BaseLine);
-            GL.Vertex3((float)(m_windowWidth * 1.0025f), (float)(m_windowHeight * 0.75f + 0.5f), BaseLine);
-            GL.Vertex3((float)(-m_windowWidth * 0.005f), (float)(m_windowHeight * 0.5f + m_spacers / 4 - 0.5f), BaseLine);
-            GL.Vertex3((float)(-m_windowWidth * 0.005f), (float)(m_windowHeight * 0.75f + 0.5f), BaseLine);
-            GL.Vertex3((float)(m_windowWidth * 1.0025f), (float)(m_windowHeight * 0.5f + m_spacers / 4 - 0.5f), BaseLine);
-            GL.Vertex3((float)(m_windowWidth * 1.0025f), (float)(m_windowHeight * 0.75f + 0.5f), BaseLine);
-            GL.Color3((float)0.5, (float)0.25, (float)0.5);
-            GL.Vertex3((float)(-m_windowWidth * 0.005f), (float)(m_windowHeight * 0.25f - 0.5f), BaseLine);
-            GL.Vertex3((float)(m_windowWidth * 1.0025f), (float)(m_windowHeight * 0.25f - 0.5f), BaseLine);
-            GL.Vertex3((float)(-m_windowWidth * 0.005f), (float)(m_windowHeight * 0.5f - m_spacers / 4 + 0.5f), BaseLine);
-            GL.Vertex3((float)(m_windowWidth * 1.0025f), (float)(m_windowHeight * 0.5f - m_spacers / 4 + 0.5f), BaseLine);
-            GL.Vertex3((float)(-m_windowWidth * 0.005f), (float)(m_windowHeight * 0.25f - 0.5f), BaseLine);
-            GL.Vertex3((float)(-m_windowWidth * 0.005f), (float)(m_windowHeight * 0.5f - m_spacers / 4 + 0.5f), BaseLine);
-            GL.Vertex3((float)(m_windowWidth * 1.0025f), (float)(m_windowHeight * 0.25f - 0.5f), BaseLine);
-            GL.Vertex3((float)(m_windowWidth * 1.0025f), (float)(m_windowHeight * 0.5f - m_spacers / 4 + 0.5f), BaseLine);
-            GL.Color3((float)0.5, (float)0.5, (float)0.25);
-            GL.Vertex3((float)(-m_windowWidth * 0.005f), (float)(m_windowHeight * 0f - 0.5f), BaseLine);
-            GL.Vertex3((float)(m_windowWidth * 1.0025f), (float)(m_windowHeight * 0f - 0.5f), BaseLine);
-            GL.Vertex3((float)(-m_windowWidth * 0.005f), (float)(m_windowHeight * 0.25f - m_spacers / 2 + 0.5f), BaseLine);
-            GL.Vertex3((float)(m_windowWidth * 1.0025f), (float)(m_windowHeight * 0.25f - m_spacers / 2 + 0.5f), BaseLine);
-            GL.Vertex3((float)(-m_windowWidth * 0.005f), (float)(m_windowHeight * 0f - 0.5f), BaseLine);
-            GL.Vertex3((float)(-m_windowWidth * 0.005f), (float)(m_windowHeight * 0.25f - m_spacers / 2 + 0.5f), BaseLine);
-            GL.Vertex3((float)(m_windowWidth * 1.0025f), (float)(m_windowHeight * 0f - 0.5f), BaseLine);
-            GL.Vertex3((float)(m_windowWidth * 1.0025f), (float)(m_windowHeight * 0.25f - m_spacers / 2 + 0.5f), BaseLine);
+            GL.Color3(0.25f, 0.25f, 0.25f);
+            GL.Vertex3(m_windowWidth * 1.0025f, m_windowHeight * 0.75f + m_spacers / 2 - 0.5f, BaseLine);
+            GL.Vertex3(-m_windowWidth * 0.005f, m_windowHeight * 0.75f + m_spacers / 2 - 0.5f, BaseLine);
+            GL.Vertex3(-m_windowWidth * 0.005f, m_windowHeight * 1f + 0.5f, BaseLine);
+            GL.Vertex3(m_windowWidth * 1.0025f, m_windowHeight * 1f + 0.5f, BaseLine);
+            GL.Vertex3(-m_windowWidth * 0.005f, m_windowHeight * 0.75f + m_spacers / 2 - 0.5f, BaseLine);
+            GL.Vertex3(-m_windowWidth * 0.005f, m_windowHeight * 1f + 0.5f, BaseLine);
+            GL.Vertex3(m_windowWidth * 1.0025f, m_windowHeight * 0.75f + m_spacers / 2 - 0.5f, BaseLine);
+            GL.Vertex3(m_windowWidth * 1.0025f, m_windowHeight * 1f + 0.5f, BaseLine);
+            GL.Color3(0.25f, 0.5f, 0.5f);
+            GL.Vertex3(-m_windowWidth * 0.005f, m_windowHeight * 0.5f + m_spacers / 4 - 0.5f, BaseLine);
+            GL.Vertex3(m_windowWidth * 1.0025f, m_windowHeight * 0.5f + m_spacers / 4 - 0.5f, BaseLine);
+            GL.Vertex3(-m_windowWidth * 0.005f, m_windowHeight * 0.75f + 0.5f, BaseLine);
+            GL.Vertex3(m_windowWidth * 1.0025f, m_windowHeight * 0.75f + 0.5f, BaseLine);
+            GL.Vertex3(-m_windowWidth * 0.005f, m_windowHeight * 0.5f + m_spacers / 4 - 0.5f, BaseLine);
+            GL.Vertex3(-m_windowWidth * 0.005f, m_windowHeight * 0.75f + 0.5f, BaseLine);
+            GL.Vertex3(m_windowWidth * 1.0025f, m_windowHeight * 0.5f + m_spacers / 4 - 0.5f, BaseLine);
+            GL.Vertex3(m_windowWidth * 1.0025f, m_windowHeight * 0.75f + 0.5f, BaseLine);
+            GL.Color3(0.5f, 0.25f, 0.5f);
+            GL.Vertex3(-m_windowWidth * 0.005f, m_windowHeight * 0.25f - 0.5f, BaseLine);
+            GL.Vertex3(m_windowWidth * 1.0025f, m_windowHeight * 0.25f - 0.5f, BaseLine);
+            GL.Vertex3(-m_windowWidth * 0.005f, m_windowHeight * 0.5f - m_spacers / 4 + 0.5f, BaseLine);
+            GL.Vertex3(m_windowWidth * 1.0025f, m_windowHeight * 0.5f - m_spacers / 4 + 0.5f, BaseLine);
+            GL.Vertex3(-m_windowWidth * 0.005f, m_windowHeight * 0.25f - 0.5f, BaseLine);
+            GL.Vertex3(-m_windowWidth * 0.005f, m_windowHeight * 0.5f - m_spacers / 4 + 0.5f, BaseLine);
+            GL.Vertex3(m_windowWidth * 1.0025f, m_windowHeight * 0.25f - 0.5f, BaseLine);
+            GL.Vertex3(m_windowWidth * 1.0025f, m_windowHeight * 0.5f - m_spacers / 4 + 0.5f, BaseLine);
+            GL.Color3(0.5f, 0.5f, 0.25f);
+            GL.Vertex3(-m_windowWidth * 0.005f, m_windowHeight * 0f - 0.5f, BaseLine);
+            GL.Vertex3(m_windowWidth * 1.0025f, m_windowHeight * 0f - 0.5f, BaseLine);
+            GL.Vertex3(-m_windowWidth * 0.005f, m_windowHeight * 0.25f - m_spacers / 2 + 0.5f, BaseLine);
+            GL.Vertex3(m_windowWidth * 1.0025f, m_windowHeight * 0.25f - m_spacers / 2 + 0.5f, BaseLine);
+            GL.Vertex3(-m_windowWidth * 0.005f, m_windowHeight * 0f - 0.5f, BaseLine);
+            GL.Vertex3(-m_windowWidth * 0.005f, m_windowHeight * 0.25f - m_spacers / 2 + 0.5f, BaseLine);
+            GL.Vertex3(m_windowWidth * 1.0025f, m_windowHeight * 0f - 0.5f, BaseLine);
+            GL.Vertex3(m_windowWidth * 1.0025f, m_windowHeight * 0.25f - m_spacers / 2 + 0.5f, BaseLine);
             GL.End();
-            GL.Color3((float)0.5, (float)0.5, (float)0.8);	// BLUE
-            GL.Color3((float)0.5, (float)0.8, (float)0.5); // GREEN
-            GL.Color3((float)0.8, (float)0.5, (float)0.5);	// RED
-            GL.Color3((float)0.8, (float)0.8, (float)0.8); // WHITE
+            GL.Color3(0.5f, 0.5f, 0.8f);	// BLUE
+            GL.Color3(0.5f, 0.8f, 0.5f); // GREEN
+            GL.Color3(0.8f, 0.5f, 0.5f);	// RED
+            GL.Color3(0.8f, 0.8f, 0.8f); // WHITE
             GL.EndList();
             GL.PolygonMode(MaterialFace.FrontAndBack, PolygonMode.Fill);
             this.qf = new QFont(this.font);
@@ -778,25 +778,25 @@ namespace ScopeGLTools
             handled = PrepareData(ref filename);
             GL.ClearColor(Color.Black);
             GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
-            T1 = Matrix4.LookAt(m_windowWidth / 2, m_windowHeight / 2, m_Zdelta * (float)(2.9), m_windowWidth / 2, m_windowHeight / 2, 0, 0, 1, 0);
+            T1 = Matrix4.LookAt(m_windowWidth / 2, m_windowHeight / 2, m_Zdelta * 2.9f, m_windowWidth / 2, m_windowHeight / 2, 0, 0, 1, 0);
             GL.MatrixMode(MatrixMode.Modelview);
             GL.LoadMatrix(ref T1);
             GL.LineWidth(m_windowWidth / Array_Size);
-            fOffsetZ = (float)0;
+            fOffsetZ = 0f;
             GL.Begin(BeginMode.Lines);
             for (uint ix = 0; 255 >= ix; ix++)
             {
                 xPos = (float)ix / Array_Size * m_windowWidth;
-                GL.Color3((float)0.8, (float)0.8, (float)0.8);
+                GL.Color3(0.8f, 0.8f, 0.8f);
                 GL.Vertex3(xPos, Bottom_L, fOffsetZ);
                 GL.Vertex3(xPos, Bottom_L + (float)(m_LumA[ix]) / (float)(m_LumA[L_Bin_Max]) * Delta_L, fOffsetZ);
-                GL.Color3((float)0.8, (float)0.2, (float)0.2);
+                GL.Color3(0.8f, 0.2f, 0.2f);
                 GL.Vertex3(xPos, Bottom_R, fOffsetZ);
                 GL.Vertex3(xPos, Bottom_R + (float)(m_RedA[ix]) / (float)(m_RedA[R_Bin_Max]) * Delta_R, fOffsetZ);
-                GL.Color3((float)0.2, (float)0.8, (float)0.2);
+                GL.Color3(0.2f, 0.8f, 0.2f);
                 GL.Vertex3(xPos, Bottom_G, fOffsetZ);
                 GL.Vertex3(xPos, Bottom_G + (float)(m_GrnA[ix]) / (float)(m_GrnA[G_Bin_Max]) * Delta_G, fOffsetZ);
-                GL.Color3((float)0.2, (float)0.2, (float)0.9);
+                GL.Color3(0.2f, 0.2f, 0.9f);
                 GL.Vertex3(xPos, Bottom_B, fOffsetZ);
                 GL.Vertex3(xPos, Bottom_B + (float)(m_BluA[ix]) / (float)(m_BluA[B_Bin_Max]) * Delta_B, fOffsetZ);
             }
@@ -807,7 +807,7 @@ namespace ScopeGLTools
                 default: GL.LineWidth(1); GL.CallList(GridListPer); break;
             }
             RenderText();
-            GL.Color3((float)0.8, (float)0.8, (float)0.8);
+            GL.Color3(0.8f, 0.8f, 0.8f);
             this.GlControl.SwapBuffers();
             return handled;
         }
@@ -822,25 +822,25 @@ namespace ScopeGLTools
             handled = PrepareData(ref aData);
             GL.ClearColor(Color.Black);
             GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
-            T1 = Matrix4.LookAt(m_windowWidth / 2, m_windowHeight / 2, m_Zdelta * (float)(2.9), m_windowWidth / 2, m_windowHeight / 2, 0, 0, 1, 0);
+            T1 = Matrix4.LookAt(m_windowWidth / 2, m_windowHeight / 2, m_Zdelta * 2.9f, m_windowWidth / 2, m_windowHeight / 2, 0, 0, 1, 0);
             GL.MatrixMode(MatrixMode.Modelview);
             GL.LoadMatrix(ref T1);
             GL.LineWidth(m_windowWidth / Array_Size);
-            fOffsetZ = (float)0;
+            fOffsetZ = 0f;
             GL.Begin(BeginMode.Lines);
             for (uint ix = 0; 255 >= ix; ix++)
             {
                 xPos = (float)ix / Array_Size * m_windowWidth;
-                GL.Color3((float)0.8, (float)0.8, (float)0.8);
+                GL.Color3(0.8f, 0.8f, 0.8f);
                 GL.Vertex3(xPos, Bottom_L, fOffsetZ);
                 GL.Vertex3(xPos, Bottom_L + (float)(m_LumA[ix]) / (float)(m_LumA[L_Bin_Max]) * Delta_L, fOffsetZ);
-                GL.Color3((float)0.8, (float)0.2, (float)0.2);
+                GL.Color3(0.8f, 0.2f, 0.2f);
                 GL.Vertex3(xPos, Bottom_R, fOffsetZ);
                 GL.Vertex3(xPos, Bottom_R + (float)(m_RedA[ix]) / (float)(m_RedA[R_Bin_Max]) * Delta_R, fOffsetZ);
-                GL.Color3((float)0.2, (float)0.8, (float)0.2);
+                GL.Color3(0.2f, 0.8f, 0.2f);
                 GL.Vertex3(xPos, Bottom_G, fOffsetZ);
                 GL.Vertex3(xPos, Bottom_G + (float)(m_GrnA[ix]) / (float)(m_GrnA[G_Bin_Max]) * Delta_G, fOffsetZ);
-                GL.Color3((float)0.2, (float)0.2, (float)0.9);
+                GL.Color3(0.2f, 0.2f, 0.9f);
                 GL.Vertex3(xPos, Bottom_B, fOffsetZ);
                 GL.Vertex3(xPos, Bottom_B + (float)(m_BluA[ix]) / (float)(m_BluA[B_Bin_Max]) * Delta_B, fOffsetZ);
             }
@@ -851,7 +851,7 @@ namespace ScopeGLTools
                 default: GL.LineWidth(1); GL.CallList(GridListPer); break;
             }
             RenderText();
-            GL.Color3((float)0.8, (float)0.8, (float)0.8);
+            GL.Color3(0.8f, 0.8f, 0.8f);
             this.GlControl.SwapBuffers();
             return handled;
         }
@@ -866,25 +866,25 @@ namespace ScopeGLTools
             handled = PrepareData(ref DataStream);
             GL.ClearColor(Color.Black);
             GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
-            T1 = Matrix4.LookAt(m_windowWidth / 2, m_windowHeight / 2, m_Zdelta * (float)(2.9), m_windowWidth / 2, m_windowHeight / 2, 0, 0, 1, 0);
+            T1 = Matrix4.LookAt(m_windowWidth / 2, m_windowHeight / 2, m_Zdelta * 2.9f, m_windowWidth / 2, m_windowHeight / 2, 0, 0, 1, 0);
             GL.MatrixMode(MatrixMode.Modelview);
             GL.LoadMatrix(ref T1);
             GL.LineWidth(m_windowWidth / Array_Size);
-            fOffsetZ = (float)0;
+            fOffsetZ = 0f;
             GL.Begin(BeginMode.Lines);
             for (uint ix = 0; 255 >= ix; ix++)
             {
                 xPos = (float)ix / Array_Size * m_windowWidth;
-                GL.Color3((float)0.8, (float)0.8, (float)0.8);
+                GL.Color3(0.8f, 0.8f, 0.8f);
                 GL.Vertex3(xPos, Bottom_L, fOffsetZ);
                 GL.Vertex3(xPos, Bottom_L + (float)(m_LumA[ix]) / (float)(m_LumA[L_Bin_Max]) * Delta_L, fOffsetZ);
-                GL.Color3((float)0.8, (float)0.2, (float)0.2);
+                GL.Color3(0.8f, 0.2f, 0.2f);
                 GL.Vertex3(xPos, Bottom_R, fOffsetZ);
                 GL.Vertex3(xPos, Bottom_R + (float)(m_RedA[ix]) / (float)(m_RedA[R_Bin_Max]) * Delta_R, fOffsetZ);
-                GL.Color3((float)0.2, (float)0.8, (float)0.2);
+                GL.Color3(0.2f, 0.8f, 0.2f);
                 GL.Vertex3(xPos, Bottom_G, fOffsetZ);
                 GL.Vertex3(xPos, Bottom_G + (float)(m_GrnA[ix]) / (float)(m_GrnA[G_Bin_Max]) * Delta_G, fOffsetZ);
-                GL.Color3((float)0.2, (float)0.2, (float)0.9);
+                GL.Color3(0.2f, 0.2f, 0.9f);
                 GL.Vertex3(xPos, Bottom_B, fOffsetZ);
                 GL.Vertex3(xPos, Bottom_B + (float)(m_BluA[ix]) / (float)(m_BluA[B_Bin_Max]) * Delta_B, fOffsetZ);
             }
@@ -895,7 +895,7 @@ namespace ScopeGLTools
                 default: GL.LineWidth(1); GL.CallList(GridListPer); break;
             }
             RenderText();
-            GL.Color3((float)0.8, (float)0.8, (float)0.8);
+            GL.Color3(0.8f, 0.8f, 0.8f);
             this.GlControl.SwapBuffers();
             return handled;
         }
@@ -904,7 +904,7 @@ namespace ScopeGLTools
         {
             GL.ClearColor(Color.Black);
             GL.Clear(ClearBufferMask.ColorBufferBit | ClearBufferMask.DepthBufferBit);
-            Matrix4 Mat1 = Matrix4.LookAt(m_windowWidth / 2, m_windowHeight / 2, m_Zdelta * (float)2.7, m_windowWidth / 2, m_windowHeight / 2, 0, 0, 1, 0);
+            Matrix4 Mat1 = Matrix4.LookAt(m_windowWidth / 2, m_windowHeight / 2, m_Zdelta * 2.7f, m_windowWidth / 2, m_windowHeight / 2, 0, 0, 1, 0);
             GL.MatrixMode(MatrixMode.Modelview);
             GL.LoadMatrix(ref Mat1);
             GL.Begin(BeginMode.Lines);

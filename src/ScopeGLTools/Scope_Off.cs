@@ -129,7 +129,7 @@ namespace ScopeGLTools
             : base()
         {
             GlControl = GL_Display;
-            base.m_Config = 0;
+            base.m_Config = GL_UNI_OFF;
             GridListPer = 0;
             GridListIRE = 0;
             GridListRGB = 0;

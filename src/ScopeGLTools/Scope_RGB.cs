@@ -18,7 +18,7 @@ namespace ScopeGLTools
         public Scope_RGB(ref GLControl GL_Display)
         {
             GlControl = GL_Display;
-            m_Config = 0x1261;
+            m_Config = GL_DRM_BMP | GL_LAC_IRE | GL_LOD_MED | GL_LUM_YUV;
             GridListPer = 0;
             GridListIRE = 0;
             GridListRGB = 0;

@@ -41,7 +41,7 @@ namespace ScopeGLTools
 			GlControl = GL_Display;
 
 			// mode selection
-			m_Config = 4705;
+			m_Config = GL_DRM_BMP | GL_LAC_IRE | GL_LOD_MED | GL_LUM_YUV;
 
 			// track OPENGL List
 			GridListPer = 0;
@@ -257,7 +257,7 @@ namespace ScopeGLTools
 			using FileStream filestr = new FileStream(filename, FileMode.Open, FileAccess.Read);
 
 			using BinaryReader DataStream = new BinaryReader(filestr);
-			long m_DataOffset = BMP_OFFSET;
+			long dataOffset = BMP_OFFSET;
 
 			//==== Define Background  ==========================
 			// clear schreen and material
@@ -284,8 +284,8 @@ namespace ScopeGLTools
 						for (uint i = 0; i <= m_ImgY - 1; i += m_ScaleFactor)
 						{
 							// go to begin of line 
-							m_DataOffset = BMP_OFFSET + (3 * m_ImgX + 3) / 4 * 4 * i; // rows padded to 4 bytes
-							DataStream.BaseStream.Position = m_DataOffset;
+							dataOffset = BMP_OFFSET + (3 * m_ImgX + 3) / 4 * 4 * i; // rows padded to 4 bytes
+							DataStream.BaseStream.Position = dataOffset;
 
 							for (uint j = 0; j <= m_ImgX - 1; j++)
 							{
@@ -355,8 +355,8 @@ namespace ScopeGLTools
 						for (uint i = 0; i <= m_ImgY - 1; i += m_ScaleFactor)
 						{
 							// go to begin of line 
-							m_DataOffset = BMP_OFFSET + 4 * (i * m_ImgX);
-							DataStream.BaseStream.Position = m_DataOffset;
+							dataOffset = BMP_OFFSET + 4 * (i * m_ImgX);
+							DataStream.BaseStream.Position = dataOffset;
 							for (uint j = 0; j <= m_ImgX - 1; j++)
 							{
 								x = ((float)j / m_ImgX) * (m_windowWidth);

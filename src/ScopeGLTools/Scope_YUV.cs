@@ -13,7 +13,7 @@ namespace ScopeGLTools
 		public Scope_YUV(ref OpenTK.GLControl GL_Display)
 		{
 			GlControl = GL_Display;
-			m_Config = 4705u;
+			m_Config = GL_DRM_BMP | GL_LAC_IRE | GL_LOD_MED | GL_LUM_YUV;
 			GridListPer = 0;
 			GridListIRE = 0;
 			GridListRGB = 0;

@@ -35,7 +35,7 @@ namespace VidGrab
 
         private Form m_FullScreenForm;
         private System.Windows.Forms.Control m_ParentControl;
-        private System.Windows.Forms.DockStyle m_OldDockStype;
+        private System.Windows.Forms.DockStyle m_OldDockStyle;
         private System.Drawing.Point m_OldLocation;
         private System.Drawing.Size m_OldSize;
 
@@ -399,7 +399,7 @@ namespace VidGrab
                 m_ParentControl = this.Parent;
                 m_ParentControl.Controls.Remove(this);
 
-                m_OldDockStype = this.Dock;
+                m_OldDockStyle = this.Dock;
                 m_OldSize = this.Size;
                 m_OldLocation = this.Location;
 
@@ -417,7 +417,7 @@ namespace VidGrab
                     m_FullScreenForm.Dispose();
                     m_FullScreenForm = null;
 
-                    this.Dock = m_OldDockStype;
+                    this.Dock = m_OldDockStyle;
                     this.Location = m_OldLocation;
                     this.Size = m_OldSize;
 

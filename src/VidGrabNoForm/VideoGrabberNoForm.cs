@@ -363,7 +363,7 @@ namespace VidGrabNoForm
         private delegate Int32 T_FindIndexInListByName(IntPtr Sender,[MarshalAs(UnmanagedType.LPWStr)] string List,[MarshalAs(UnmanagedType.LPWStr)] string SearchedString, bool IsSubString, bool IgnoreCase);
   
         [UnmanagedFunctionPointer(CallingConvention.StdCall, CharSet = CharSet.Unicode)]
-        private delegate Int32 T_GeTTVChannelInfo(IntPtr Sender, TTVChannelInfo Value);
+        private delegate Int32 T_GetTVChannelInfo(IntPtr Sender, TTVChannelInfo Value);
 
         [UnmanagedFunctionPointer(CallingConvention.StdCall, CharSet = CharSet.Unicode)]
         private delegate int T_GetASFAudioBitRate(IntPtr Sender);
