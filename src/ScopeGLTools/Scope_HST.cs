@@ -83,8 +83,8 @@ namespace ScopeGLTools
             GL.Viewport(0, 0, width, height);
             GL.MatrixMode(MatrixMode.Projection);
             float FOV;
-            m_windowWidth = (float)width;
-            m_windowHeight = (float)height;
+            m_windowWidth = width;
+            m_windowHeight = height;
             m_spacers = m_windowHeight * 0.025f;
             FOV = 0.9075705f;
             OpenTK.Matrix4 T1 = OpenTK.Matrix4.CreatePerspectiveFieldOfView(FOV, m_windowWidth / m_windowHeight, 200, 2000);
@@ -237,8 +237,8 @@ namespace ScopeGLTools
             BitmapHeader.Windows3XHeader winhdr = new BitmapHeader.Windows3XHeader(filename);
             bool bIs24 = winhdr.BitsPerPixel == 24;
             bool bIs32 = winhdr.BitsPerPixel == 32;
-            bool validBMP = !winhdr.IsBitmapValid(true);
-            if (!File.Exists(filename) || (!bIs32 && (bIs24 == false) || validBMP))
+            bool invalidBMP = !winhdr.IsBitmapValid(true);
+            if (!File.Exists(filename) || (!bIs32 && (bIs24 == false) || invalidBMP))
                 return handled;
             using FileStream fs = new FileStream(filename, FileMode.Open, FileAccess.Read);
             using BinaryReader rd = new BinaryReader(fs);

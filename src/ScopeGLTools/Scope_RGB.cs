@@ -323,11 +323,11 @@ namespace ScopeGLTools
             BitmapHeader.Windows3XHeader MyBmpHdr = new BitmapHeader.Windows3XHeader(filename);
 
             bool fileExists = File.Exists(filename);
-            bool fileOK = MyBmpHdr.BitsPerPixel == 24;
-            bool fileOK_24 = MyBmpHdr.BitsPerPixel == 32;
-            bool validHeader = !(MyBmpHdr.IsBitmapValid(true));
+            bool bIs24 = MyBmpHdr.BitsPerPixel == 24;
+            bool bIs32 = MyBmpHdr.BitsPerPixel == 32;
+            bool invalidHeader = !(MyBmpHdr.IsBitmapValid(true));
 
-            if ((fileExists == false) || (fileOK_24 == false && fileOK == false) || validHeader)
+            if ((fileExists == false) || (bIs32 == false && bIs24 == false) || invalidHeader)
             {
                 return result;
             }
@@ -354,7 +354,7 @@ namespace ScopeGLTools
             r.BaseStream.Position = BMP_OFFSET; //skip header
             if (method == GL_DRM_BMP)
             {
-                if (fileOK)
+                if (bIs24)
                 {
                     for (uint y = 0; y <= m_ImgY - 1; )
                     {// for each scanline
@@ -412,7 +412,7 @@ namespace ScopeGLTools
                         y += m_ScaleFactor;
                     } // for y
                 }
-                else if (fileOK_24)
+                else if (bIs32)
                 {
                     for (uint y = 0; y <= m_ImgY - 1; )
                     {// for each scanline

@@ -242,14 +242,14 @@ namespace ScopeGLTools
 			// extracting the BMP width and height from the raw image data
 			// declare open stream and parse data to format
 
-			BitmapHeader.Windows3XHeader m_FileHead = new BitmapHeader.Windows3XHeader(filename);
-			bool HeaderBMPoffset = m_FileHead.BitsPerPixel == 24;
-			bool HeaderRAWoffset = m_FileHead.BitsPerPixel == 32;
-			bool valid = m_FileHead.IsBitmapValid(true);
+			BitmapHeader.Windows3XHeader fileHead = new BitmapHeader.Windows3XHeader(filename);
+			bool bIs24 = fileHead.BitsPerPixel == 24;
+			bool bIs32 = fileHead.BitsPerPixel == 32;
+			bool valid = fileHead.IsBitmapValid(true);
 
 			// check for a valid file
 			if ((!File.Exists(filename)) ||
-				((!HeaderRAWoffset) && (HeaderBMPoffset == false)) ||
+				((!bIs32) && (bIs24 == false)) ||
 				(!valid))
 			{
 				return rtn;
@@ -279,7 +279,7 @@ namespace ScopeGLTools
 								  // declare pointer and open memstream
 					DataStream.BaseStream.Position = BMP_OFFSET;
 					// determine bit count
-					if (HeaderBMPoffset == true)
+					if (bIs24 == true)
 					{
 						for (uint i = 0; i <= m_ImgY - 1; i += m_ScaleFactor)
 						{
@@ -348,7 +348,7 @@ namespace ScopeGLTools
 							// increment counter for scaling
 						}
 					}
-					else if (HeaderRAWoffset)
+					else if (bIs32)
 					{
 						// -----it is a RAW image 
 						// update the counter for the new file format

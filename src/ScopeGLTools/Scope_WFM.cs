@@ -29,7 +29,7 @@ namespace ScopeGLTools
         public Scope_WFM(ref GLControl GL_Display)
         {
             GlControl       = GL_Display;
-            m_Config        = 4705;
+            m_Config        = GL_DRM_BMP | GL_LAC_IRE | GL_LOD_MED | GL_LUM_YUV;
             GridListPer     = 0;
             GridListIRE     = 0;
             GridListRGB     = 0;
@@ -297,9 +297,9 @@ namespace ScopeGLTools
             BitmapHeader.Windows3XHeader header = new BitmapHeader.Windows3XHeader(filename);
             bool noalpha = (header.BitsPerPixel == 24);
             bool alpha = (header.BitsPerPixel == 32);
-            bool isBMP = !(header.IsBitmapValid(true));
+            bool invalidBMP = !(header.IsBitmapValid(true));
 
-            if (System.IO.File.Exists(filename) == false || (alpha == false && noalpha == false) || isBMP)
+            if (System.IO.File.Exists(filename) == false || (alpha == false && noalpha == false) || invalidBMP)
             {
                 return bResult;
             }
@@ -342,7 +342,7 @@ namespace ScopeGLTools
                                 m_Red   = br.ReadByte();
 
                                 m_Lum   = (m_Lum_R * m_Red) + (m_Lum_G * m_Grn) + (m_Lum_B * m_Blu) + m_Lum_Offset;
-                                y       = ((float)m_Lum / 256.0f) * m_windowHeight;
+                                y       = (m_Lum / 256.0f) * m_windowHeight;
                                 GL.Begin(BeginMode.Points); //point drawn
                                 GL.Vertex3(x, y, 0); //point set at location
                                 GL.End();
@@ -365,7 +365,7 @@ namespace ScopeGLTools
                                 br.ReadByte();
 
                                 m_Lum = (m_Lum_R * m_Red) + (m_Lum_G * m_Grn) + (m_Lum_B * m_Blu) + m_Lum_Offset;
-                                y = ((float)m_Lum / 256.0f) * m_windowHeight;
+                                y = (m_Lum / 256.0f) * m_windowHeight;
                                 GL.Begin(BeginMode.Points); //point drawn
                                     GL.Vertex3(x, y, 0); //point set at location
                                 GL.End();
@@ -443,7 +443,7 @@ namespace ScopeGLTools
                             m_Grn = aData[load + 1];
                             m_Blu = aData[load + 2];
                             m_Lum = (m_Lum_R * m_Red) + (m_Lum_G * m_Grn) + (m_Lum_B * m_Blu) + m_Lum_Offset;
-                            y = ((float)m_Lum / 256.0f) * m_windowHeight;
+                            y = (m_Lum / 256.0f) * m_windowHeight;
                             GL.Begin(BeginMode.Points); //point drawn
                                 GL.Vertex3(x, y, 0); //point set at location
                             GL.End();
@@ -463,7 +463,7 @@ namespace ScopeGLTools
                             m_Grn = aData[load + 1]; // Source ptr = Green
                             m_Red = aData[load + 2]; // Source ptr = Red
                             m_Lum = (m_Lum_R * m_Red) + (m_Lum_G * m_Grn) + (m_Lum_B * m_Blu) + m_Lum_Offset;
-                            y = ((float)m_Lum / 256.0f) * m_windowHeight;
+                            y = (m_Lum / 256.0f) * m_windowHeight;
                             GL.Begin(BeginMode.Points); //point drawn
                                 GL.Vertex3(x, y, 0); //point set at location
                             GL.End();
@@ -483,7 +483,7 @@ namespace ScopeGLTools
                             m_Grn = aData[load + 1]; // Source ptr = Green
                             m_Blu = aData[load + 2]; // Source ptr = Blue
                             m_Lum = (m_Lum_R * m_Red) + (m_Lum_G * m_Grn) + (m_Lum_B * m_Blu) + m_Lum_Offset;
-                            y = ((float)m_Lum / 256.0f) * m_windowHeight;
+                            y = (m_Lum / 256.0f) * m_windowHeight;
                             GL.Begin(BeginMode.Points); //point drawn
                                 GL.Vertex3(x, y, 0); //point set at location
                             GL.End();
@@ -503,7 +503,7 @@ namespace ScopeGLTools
                             m_Grn = aData[load + 1]; // Source ptr = Green
                             m_Red = aData[load + 2]; // Source ptr = Red
                             m_Lum = (m_Lum_R * m_Red) + (m_Lum_G * m_Grn) + (m_Lum_B * m_Blu) + m_Lum_Offset;
-                            y = ((float)m_Lum / 256.0f) * m_windowHeight;
+                            y = (m_Lum / 256.0f) * m_windowHeight;
                             GL.Begin(BeginMode.Points); //point drawn
                                 GL.Vertex3(x, y, 0); //point set at location
                             GL.End();
@@ -522,7 +522,7 @@ namespace ScopeGLTools
                             m_Grn = aData[load + 1]; // Source ptr = Green
                             m_Red = aData[load + 2]; // Source ptr = Red
                             m_Lum = (m_Lum_R * m_Red) + (m_Lum_G * m_Grn) + (m_Lum_B * m_Blu) + m_Lum_Offset;
-                            y = ((float)m_Lum / 256.0f) * m_windowHeight;
+                            y = (m_Lum / 256.0f) * m_windowHeight;
                             GL.Begin(BeginMode.Points); //point drawn
                                 GL.Vertex3(x, y, 0); //point set at location
                             GL.End();
@@ -598,7 +598,7 @@ namespace ScopeGLTools
                             m_Blu = (byte)DataStream.ReadByte(); // Source ptr = Blue
                             
                             m_Lum = (m_Lum_R * m_Red) +( m_Lum_G * m_Grn) + (m_Lum_B * m_Blu) + m_Lum_Offset;
-                            y = ((float)m_Lum / 256.0f) * m_windowHeight;
+                            y = (m_Lum / 256.0f) * m_windowHeight;
                             GL.Begin(BeginMode.Points); //point drawn
                                 GL.Vertex3(x, y, 0); //point set at location
                             GL.End();
@@ -619,7 +619,7 @@ namespace ScopeGLTools
                             m_Grn = (byte)DataStream.ReadByte(); // Source ptr = Green
                             m_Red = (byte)DataStream.ReadByte(); // Source ptr = Red
                             m_Lum = (m_Lum_R * m_Red) + (m_Lum_G * m_Grn) + (m_Lum_B * m_Blu) + m_Lum_Offset;
-                            y = ((float)m_Lum / 256.0f) * m_windowHeight;
+                            y = (m_Lum / 256.0f) * m_windowHeight;
                             GL.Begin(BeginMode.Points); //point drawn
                                 GL.Vertex3(x, y, 0); //point set at location
                             GL.End();
@@ -641,7 +641,7 @@ namespace ScopeGLTools
                             m_Blu = (byte)DataStream.ReadByte(); // Source ptr = Blue
                             DataStream.ReadByte();
                             m_Lum = (m_Lum_R * m_Red) + (m_Lum_G * m_Grn) + (m_Lum_B * m_Blu) + m_Lum_Offset;
-                            y = ((float)m_Lum / 256.0f) * m_windowHeight;
+                            y = (m_Lum / 256.0f) * m_windowHeight;
                             GL.Begin(BeginMode.Points); //point drawn
                                 GL.Vertex3(x, y, 0); //point set at location
                             GL.End();
@@ -663,7 +663,7 @@ namespace ScopeGLTools
                             m_Red = (byte)DataStream.ReadByte(); // Source ptr = Red
                             DataStream.ReadByte();
                             m_Lum = (m_Lum_R * m_Red) + (m_Lum_G * m_Grn) + (m_Lum_B * m_Blu) + m_Lum_Offset;
-                            y = ((float)m_Lum / 256.0f) * m_windowHeight;
+                            y = (m_Lum / 256.0f) * m_windowHeight;
                             GL.Begin(BeginMode.Points); //point drawn
                                 GL.Vertex3(x, y, 0); //point set at location
                             GL.End();

@@ -269,14 +269,14 @@ namespace ScopeGLTools
 			GL.PointSize(1.0f);
 			GL.Disable(EnableCap.Texture2D);
 			
-			BitmapHeader.Windows3XHeader m_BitmapHeader = new BitmapHeader.Windows3XHeader(filename);
+			BitmapHeader.Windows3XHeader bitmapHeader = new BitmapHeader.Windows3XHeader(filename);
 			
-			bool bm24bits = m_BitmapHeader.BitsPerPixel == 24;
-			bool bm32bits = m_BitmapHeader.BitsPerPixel == 32;
+			bool bm24bits = bitmapHeader.BitsPerPixel == 24;
+			bool bm32bits = bitmapHeader.BitsPerPixel == 32;
 			
-			bool bm32Invalid = !m_BitmapHeader.IsBitmapValid(true);
+			bool bmInvalid = !bitmapHeader.IsBitmapValid(true);
 			
-			if (!File.Exists(filename) || (!bm32bits && !bm24bits || bm32Invalid) )
+			if (!File.Exists(filename) || (!bm32bits && !bm24bits || bmInvalid) )
 			{
 				return bReturnVal;
 			}
