@@ -217,10 +217,10 @@ public partial class VideoGrabber : UserControl, IDisposable
         else
             DLL = DLLLib_x86;
 
-        string _DLL = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), DLL);
+        string dllPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), DLL);
         IntPtr ModHandle = IntPtr.Zero;
-        if (System.IO.File.Exists(_DLL))
-            ModHandle = LoadLibrary(_DLL);
+        if (System.IO.File.Exists(dllPath))
+            ModHandle = LoadLibrary(dllPath);
         else
             ModHandle = LoadLibrary(DLL);
 
