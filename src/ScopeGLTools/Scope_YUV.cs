@@ -448,7 +448,7 @@ namespace ScopeGLTools
 			
 			switch (uMaster_Config)
 			{
-				case GL_DRM_RGB_PNT:	//Bitmap Mode, order is BGR(A)
+				case GL_DRM_RGB_PNT:	//Bitmap Mode, order is RGB
 					{
 						for (uint hCount = 0; hCount <= m_ImgY-1; hCount += m_ScaleFactor
 						) // rows
@@ -487,7 +487,7 @@ namespace ScopeGLTools
 							}
 						}
 					} break;
-				case GL_DRM_BGR_PNT:	//Bitmap Mode, order is RGB(A)
+				case GL_DRM_BGR_PNT:	//Bitmap Mode, order is BGR
 					{
 						for (uint hCount = 0; hCount <= m_ImgY-1; hCount += m_ScaleFactor
 						) // rows
@@ -526,7 +526,7 @@ namespace ScopeGLTools
 							}
 						}
 					} break;
-				case GL_DRM_RGBA_PNT:	//Bitmap Mode, order is BGRA
+				case GL_DRM_RGBA_PNT:	//Bitmap Mode, order is RGBA
 					{
 						for (uint hCount = 0; hCount <= m_ImgY-1; hCount += m_ScaleFactor
 						) // rows
@@ -705,7 +705,7 @@ namespace ScopeGLTools
 			GL.Color3(0.1f, 0.8f, 0.1f);
 			switch (uMaster_Config)
 			{
-				case GL_DRM_RGB_PNT:	//Bitmap Mode, order is BGR(A)
+				case GL_DRM_RGB_PNT:	//Bitmap Mode, order is RGB
 					{
 						for (uint hCount = 0; hCount <= m_ImgY-1; hCount += m_ScaleFactor
 						) // rows
@@ -745,7 +745,7 @@ namespace ScopeGLTools
 							}
 						}
 					} break;
-				case GL_DRM_BGR_PNT:	//Bitmap Mode, order is RBG(A)
+				case GL_DRM_BGR_PNT:	//Bitmap Mode, order is BGR
 					{
 						for (uint hCount = 0; hCount <= m_ImgY-1; hCount += m_ScaleFactor
 						) // rows
@@ -785,7 +785,7 @@ namespace ScopeGLTools
 							}
 						}
 					} break;
-				case GL_DRM_RGBA_PNT:	//Bitmap Mode, order is BGRA
+				case GL_DRM_RGBA_PNT:	//Bitmap Mode, order is RGBA
 					{
 						for (uint hCount = 0; hCount <= m_ImgY-1; hCount += m_ScaleFactor
 						) // rows
